@@ -1,0 +1,46 @@
+using System;
+using System.Globalization;
+using System.Windows.Data;
+using TeltaTro.Commands;
+using TeltaTro.MiPro.Dialogs;
+
+namespace TeltaTro.Controls.Converters
+{
+  // Converts a ThemeCommand into true/false to determine if the spinner should be shown.  
+  public class GraduationSymbolMethodConverter : IValueConverter
+  {
+    /// <summary>
+    /// Returns true only when the symbol command's method matches the GraduatedMethodVaryBy named
+    /// by the parameter. A non-symbol value, a null or unparsable parameter, or another id gives
+    /// false.
+    /// </summary>
+    public object Convert(object value, Type targetType, object parameter
+        , CultureInfo culture)
+    {
+      var t = value as ThemeSymbolCommand;
+      GraduatedMethodVaryBy vby;
+      // Enum.TryParse is case-sensitive here and also accepts numeric strings.
+      if (t != null && parameter != null && Enum.TryParse(parameter.ToString(), out vby))
+      {
+        switch (t.ThemeCommandId)
+        {
+          case ThemeCommandId.ThmSymbolMethodConstant: 
+            return vby == GraduatedMethodVaryBy.Constant;
+          case ThemeCommandId.ThmSymbolMethodLog: 
+            return vby == GraduatedMethodVaryBy.Logarithmic;
+          case ThemeCommandId.ThmSymbolMethodSquareRoot: 
+            return vby == GraduatedMethodVaryBy.SquareRoot;
+          default:
+            return false;
+        }
+      }
+      return false;
+    }
+
+    public object ConvertBack(object value, Type targetType, object parameter
+        , CultureInfo culture)
+    {
+      throw new NotImplementedException();
+    }
+  }
+}
