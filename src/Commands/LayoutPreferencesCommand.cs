@@ -34,10 +34,10 @@ namespace TeltaTro.Commands
         {
             // The WPF Owner is set here, and the native handle of the main window is passed below
             // as well.
-            LayoutPreferences win = new LayoutPreferences { Owner = Application.Current.MainWindow};
+            LayoutPreferences win = new LayoutPreferences { Owner = System.Windows.Application.Current.MainWindow};
             // WindowInteropHelper throws ArgumentNullException when there is no main window. The
             // handle is zero until that window has been shown.
-            win.ShowModalDialog(new WindowInteropHelper(Application.Current.MainWindow).Handle, true);
+            win.ShowModalDialog(new WindowInteropHelper(System.Windows.Application.Current.MainWindow).Handle, true);
         }
 
         /// <summary>

@@ -35,7 +35,7 @@ namespace TeltaTro.Commands
             
             // Owning the dialog by the main window keeps it above that window and minimises it
             // with it.
-            window.Owner = Application.Current.MainWindow;
+            window.Owner = System.Windows.Application.Current.MainWindow;
             // Blocks until the dialog closes. The command does not read its result.
             window.ShowDialog();
 

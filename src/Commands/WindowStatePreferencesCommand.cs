@@ -34,7 +34,7 @@ namespace TeltaTro.Commands
             var window = new WindowStatePreferences();
             
             // Owning the dialog by the main window keeps it above that window.
-            window.Owner = Application.Current.MainWindow;
+            window.Owner = System.Windows.Application.Current.MainWindow;
             // Blocks until the dialog closes. No result is read.
             window.ShowDialog();
 

@@ -1,0 +1,10 @@
+namespace TeltaTro.Commands
+{
+    /// <summary>
+    /// Menu ids of the edit commands.
+    /// </summary>
+    [Command(typeof(EditCommands))]
+    public enum EditCommandID
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace TeltaTro.Commands
+{
+    /// <summary>
+    /// Menu ids of the legend commands.
+    /// </summary>
+    [Command(typeof(LegendCommands))]
+    public enum LegendCommandID
+    {
+    }
+}
