@@ -1,0 +1,22 @@
+// Stand-in for the host program's style assembly: markup extension giving the resource of this
+// assembly's dictionaries under Key.
+using System;
+using System.Windows.Markup;
+
+namespace TeltaTro.StyleResources.Markup
+{
+    public class StyleResourceExtension : MarkupExtension
+    {
+        public object Key { get; set; }
+
+        /// <summary>
+        /// Takes the resource from a freshly loaded copy of the dictionaries instead of the shared one.
+        /// </summary>
+        public bool UnCached { get; set; }
+
+        public override object ProvideValue(IServiceProvider serviceProvider)
+        {
+            return (UnCached ? StyleDictionaries.Load() : StyleDictionaries.Shared)[Key];
+        }
+    }
+}
