@@ -14,7 +14,7 @@ namespace Syncfusion.Windows.Edit
     {
         public static readonly DependencyProperty TextProperty =
             DependencyProperty.Register("Text", typeof(string), typeof(EditControl),
-                new FrameworkPropertyMetadata(string.Empty, (d, e) => ((EditControl)d).OnTextPropertyChanged()));
+                new FrameworkPropertyMetadata(string.Empty, (d, e) => ((EditControl)d).OnTextPropertyChanged(), (d, v) => v ?? string.Empty));
 
         private ProceduralLanguageBase _customLanguage;
         private bool _syncing;
@@ -26,7 +26,7 @@ namespace Syncfusion.Windows.Edit
         }
 
         /// <summary>
-        /// The whole text, lines separated by CR LF.
+        /// The whole text, lines separated by CR LF; never null.
         /// </summary>
         public string Text
         {
