@@ -11,7 +11,7 @@ namespace Syncfusion.Windows.Tools.Controls
     {
         public static readonly DependencyProperty ColorProperty =
             DependencyProperty.Register("Color", typeof(Color), typeof(ColorPickerPalette),
-                new FrameworkPropertyMetadata(default(Color), FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, OnColorChanged));
+                new PropertyMetadata(OnColorChanged));
 
         private static readonly Color[] _colors =
         {

@@ -9,9 +9,6 @@ namespace Syncfusion.Windows.Tools.Controls
 {
     public class DropDownButton : ItemsControl
     {
-        public static readonly DependencyProperty LabelProperty =
-            DependencyProperty.Register("Label", typeof(string), typeof(DropDownButton));
-
         public static readonly DependencyProperty SmallIconProperty =
             DependencyProperty.Register("SmallIcon", typeof(ImageSource), typeof(DropDownButton));
 
@@ -34,12 +31,6 @@ namespace Syncfusion.Windows.Tools.Controls
         {
             AddHandler(ButtonBase.ClickEvent, new RoutedEventHandler(OnItemClick));
             AddHandler(MenuItem.ClickEvent, new RoutedEventHandler(OnItemClick));
-        }
-
-        public string Label
-        {
-            get { return (string)GetValue(LabelProperty); }
-            set { SetValue(LabelProperty, value); }
         }
 
         public ImageSource SmallIcon

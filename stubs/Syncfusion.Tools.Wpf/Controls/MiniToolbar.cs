@@ -11,7 +11,7 @@ namespace Syncfusion.Windows.Tools.Controls
     {
         public static readonly DependencyProperty IsOpenProperty =
             DependencyProperty.Register("IsOpen", typeof(bool), typeof(MiniToolbar),
-                new FrameworkPropertyMetadata(false, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, OnIsOpenChanged));
+                new PropertyMetadata(false, OnIsOpenChanged));
 
         private Popup _popup;
 

@@ -11,10 +11,5 @@ namespace Syncfusion.Windows.Tools.Controls
         {
             return new RibbonComboBoxItem();
         }
-
-        protected override bool IsItemItsOwnContainerOverride(object item)
-        {
-            return item is RibbonComboBoxItem;
-        }
     }
 }
