@@ -1,6 +1,5 @@
 // Stand-in for Syncfusion's EditControl (paid licence, not used): a multi-line text editor holding
 // one paragraph per line, coloured by its CustomLanguage when that language's ApplyColoring is on.
-using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -26,7 +25,7 @@ namespace Syncfusion.Windows.Edit
         }
 
         /// <summary>
-        /// The whole text, lines separated by CR LF; never null.
+        /// The whole text; never null. Editing in the control separates lines by CR LF.
         /// </summary>
         public string Text
         {

@@ -1,6 +1,5 @@
 // Stand-in for Syncfusion's ProceduralLanguageBase (paid licence, not used): the language of an
 // EditControl, colouring each line by its lexems and formats while ApplyColoring is on.
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Media;
