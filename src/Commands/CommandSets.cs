@@ -26,9 +26,9 @@ namespace TeltaTro.Commands
         /// <summary>
         /// A run menu command for the menu id, named and described from the string table.
         /// </summary>
-        internal static MapBasicRunMenuCommand RunMenu(int commandId, string name, string category)
+        internal static MapBasicRunMenuCommand RunMenu(int commandId, string name, string category, string smallIcon = null)
         {
-            return Describe(new MapBasicRunMenuCommand(commandId, name, Gesture(name)), category);
+            return Describe(new MapBasicRunMenuCommand(commandId, name, Gesture(name)) { SmallIcon = smallIcon }, category);
         }
 
         internal static InputGestureCollection Gesture(string name)
@@ -107,7 +107,7 @@ namespace TeltaTro.Commands
         /// <summary> The name of the split button that holds the map selection tools. </summary>
         public const string MapSelectionToolsSplitButton = "MapSelectionToolsSplitButton";
 
-        public static TeltaTroCommand Select { get; } = CommandTexts.RunMenu((int)ToolCommandID.Select, nameof(Select), Resources.Command_Category_ToolCommands);
+        public static TeltaTroCommand Select { get; } = CommandTexts.RunMenu((int)ToolCommandID.Select, nameof(Select), Resources.Command_Category_ToolCommands, "pack://application:,,,/TeltaTro.StyleResources;component/Images/Mapping/select_16x16.png");
     }
 
     /// <summary> The theme commands that the theme ribbon view models run. </summary>
