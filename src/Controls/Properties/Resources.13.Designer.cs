@@ -1058,5 +1058,59 @@ namespace TeltaTro.Controls.Properties {
                 return ResourceManager.GetString("WindowListPreferences_Title", resourceCulture);
             }
         }
+        
+        public static string WindowStatePreferences_DeleteDockingState_Notification {
+            get {
+                return ResourceManager.GetString("WindowStatePreferences_DeleteDockingState_Notification", resourceCulture);
+            }
+        }
+        
+        public static string WindowStatePreferences_DeleteRibbonState_Notification {
+            get {
+                return ResourceManager.GetString("WindowStatePreferences_DeleteRibbonState_Notification", resourceCulture);
+            }
+        }
+        
+        public static string WindowStatePreferences_SaveDockingState_Notification {
+            get {
+                return ResourceManager.GetString("WindowStatePreferences_SaveDockingState_Notification", resourceCulture);
+            }
+        }
+        
+        public static string WindowStatePreferences_SaveRibbonState_Notification {
+            get {
+                return ResourceManager.GetString("WindowStatePreferences_SaveRibbonState_Notification", resourceCulture);
+            }
+        }
+        
+        public static string WorkspacePreferences_MsgBox_ValueBetween {
+            get {
+                return ResourceManager.GetString("WorkspacePreferences_MsgBox_ValueBetween", resourceCulture);
+            }
+        }
+        
+        public static string WorkspacePreferences_MsgBox_ValueGreater {
+            get {
+                return ResourceManager.GetString("WorkspacePreferences_MsgBox_ValueGreater", resourceCulture);
+            }
+        }
+        
+        public static string WorkspacePreferences_MsgBox_ValueLesser {
+            get {
+                return ResourceManager.GetString("WorkspacePreferences_MsgBox_ValueLesser", resourceCulture);
+            }
+        }
+        
+        public static string YouTube_FallbackVideoTitle {
+            get {
+                return ResourceManager.GetString("YouTube_FallbackVideoTitle", resourceCulture);
+            }
+        }
+        
+        public static string YouTube_FallbackVideoToolTip {
+            get {
+                return ResourceManager.GetString("YouTube_FallbackVideoToolTip", resourceCulture);
+            }
+        }
     }
 }
