@@ -11,13 +11,14 @@ namespace TeltaTro.Commands
     /// </summary>
     internal static class CommandTexts
     {
-        internal static T Describe<T>(T command, string category) where T : TeltaTroCommand
+        internal static T Describe<T>(T command, string category, string name = null) where T : TeltaTroCommand
         {
-            command.Text = GetText(command.Name, "Label");
-            command.MenuItemText = GetText(command.Name, "MenuItemText");
-            command.ToolTipText = GetText(command.Name, "ToolTip_Text");
-            command.ToolTipDescription = GetText(command.Name, "ToolTip_Description");
-            command.ToolTipDisabledText = GetText(command.Name, "ToolTip_DisabledText");
+            name = name ?? command.Name;
+            command.Text = GetText(name, "Label");
+            command.MenuItemText = GetText(name, "MenuItemText");
+            command.ToolTipText = GetText(name, "ToolTip_Text");
+            command.ToolTipDescription = GetText(name, "ToolTip_Description");
+            command.ToolTipDisabledText = GetText(name, "ToolTip_DisabledText");
             command.Category = category;
             command.CreateScreenTip();
             return command;
@@ -48,8 +49,8 @@ namespace TeltaTro.Commands
         public static TeltaTroCommand RunMapBasic { get; } = CommandTexts.RunMenu((int)ApplicationCommandID.RunMapBasic, nameof(RunMapBasic), Resources.Command_Category_ApplicationCommands);
         public static TeltaTroCommand GetMapBasicUtilities { get; } = CommandTexts.RunMenu((int)ApplicationCommandID.GetMapBasicUtilities, nameof(GetMapBasicUtilities), Resources.Command_Category_ApplicationCommands);
         public static TeltaTroCommand RunCurrentMapBasic { get; } = CommandTexts.Describe(new RunEditMapBasicCommand(nameof(RunCurrentMapBasic), CommandTexts.Gesture(nameof(RunCurrentMapBasic))), Resources.Command_Category_ApplicationCommands);
-        public static TeltaTroCommand ClearEditContents { get; } = CommandTexts.Describe(new ClearEditContentCommand(nameof(ClearEditContents), null), Resources.Command_Category_ApplicationCommands);
-        public static TeltaTroCommand SaveEditContents { get; } = CommandTexts.Describe(new SaveEditContentCommand(nameof(SaveEditContents), null), Resources.Command_Category_ApplicationCommands);
+        public static TeltaTroCommand ClearEditContents { get; } = CommandTexts.Describe(new ClearEditContentCommand("ClearEditContent", null), Resources.Command_Category_ApplicationCommands);
+        public static TeltaTroCommand SaveEditContents { get; } = CommandTexts.Describe(new SaveEditContentCommand("SaveEditContent", null), Resources.Command_Category_ApplicationCommands);
     }
 
     /// <summary> The connection list's table and connection commands. </summary>
@@ -116,7 +117,7 @@ namespace TeltaTro.Commands
         public static ThemeDotDensityCommand ThmDotDensitySetColor { get; } = Theme(new ThemeDotDensityCommand(ThemeCommandId.ThmDotDensitySetColor, null, null));
         public static ThemeDotDensityCommand ThmDotDensitySetField { get; } = Theme(new ThemeDotDensityCommand(ThemeCommandId.ThmDotDensitySetField, null, null));
         public static ThemeDotDensityCommand ThmDotDensitySetSize { get; } = Theme(new ThemeDotDensityCommand(ThemeCommandId.ThmDotDensitySetSize, null, null));
-        public static ThemeDotDensityCommand ThmDotDensitySetValuePerDot { get; } = Theme(new ThemeDotDensityCommand(ThemeCommandId.ThmDotDensitySetMaxSizeValue, null, null));
+        public static ThemeDotDensityCommand ThmDotDensitySetValuePerDot { get; } = Theme(new ThemeDotDensityCommand(ThemeCommandId.ThmDotDensitySetMaxSizeValue, null, null), nameof(ThmDotDensitySetValuePerDot));
         public static ThemeIndividualCommand ThmIndividualSetField { get; } = Theme(new ThemeIndividualCommand(ThemeCommandId.ThmIndividualSetField, null, null));
         public static ThemeIndividualCommand ThmIndividualValueColorPaletteColorChanged { get; } = Theme(new ThemeIndividualCommand(ThemeCommandId.ThmIndividualValueColorChanged, null, null));
         public static ThemeSymbolCommand ThmSymbolMethodConstant { get; } = Theme(new ThemeSymbolCommand(ThemeCommandId.ThmSymbolMethodConstant, null, null));
@@ -129,9 +130,9 @@ namespace TeltaTro.Commands
         public static ThemeSymbolCommand ThmSymbolSetValueAtMax { get; } = Theme(new ThemeSymbolCommand(ThemeCommandId.ThmSymbolSetValueAtMax, null, null));
         public static ThemeSymbolCommand ThmSymbolShowNegativeValueSymbol { get; } = Theme(new ThemeSymbolCommand(ThemeCommandId.ThmSymbolShowNegativeValueSymbol, null, null));
 
-        private static T Theme<T>(T command) where T : ThemeCommandBase
+        private static T Theme<T>(T command, string name = null) where T : ThemeCommandBase
         {
-            return CommandTexts.Describe(command, Resources.Command_Category_ThemeCommands);
+            return CommandTexts.Describe(command, Resources.Command_Category_ThemeCommands, name);
         }
     }
 
