@@ -60,7 +60,7 @@ namespace TeltaTro.Controls.Controls
 
     private void Hyperlink_RequestNavigate(object sender, RequestNavigateEventArgs e)
     {
-      Process.Start(new ProcessStartInfo(e.Uri.AbsoluteUri));
+      Process.Start(new ProcessStartInfo(e.Uri.AbsoluteUri) { UseShellExecute = true });
       e.Handled = true;
     }
 
@@ -81,14 +81,13 @@ namespace TeltaTro.Controls.Controls
         WebServicesCommands.OpenLoginDialog.Execute(this);
       }
 
-     ((LiApiStackPanel.DataContext as CommerceCloudUserInformationViewModel)?.UpdateUi());
+     (LiApiStackPanel.DataContext as CommerceCloudUserInformationViewModel)?.UpdateUi();
     }
 
     private void UpgradeAccountButton_Click(object sender, RoutedEventArgs e)
     {
-      // On .NET Framework UseShellExecute defaults to true, so the URL opens in the default
-      // browser.
-      Process.Start(new ProcessStartInfo(Properties.Resources.Ribbon_Backstage_LiApi_Upgrade_Url));
+      // UseShellExecute opens the URL in the default browser.
+      Process.Start(new ProcessStartInfo(Properties.Resources.Ribbon_Backstage_LiApi_Upgrade_Url) { UseShellExecute = true });
       e.Handled = true;
     }
   }

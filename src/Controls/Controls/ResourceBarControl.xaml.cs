@@ -69,7 +69,7 @@ namespace TeltaTro.Controls.Controls
 
     private void Hyperlink_RequestNavigate(object sender, RequestNavigateEventArgs e)
     {
-      Process.Start(new ProcessStartInfo(e.Uri.AbsoluteUri));
+      Process.Start(new ProcessStartInfo(e.Uri.AbsoluteUri) { UseShellExecute = true });
       e.Handled = true;
     }
 

@@ -95,7 +95,7 @@ namespace TeltaTro.Controls.Controls
 		/// </summary>
 		private void Hyperlink_RequestNavigate(object sender, RequestNavigateEventArgs e)
 		{
-			Process.Start(e.Uri.ToString());
+			Process.Start(new ProcessStartInfo(e.Uri.ToString()) { UseShellExecute = true });
 		}
 
 
@@ -178,7 +178,7 @@ namespace TeltaTro.Controls.Controls
 		private static void OpenUrlExecute(object o)
 		{
 			if (o is string url && !string.IsNullOrWhiteSpace(url))
-				Process.Start(url);
+				Process.Start(new ProcessStartInfo(url) { UseShellExecute = true });
 		}
 
 		/// <summary>

@@ -121,7 +121,7 @@ namespace TeltaTro.Controls.ViewModels
             string url = o as string;
             if (!string.IsNullOrWhiteSpace(url))
             {
-                Process.Start(url);
+                Process.Start(new ProcessStartInfo(url) { UseShellExecute = true });
             }
         }
 
@@ -157,10 +157,10 @@ namespace TeltaTro.Controls.ViewModels
         static private void SetOpenFileProperties(FileDialog openFileDialog, FileType fileType, bool showSamplesFolder)
         {
             openFileDialog.Filter =
-                $"{Resources.GartaTixFileFilterTab}|*.tab|" +
-                $"{Resources.GartaTixFileFilterWor}|*.wor;*.mws|" +
-                $"{Resources.GartaTixFileFilterMbx}|*.mbx|" +
-                $"{Resources.GartaTixFileFilterAllFiles}|*.*";
+                $"{Properties.Resources.GartaTixFileFilterTab}|*.tab|" +
+                $"{Properties.Resources.GartaTixFileFilterWor}|*.wor;*.mws|" +
+                $"{Properties.Resources.GartaTixFileFilterMbx}|*.mbx|" +
+                $"{Properties.Resources.GartaTixFileFilterAllFiles}|*.*";
 
             switch (fileType)
             {
@@ -168,7 +168,7 @@ namespace TeltaTro.Controls.ViewModels
                     openFileDialog.InitialDirectory = InteropPathPreferences.PrefTablePath;
                     openFileDialog.FilterIndex = 1;
                     openFileDialog.DefaultExt = $"tab";
-                    openFileDialog.Title = Resources.WelcomeWindow_TabSelectDialog_Title;
+                    openFileDialog.Title = Properties.Resources.WelcomeWindow_TabSelectDialog_Title;
                     break;
                 case FileType.MapWorkspace:
                     openFileDialog.InitialDirectory = showSamplesFolder
@@ -176,13 +176,13 @@ namespace TeltaTro.Controls.ViewModels
                         : InteropPathPreferences.PrefWorkspacePath;
                     openFileDialog.FilterIndex = 2;
                     openFileDialog.DefaultExt = $"wor";
-                    openFileDialog.Title = Resources.WelcomeWindow_WorSelectDialog_Title;
+                    openFileDialog.Title = Properties.Resources.WelcomeWindow_WorSelectDialog_Title;
                     break;
                 case FileType.Application:
                     openFileDialog.InitialDirectory = InteropPathPreferences.PrefProgramPath;
                     openFileDialog.FilterIndex = 3;
                     openFileDialog.DefaultExt = $"mbx";
-                    openFileDialog.Title = Resources.WelcomeWindow_ProgramSelectDialog_Title;
+                    openFileDialog.Title = Properties.Resources.WelcomeWindow_ProgramSelectDialog_Title;
                     break;
             }
         }

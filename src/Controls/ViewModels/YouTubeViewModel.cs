@@ -156,8 +156,8 @@ namespace TeltaTro.Controls.ViewModels
         /// </summary>
         public string Thumbnail => _searchResult?.Snippet?.Thumbnails?.Medium?.Url ??
                                    "pack://application:,,,/TeltaTro.StyleResources;component/Images/Application/TeltaTro_Youtube_Thumbnail.png";
-        public string VideoTitle => _searchResult?.Snippet?.Title ?? Resources.YouTube_FallbackVideoTitle;
-        public string VideoDescription => _searchResult?.Snippet?.Description ?? Resources.YouTube_FallbackVideoToolTip;
+        public string VideoTitle => _searchResult?.Snippet?.Title ?? Properties.Resources.YouTube_FallbackVideoTitle;
+        public string VideoDescription => _searchResult?.Snippet?.Description ?? Properties.Resources.YouTube_FallbackVideoToolTip;
         /// <summary>
         /// With no video id, the link goes to the channel page instead of a watch page.
         /// </summary>
@@ -218,7 +218,7 @@ namespace TeltaTro.Controls.ViewModels
             string url = o as string;
             if (!(string.IsNullOrWhiteSpace(url)))
             {
-                Process.Start(url);
+                Process.Start(new ProcessStartInfo(url) { UseShellExecute = true });
             }
         }
 

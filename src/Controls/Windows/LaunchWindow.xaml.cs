@@ -15,7 +15,7 @@ namespace TeltaTro.Controls.Windows
 	/// <summary>
 	/// Interaction logic for LaunchWindow.xaml
 	/// </summary>
-	public partial class LaunchWindow : WpfWindow
+	public partial class LaunchWindow : WpfWindow, INotifyPropertyChanged
 	{
 //-----------------------------BINDING CODE START-----------------------------//
 
@@ -51,19 +51,23 @@ namespace TeltaTro.Controls.Windows
         public string LeedsWorPath = "C:\\work\\Data\\1521_Workspace.WOR";
         public string UsaMapTabPath = "C:\\work\\Data\\USA.TAB";
         public string WorldTabPath = "C:\\work\\Data\\USA_CAPS.TAB";
+        private readonly MapBasicCommandUtilities _mbCommandUtilities;
 
 		public LaunchWindow()
 		{
 			InitializeComponent();
+			_mbCommandUtilities = new MapBasicCommandUtilities(Dispatcher);
 		}
 
 
-        private void OpenWorkspace(string workspacePath,Label outputMessage = null)
+        private async void OpenWorkspace(string workspacePath,Label outputMessage = null)
         {
+            await _mbCommandUtilities.OpenWorkspace(workspacePath);
         }
 
-  		private void OpenTable(string tablePath,Label outputMessage = null)
+  		private async void OpenTable(string tablePath,Label outputMessage = null)
         {
+            await _mbCommandUtilities.OpenTable(tablePath, null, true);
 		}
 
         private void CloseX_OnMouseLeftButtonUp(object sender, MouseButtonEventArgs e)
@@ -82,7 +86,7 @@ namespace TeltaTro.Controls.Windows
 	    {
 	        // The link opens in the shell's default handler. Marking the event handled stops the
 	        // Hyperlink from routing it further.
-	        Process.Start(new ProcessStartInfo(e.Uri.AbsoluteUri));
+	        Process.Start(new ProcessStartInfo(e.Uri.AbsoluteUri) { UseShellExecute = true });
 	        e.Handled = true;
 	    }
 
@@ -103,7 +107,7 @@ namespace TeltaTro.Controls.Windows
             }
 	    }
 
-	    public void CreateNew_OnMouseLeftButtonUp(object sender, MouseButtonEventArgs e)
+	    public void CreateNew_OnMouseLeftButtonUp(object sender, RoutedEventArgs e)
 		{
 		    Close();
 		}

@@ -371,6 +371,9 @@ namespace TeltaTro.Controls.Windows
             {
                 this.Activate();
             }       
+
+            // Fills the account panel when someone is logged in.
+            AccountPanel.UpdateUI();
         }
 
         private async void WelcomeWindow_OnPreviewKeyDown(object sender, KeyEventArgs e)
