@@ -114,6 +114,8 @@ namespace TeltaTro.Commands
     /// <summary> The theme commands that the theme ribbon view models run. </summary>
     public static class ThemeCommands
     {
+        public static ThemeDotDensityCommand ThmDotDensityChartTypeCircle { get; } = Theme(new ThemeDotDensityCommand(ThemeCommandId.ThmDotDensityChartTypeCircle, null, null));
+        public static ThemeDotDensityCommand ThmDotDensityChartTypeSquare { get; } = Theme(new ThemeDotDensityCommand(ThemeCommandId.ThmDotDensityChartTypeSquare, null, null));
         public static ThemeDotDensityCommand ThmDotDensitySetColor { get; } = Theme(new ThemeDotDensityCommand(ThemeCommandId.ThmDotDensitySetColor, null, null));
         public static ThemeDotDensityCommand ThmDotDensitySetField { get; } = Theme(new ThemeDotDensityCommand(ThemeCommandId.ThmDotDensitySetField, null, null));
         public static ThemeDotDensityCommand ThmDotDensitySetSize { get; } = Theme(new ThemeDotDensityCommand(ThemeCommandId.ThmDotDensitySetSize, null, null));

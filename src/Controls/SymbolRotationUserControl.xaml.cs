@@ -47,9 +47,9 @@ namespace TeltaTro.Controls
         public SymbolRotationUserControl()
         {
             this.InitializeComponent();
-            // The TextBox binds to RotationAngle through this DataContext, which also replaces any
-            // DataContext the host passes down.
-            this.DataContext = this;
+            // The TextBox binds to RotationAngle through its panel's DataContext; the control keeps
+            // the DataContext the host passes down, so the host's RotationAngle binding reaches it.
+            SpSymbolRoation.DataContext = this;
         }
 
         /// <summary>

@@ -1,7 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 using TeltaTro.Controls.ViewModels;
-using TeltaTro.MiPro.Controls.SymbolProperties;
+using static TeltaTro.MiPro.Controls.SymbolProperties;
 
 namespace TeltaTro.Controls
 {

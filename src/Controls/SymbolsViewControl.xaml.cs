@@ -1,4 +1,4 @@
-using TeltaTro.Application.MICore;
+using TeltaTro.Application;
 using TeltaTro.Controls.ViewModels;
 using TeltaTro.MiPro.Controls;
 using System;
@@ -24,7 +24,7 @@ namespace TeltaTro.Controls
     /// Interaction logic for SymbolsViewControl.xaml
     /// </summary>
     /// 
-    internal partial class SymbolsViewControl : UserControl, System.ComponentModel.INotifyPropertyChanged
+    public partial class SymbolsViewControl : UserControl, System.ComponentModel.INotifyPropertyChanged
     {
         /// <summary>
         /// Equals TN_SYMBOL_TYPE | TN_SYMBOL_FONT_FAMILY | TN_SYMBOL_CODE (0x80000000 | 0x02000000

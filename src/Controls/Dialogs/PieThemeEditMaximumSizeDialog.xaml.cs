@@ -1,6 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
+using TeltaTro.Commands;
 using TeltaTro.Controls.ViewModels;
 using TeltaTro.MiPro.Base;
 

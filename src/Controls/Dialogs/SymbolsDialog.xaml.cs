@@ -1,7 +1,7 @@
 using System;
 using System.Windows;
 using System.Windows.Interop;
-using TeltaTro.Commands.HelpCommands;
+using static TeltaTro.Commands.HelpCommands;
 using TeltaTro.Constants;
 using TeltaTro.MiPro.Base;
 using TeltaTro.MiPro.Controls;
@@ -102,6 +102,7 @@ namespace TeltaTro.Controls.Dialogs
             MixedProperties = mixedToolName;
             SymbolPropery = prop; 
             InitializeComponent();
+            UsrCntrlSymbolSelectionAndViewControl.SetSymbolProperties(prop, mixedToolName);
         }
 
         /// <summary>

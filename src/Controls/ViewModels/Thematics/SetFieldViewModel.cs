@@ -167,7 +167,7 @@ namespace TeltaTro.Controls.ViewModels.Thematics
             // turned back on at the end.
             _handleFieldSelection = false;
 
-            if (newField.Equals(Resources.LC_Option_Expression))
+            if (newField.Equals(miui.Properties.Resources.LC_Option_Expression))
             {
                 handled = true;
                 string expression = _fieldExpression ?? "";
@@ -192,7 +192,7 @@ namespace TeltaTro.Controls.ViewModels.Thematics
                             handled = true;  // Because we will change to the field then into expression mode.
                             // Deferred at Background priority so it runs after this setter has
                             // returned and the flag has been reset.
-                            Application.Current.Dispatcher.BeginInvoke((Action)(() =>
+                            System.Windows.Application.Current.Dispatcher.BeginInvoke((Action)(() =>
                                                                                 {
                                                                                    _fieldExpression = expression;
                                                                                     // Set the field property of the Theme model.  This will also make sure to replace the ThemeModel.Fields[0] - which none of the Databinding does for us
@@ -203,7 +203,7 @@ namespace TeltaTro.Controls.ViewModels.Thematics
                                                                             DispatcherPriority.Background, null);
                         }
                         else
-                            Application.Current.Dispatcher.BeginInvoke((Action)(() => { _fieldExpression = expression; SelectedField = expression; }), DispatcherPriority.Background, null);
+                            System.Windows.Application.Current.Dispatcher.BeginInvoke((Action)(() => { _fieldExpression = expression; SelectedField = expression; }), DispatcherPriority.Background, null);
                     }
                 }
                 else // The user cancelled out
@@ -216,12 +216,12 @@ namespace TeltaTro.Controls.ViewModels.Thematics
 
                     // Restoring the selection is deferred; if oldField is no longer in the list,
                     // this selects null, and a null value is ignored.
-                    Application.Current.Dispatcher.BeginInvoke((Action)(() => { SelectedField = Fields.FirstOrDefault(item => item == oldField); }), DispatcherPriority.Background, null);
+                    System.Windows.Application.Current.Dispatcher.BeginInvoke((Action)(() => { SelectedField = Fields.FirstOrDefault(item => item == oldField); }), DispatcherPriority.Background, null);
                 }
             }
 
             // Checked separately, so only one branch applies when the two entries differ.
-            if (newField.Equals(Resources.Theme_TableField_Join))
+            if (newField.Equals(miui.Properties.Resources.Theme_TableField_Join))
             {
                 handled = true;
                 string joinField = "";
@@ -234,16 +234,16 @@ namespace TeltaTro.Controls.ViewModels.Thematics
                         _handleFieldSelection = false;
                         // Assumes the join entry is in Fields; with IndexOf -1, Insert would
                         // throw.
-                        int joinItemIndex = Fields.IndexOf(Resources.Theme_TableField_Join);
+                        int joinItemIndex = Fields.IndexOf(miui.Properties.Resources.Theme_TableField_Join);
                         Fields.Insert(joinItemIndex, joinField);
                         _handleFieldSelection = true;
                     }
                     // Selected later so the inserted item is already bound.
-                    Application.Current.Dispatcher.BeginInvoke((Action)(() => { SelectedField = joinField; }), DispatcherPriority.Background, null);
+                    System.Windows.Application.Current.Dispatcher.BeginInvoke((Action)(() => { SelectedField = joinField; }), DispatcherPriority.Background, null);
                 }
                 else // Cancelled
                 {
-                    Application.Current.Dispatcher.BeginInvoke((Action)(() => { SelectedField = oldField; }), DispatcherPriority.Background, null);
+                    System.Windows.Application.Current.Dispatcher.BeginInvoke((Action)(() => { SelectedField = oldField; }), DispatcherPriority.Background, null);
                 }
             }
 
@@ -270,7 +270,7 @@ namespace TeltaTro.Controls.ViewModels.Thematics
 
                 // Deferred because the theme may still be changing the model, so the view reads
                 // the field only once that has settled.
-                Application.Current.Dispatcher.BeginInvoke((Action)(() =>
+                System.Windows.Application.Current.Dispatcher.BeginInvoke((Action)(() =>
                 {
                     OnPropertyChanged("SelectedField");  // Real theme is changing the theme model - ack, race condition
                 }), DispatcherPriority.Background, null);
