@@ -79,7 +79,7 @@ namespace TeltaTro.Application
     {
         private readonly HashSet<int> _disabledCommands = new HashSet<int>();
         private readonly Dictionary<int, int> _cmdInfo = new Dictionary<int, int>();
-        private readonly LabelFontDefinition _selectedLabelFont = new LabelFontDefinition();
+        private LabelFontDefinition _selectedLabelFont;
         private readonly List<SymbolProperties> _mruSymbols = new List<SymbolProperties>();
 
         public CoreController()
@@ -258,19 +258,25 @@ namespace TeltaTro.Application
             }
         }
 
+        /// <summary>
+        /// Sets the font of the selected labels.
+        /// </summary>
         public void SetSelectedLabelFont(LabelFontDefinition fontDefinition)
         {
-            fontDefinition.CopyTo(_selectedLabelFont);
+            _selectedLabelFont = new LabelFontDefinition(fontDefinition);
         }
 
         public void SetSelectedLabelsFontStyle(LabelFontDefinition fontDefinition, int fontStyleType)
         {
-            fontDefinition.CopyTo(_selectedLabelFont);
+            _selectedLabelFont = new LabelFontDefinition(fontDefinition);
         }
 
+        /// <summary>
+        /// Fills the definition with the font of the selected labels, if one was set.
+        /// </summary>
         public void GetSelectedLabelFont(LabelFontDefinition fontDefinition)
         {
-            _selectedLabelFont.CopyTo(fontDefinition);
+            _selectedLabelFont?.CopyTo(fontDefinition);
         }
 
         public ILabelController CreateLabelController()

@@ -9,6 +9,15 @@ namespace TeltaTro.MiPro.Controllers
     /// </summary>
     public class LabelFontDefinition
     {
+        public LabelFontDefinition()
+        {
+        }
+
+        public LabelFontDefinition(LabelFontDefinition other)
+        {
+            other.CopyTo(this);
+        }
+
         public FontFamily FontFamily { get; set; }
         public int? FontSize { get; set; }
         public Color FontColor { get; set; }

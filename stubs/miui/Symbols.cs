@@ -20,16 +20,18 @@ namespace TeltaTro.MiPro.Controls
             Eff = EFFSymbol
         }
 
-        protected SymbolProperties(SymbolType type, short code, string symbolSetName)
+        protected SymbolProperties(SymbolType type, short code, string symbolSetName, short size)
         {
             Type = type;
             Code = code;
             SymbolSetName = symbolSetName;
+            Size = size;
         }
 
         public SymbolType Type { get; }
         public short Code { get; set; }
         public string SymbolSetName { get; }
+        public short Size { get; }
     }
 
     public class FontSymbolInfo
@@ -46,16 +48,14 @@ namespace TeltaTro.MiPro.Controls
     public class TTFSymbolProperties : SymbolProperties
     {
         public TTFSymbolProperties(short code, FontSymbolInfo symbolInfo, double angle, short size)
-            : base(SymbolType.FontSymbol, code, symbolInfo.FontFamily)
+            : base(SymbolType.FontSymbol, code, symbolInfo.FontFamily, size)
         {
             SymbolInfo = symbolInfo;
             Angle = angle;
-            Size = size;
         }
 
         public FontSymbolInfo SymbolInfo { get; }
         public double Angle { get; set; }
-        public short Size { get; }
         public TTFSymbolPatternInfo.TTFBackground Background { get; set; }
     }
 
@@ -63,14 +63,13 @@ namespace TeltaTro.MiPro.Controls
     {
         public EFFSymbolProperties(short code, string symbolSetName, bool showBackground, bool applyColor, bool extended,
             bool renderNativeSize, bool reserved, string imageName, short size, Color color)
-            : base(SymbolType.EFFSymbol, code, symbolSetName)
+            : base(SymbolType.EFFSymbol, code, symbolSetName, size)
         {
             ShowBackground = showBackground;
             ApplyColor = applyColor;
             Extended = extended;
             RenderNativeSize = renderNativeSize;
             ImageName = imageName;
-            Size = size;
             Color = color;
         }
 
@@ -79,7 +78,6 @@ namespace TeltaTro.MiPro.Controls
         public bool Extended { get; }
         public bool RenderNativeSize { get; }
         public string ImageName { get; }
-        public short Size { get; }
         public Color Color { get; }
     }
 
