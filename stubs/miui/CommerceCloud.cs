@@ -8,8 +8,7 @@ namespace TeltaTro.MiPro.MiLiApiClient
 {
     public enum DialogUse
     {
-        Login,
-        Logout
+        Login
     }
 
     public class LiApiException : Exception

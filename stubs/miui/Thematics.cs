@@ -2,7 +2,6 @@
 // models per map and layer; each change it is asked for is recorded in MapBasicLog and written to
 // standard output, and applied to the model where the model holds that setting.
 using System.Collections.Generic;
-using System.Linq;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using TeltaTro.MiPro.Dialogs;

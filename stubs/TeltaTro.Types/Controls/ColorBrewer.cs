@@ -58,12 +58,6 @@ namespace TeltaTro.Types.Controls
 
         public event PropertyChangedEventHandler PropertyChanged;
 
-        public event RoutedEventHandler SelectedColorGroupChanged
-        {
-            add { AddHandler(SelectedColorGroupChangedEvent, value); }
-            remove { RemoveHandler(SelectedColorGroupChangedEvent, value); }
-        }
-
         public Dictionary<string, List<ColorGroup>> ColorSchemes { get; set; }
 
         protected void NotifyPropertyChanged(string propertyName)
