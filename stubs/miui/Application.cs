@@ -290,24 +290,29 @@ namespace TeltaTro.Application
         }
 
         /// <summary>
-        /// The names of the symbol sets; the stand-in has none.
+        /// The TrueType font symbol sets the host offers; it has no bitmap (EFF) sets.
         /// </summary>
+        public List<string> FontSymbolSets { get; } = new List<string> { "Wingdings" };
+
         public List<string> GetSymbolSetNames()
         {
-            return new List<string>();
+            return FontSymbolSets.ToList();
         }
 
         /// <summary>
-        /// The stand-in has no symbol sets: every set is unknown (-1).
+        /// A font symbol set's type, or -1 for a set the host doesn't have.
         /// </summary>
         public int GetSymbolSetType(string symbolSet)
         {
-            return -1;
+            return FontSymbolSets.Contains(symbolSet) ? (int)SymbolProperties.SymbolType.FontSymbol : -1;
         }
 
+        /// <summary>
+        /// The character codes of a font symbol set: the printable codes 33 to 255.
+        /// </summary>
         public List<short> GetFontSymbolsCodeList(string symbolSet, int size)
         {
-            return new List<short>();
+            return FontSymbolSets.Contains(symbolSet) ? Enumerable.Range(33, 223).Select(code => (short)code).ToList() : new List<short>();
         }
 
         public Dictionary<int, KeyValuePair<bool, KeyValuePair<Drawing.Bitmap, string>>> GetEffSymbolsBitmapList(string symbolSet, int width, int height)
