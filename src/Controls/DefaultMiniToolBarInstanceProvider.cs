@@ -2,14 +2,14 @@ using Syncfusion.Windows.Tools.Controls;
 
 namespace TeltaTro.Controls
 {
-    public class DefaultMiniToolBarInstanceProvider
+    public class DefaultMiniToolBarInstanceProvider : MiniToolBarInstanceProvider
     {
         /// <summary>
         /// Returns null when the host toolbar is not a MiniToolbar or its first item does not
         /// implement ICustomizableMiniToolBar. Requires at least one item in the toolbar. Any type
         /// other than Mapper selects the layout toolbar.
         /// </summary>
-        public ICustomizableMiniToolBar GetInstance(MiniToolBarCustomizationType miniToolBarCustomizationType, TeltaTro.Types.ITeltaTroApplication teltaTroApplication)
+        public override ICustomizableMiniToolBar GetInstance(MiniToolBarCustomizationType miniToolBarCustomizationType, TeltaTro.Types.ITeltaTroApplication teltaTroApplication)
         {
             ICustomizableMiniToolBar customizableMiniToolBar = null;
             if (miniToolBarCustomizationType == MiniToolBarCustomizationType.Mapper)

@@ -58,6 +58,10 @@ namespace TeltaTro.Controls
         {
 
         }
+        public MtbTreeItem(string name)
+        {
+            Name = name;
+        }
         public MtbTreeItem(string name, MiniToolBarItem currentItem)
         {
             Name = name;
