@@ -20,13 +20,14 @@ namespace TeltaTro.Controls
 	/// <summary>
 	/// Interaction logic for LayoutMiniToolbarLayout.xaml
 	/// </summary>
-	internal partial class LayoutMiniToolbarLayout : ICustomizableMiniToolBar, System.IDisposable
+	public partial class LayoutMiniToolbarLayout : ICustomizableMiniToolBar, System.IDisposable
 	{
 		private readonly List<MiniToolBarItem> _coreControls;
 		private const string Row1PanelName = "LayoutToolBarRow1";
 		private const string Row2PanelName = "LayoutToolBarRow2";
 		private readonly List<Control> _defaultControls;
 		private bool _isAlignmentRequired;
+		private readonly int _firstRowDefaultCount;
 		public MiniToolbar ParentBar { get; set; }
 
 		public LayoutMiniToolbarLayout()
@@ -43,6 +44,7 @@ namespace TeltaTro.Controls
 					continue;
 				_defaultControls.Add(c);
 			}
+			_firstRowDefaultCount = _defaultControls.Count;
 
 			foreach (Control c in LayoutToolBarRow2.Children)
 			{
@@ -50,6 +52,30 @@ namespace TeltaTro.Controls
 					continue;
 				_defaultControls.Add(c);
 			}
+
+			// Shows the saved customization, and rebuilds whenever one is applied or reset.
+			var savedStates = MiniToolbarCustomizationSerializer.Instance().GetAppliedMiniToolBarItems(MiniToolBarCustomizationType.Layout);
+			if (savedStates != null)
+				RebuildFromStates(savedStates);
+			MiniToolbarCustomizationSerializer.Instance().StateChanged += OnCustomizationStateChanged;
+		}
+
+		private void OnCustomizationStateChanged(object sender, MiniToolBarEventArgs e)
+		{
+			if (e.MiniToolBarCustomizationType == MiniToolBarCustomizationType.Layout)
+				RebuildFromStates(MiniToolbarCustomizationSerializer.Instance().GetAppliedMiniToolBarItems(MiniToolBarCustomizationType.Layout));
+		}
+
+		/// <summary>
+		/// Lays the rows out anew from saved item states, or with the default controls when there
+		/// are none.
+		/// </summary>
+		private void RebuildFromStates(MiniToolBarItemStates states)
+		{
+			RemoveAllNonFixedControls();
+			AddNewControls(states != null
+				? GetControlsPresentInCustomizationFile(states)
+				: new List<List<UIElement>> { _defaultControls.Take(_firstRowDefaultCount).ToList<UIElement>(), _defaultControls.Skip(_firstRowDefaultCount).ToList<UIElement>() });
 		}
 
 		public void UpdateLayoutProperties(Tool selectedTool)
@@ -139,6 +165,7 @@ namespace TeltaTro.Controls
 
 		public void Dispose()
 		{
+			MiniToolbarCustomizationSerializer.Instance().StateChanged -= OnCustomizationStateChanged;
 			_coreControls.Clear();
 			_defaultControls.Clear();
 		}
@@ -306,7 +333,7 @@ namespace TeltaTro.Controls
 				var item = miniToolBarItemStates[i];
 				if (item.Category == null)
 					continue;
-				if (item.Category == Resources.MinitoolbarCustomization_CustomControls_Header)
+				if (item.Category == Properties.Resources.MinitoolbarCustomization_CustomControls_Header)
 				{
 					var control =
 						GetCoreControls().FirstOrDefault(ctrl => ctrl.Name == item.Name)?.SourceElement as UIElement;
@@ -384,22 +411,22 @@ namespace TeltaTro.Controls
 			var miniToolBarAlignment = new MiniToolBarItem(LayoutAlignmentSplitButton)
 			{
 				Name = LayoutAlignmentSplitButton.Name,
-				Label = Resources.LayoutMinitoolbarCustomization_Alignment_Header,
-				Category = Resources.MinitoolbarCustomization_CustomControls_Header
+				Label = Properties.Resources.LayoutMinitoolbarCustomization_Alignment_Header,
+				Category = Properties.Resources.MinitoolbarCustomization_CustomControls_Header
 			};
 			_coreControls.Add(miniToolBarAlignment);
 			var miniToolBarModifyStyle = new MiniToolBarItem(LayoutModifyStyleSplitButton)
 			{
 				Name = LayoutModifyStyleSplitButton.Name,
-				Label = Resources.LayoutMinitoolbarCustomization_ModifyStyle_Header,
-				Category = Resources.MinitoolbarCustomization_CustomControls_Header
+				Label = Properties.Resources.LayoutMinitoolbarCustomization_ModifyStyle_Header,
+				Category = Properties.Resources.MinitoolbarCustomization_CustomControls_Header
 			};
 			_coreControls.Add(miniToolBarModifyStyle);
 			var miniToolBarInsert = new MiniToolBarItem(InsertSplitButton)
 			{
 				Name = InsertSplitButton.Name,
-				Label = Resources.LayoutMinitoolbarCustomization_Insert_Header,
-				Category = Resources.MinitoolbarCustomization_CustomControls_Header
+				Label = Properties.Resources.LayoutMinitoolbarCustomization_Insert_Header,
+				Category = Properties.Resources.MinitoolbarCustomization_CustomControls_Header
 			};
 			_coreControls.Add(miniToolBarInsert);
 		}

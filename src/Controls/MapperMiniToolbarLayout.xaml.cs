@@ -15,7 +15,7 @@ using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using TeltaTro.Application;
 using TeltaTro.Commands;
-using TeltaTro.Commands.ToolCommands;
+using static TeltaTro.Commands.ToolCommands;
 using TeltaTro.MiPro.Controllers;
 using TeltaTro.MiPro.Controls;
 using TeltaTro.MiPro.Interop;
@@ -31,7 +31,7 @@ namespace TeltaTro.Controls
     /// <summary>
     /// Interaction logic for MapperMiniToolbarLayout.xaml
     /// </summary>
-    internal partial class MapperMiniToolbarLayout : StackPanel, INotifyPropertyChanged, ICustomizableMiniToolBar, IDisposable
+    public partial class MapperMiniToolbarLayout : StackPanel, INotifyPropertyChanged, ICustomizableMiniToolBar, IDisposable
     {
         /// <summary>
         /// Prefix for the StackPanels AddNewControls creates. RemoveAllNonFixedControls matches its
@@ -111,6 +111,31 @@ namespace TeltaTro.Controls
             // One label controller per toolbar, used to store and restore fonts around previews.
             LabelController = TeltaTro.Application.MICore.Instance.CoreController.CreateLabelController();
 
+            // Shows the saved customization, and rebuilds whenever one is applied or reset.
+            MiniToolBarItemStates savedStates = MiniToolbarCustomizationSerializer.Instance().GetAppliedMiniToolBarItems(MiniToolBarCustomizationType.Mapper);
+            if (savedStates != null)
+            {
+                RebuildFromStates(savedStates);
+            }
+            MiniToolbarCustomizationSerializer.Instance().StateChanged += OnCustomizationStateChanged;
+        }
+
+        private void OnCustomizationStateChanged(object sender, MiniToolBarEventArgs e)
+        {
+            if (e.MiniToolBarCustomizationType == MiniToolBarCustomizationType.Mapper)
+            {
+                RebuildFromStates(MiniToolbarCustomizationSerializer.Instance().GetAppliedMiniToolBarItems(MiniToolBarCustomizationType.Mapper));
+            }
+        }
+
+        /// <summary>
+        /// Lays the toolbar out anew from saved item states, or with its default controls when there
+        /// are none.
+        /// </summary>
+        private void RebuildFromStates(MiniToolBarItemStates states)
+        {
+            RemoveAllNonFixedControls();
+            AddNewControls(states != null ? GetControlsPresentInCustomizationFile(states) : _allControlList.Select(row => row.ToList<UIElement>()).ToList());
         }
 
         ~MapperMiniToolbarLayout()
@@ -136,6 +161,7 @@ namespace TeltaTro.Controls
                     FontNameBox.DropDownOpened -= FontNameBox_DropDownOpened;
                     FontNameBox.DropDownClosed -= FontNameBox_DropDownClosed;
                     FontSizeBox.DropDownClosed -= FontSizeBox_DropDownClosed;
+                    MiniToolbarCustomizationSerializer.Instance().StateChanged -= OnCustomizationStateChanged;
                 }
                 _disposed = true;
             }
@@ -2128,7 +2154,7 @@ namespace TeltaTro.Controls
                                         {
                                             firstList[i].SetValue(Grid.ColumnProperty, i - 1);
                                         }
-                                        else if (countControlsFirstList == 2)
+                                        else if (countControlsFirstList == 5)
                                         {
                                             firstList[i].SetValue(Grid.ColumnProperty, i - 4);
                                         }

@@ -24,6 +24,7 @@ namespace TeltaTro.Controls
             // Only Mapper gets the mapper view model; every other customization type gets the
             // layout one.
             ViewModel = instanceProvider.GetViewModelInstance(customizationType);
+            ViewModel.TeltaTroApplication = TeltaTro.Types.GartaTixApplication.ApplicationInstance;
             DataContext = ViewModel;
             Loaded += MiniToolBarCustomizationControl_Loaded;
         }

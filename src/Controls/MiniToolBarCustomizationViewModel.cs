@@ -38,7 +38,7 @@ namespace TeltaTro.Controls
         /// <summary>
         /// Default customization name.
         /// </summary>
-        protected static readonly string DefaultCustomizationName = Resources.MinitoolbarCustomization_DefaultCustomization_Label;
+        protected static readonly string DefaultCustomizationName = Properties.Resources.MinitoolbarCustomization_DefaultCustomization_Label;
         /// <summary>
         /// Placed between the ribbon groups, the tabs and the contextual tabs in the group list.
         /// Selecting it jumps back to the first group, so it never acts as a real group.
@@ -118,7 +118,7 @@ namespace TeltaTro.Controls
         /// </summary>
         public virtual string MiniToolBarCustomizationHeader
         {
-            get { return Resources.MinitoolbarCustomization_CustomizationTextBlock_Label; }
+            get { return Properties.Resources.MinitoolbarCustomization_CustomizationTextBlock_Label; }
         }
 
         /// <summary>
@@ -723,7 +723,7 @@ namespace TeltaTro.Controls
         /// <summary>
         /// Gets or sets the header to add to the first row.
         /// </summary>
-        private string _addToFirstRowHeader = Resources.MinitoolbarCustomization_FirstListMenuHeader;
+        private string _addToFirstRowHeader = Properties.Resources.MinitoolbarCustomization_FirstListMenuHeader;
         public string AddToFirstRowHeader
         {
             get { return _addToFirstRowHeader; }
@@ -760,13 +760,13 @@ namespace TeltaTro.Controls
             MiniToolBarItem miniToolBarItem = SelectedListBoxItem;
             if (miniToolBarItem == null)
             {
-                ErrorText = Resources.MinitoolbarCustomization_NoSelection_Error;
+                ErrorText = Properties.Resources.MinitoolbarCustomization_NoSelection_Error;
                 return;
             }
 
             if (SelectedItemTreeItemsSource[0].Contains(miniToolBarItem) || SelectedItemTreeItemsSource[1].Contains(miniToolBarItem))
             {
-                ErrorText = miniToolBarItem.Label + " " + Resources.MinitoolbarCustomization_ItemExists_Label;
+                ErrorText = miniToolBarItem.Label + " " + Properties.Resources.MinitoolbarCustomization_ItemExists_Label;
                 return;
             }
 
@@ -806,7 +806,7 @@ namespace TeltaTro.Controls
                 ObservableCollection<MtbTreeItem> newItems = new ObservableCollection<MtbTreeItem>();
                 // Index 0 and the shift loop below keep Index in step with the position. For
                 // example, a row [A0, B1] becomes [new0, A1, B2].
-                MtbTreeItem item = new MtbTreeItem(miniToolBarItem.Label, miniToolBarItem) { Index = 0, MenuItemHeader = referenceTreeItem.Index == 0 ? Resources.MinitoolbarCustomization_FirstRowMenuHeader : Resources.MinitoolbarCustomization_SecondRowMenuHeader };
+                MtbTreeItem item = new MtbTreeItem(miniToolBarItem.Label, miniToolBarItem) { Index = 0, MenuItemHeader = referenceTreeItem.Index == 0 ? Properties.Resources.MinitoolbarCustomization_FirstRowMenuHeader : Properties.Resources.MinitoolbarCustomization_SecondRowMenuHeader };
                 item.IsSelected = true;
 
                 newItems.Add(item);
@@ -850,14 +850,14 @@ namespace TeltaTro.Controls
                     // Index takes the current insert index and the post-increment then moves the
                     // boundary, so the new item sits at the old boundary. The add-in items after
                     // it keep their stored Index values.
-                    children.Insert(FirstRowInsertIndex, new MtbTreeItem(miniToolBarItem.Label, miniToolBarItem) { Index = FirstRowInsertIndex++, MenuItemHeader = Resources.MinitoolbarCustomization_FirstRowMenuHeader });
+                    children.Insert(FirstRowInsertIndex, new MtbTreeItem(miniToolBarItem.Label, miniToolBarItem) { Index = FirstRowInsertIndex++, MenuItemHeader = Properties.Resources.MinitoolbarCustomization_FirstRowMenuHeader });
                     // The boundary has already moved one step, so the just-inserted item is at the
                     // boundary minus one.
                     children[FirstRowInsertIndex - 1].IsSelected = true;
                 }
                 else
                 {
-                    children.Insert(SecondRowInsertIndex, new MtbTreeItem(miniToolBarItem.Label, miniToolBarItem) { Index = SecondRowInsertIndex++, MenuItemHeader = Resources.MinitoolbarCustomization_SecondRowMenuHeader });
+                    children.Insert(SecondRowInsertIndex, new MtbTreeItem(miniToolBarItem.Label, miniToolBarItem) { Index = SecondRowInsertIndex++, MenuItemHeader = Properties.Resources.MinitoolbarCustomization_SecondRowMenuHeader });
                     children[SecondRowInsertIndex - 1].IsSelected = true;
                 }
 
@@ -890,7 +890,7 @@ namespace TeltaTro.Controls
                         MtbTreeItem mitTreeItem = children[i].Clone();
                         mitTreeItem.Index = i;
                         newItems.Add(mitTreeItem);
-                        MtbTreeItem item = new MtbTreeItem(miniToolBarItem.Label, miniToolBarItem) { Index = i + 1, MenuItemHeader = selctionTreeItemRootIndex == 0 ? Resources.MinitoolbarCustomization_FirstRowMenuHeader : Resources.MinitoolbarCustomization_SecondRowMenuHeader };
+                        MtbTreeItem item = new MtbTreeItem(miniToolBarItem.Label, miniToolBarItem) { Index = i + 1, MenuItemHeader = selctionTreeItemRootIndex == 0 ? Properties.Resources.MinitoolbarCustomization_FirstRowMenuHeader : Properties.Resources.MinitoolbarCustomization_SecondRowMenuHeader };
                         item.IsSelected = true;
                         newItems.Add(item);
                     }
@@ -931,7 +931,7 @@ namespace TeltaTro.Controls
         /// <summary>
         /// Gets or sets the text to display in the Second menuitem.
         /// </summary>
-        private string _addToSecondRowHeader = Resources.MinitoolbarCustomization_SecondListMenuHeader;
+        private string _addToSecondRowHeader = Properties.Resources.MinitoolbarCustomization_SecondListMenuHeader;
 
         public string AddToSecondRowHeader
         {
@@ -967,13 +967,13 @@ namespace TeltaTro.Controls
             MiniToolBarItem miniToolBarItem = SelectedListBoxItem;
             if (miniToolBarItem == null)
             {
-                ErrorText = Resources.MinitoolbarCustomization_NoSelection_Error;
+                ErrorText = Properties.Resources.MinitoolbarCustomization_NoSelection_Error;
                 return;
             }
 
             if (SelectedItemTreeItemsSource[0].Contains(miniToolBarItem) || SelectedItemTreeItemsSource[1].Contains(miniToolBarItem))
             {
-                ErrorText = miniToolBarItem.Label + " " + Resources.MinitoolbarCustomization_ItemExists_Label;
+                ErrorText = miniToolBarItem.Label + " " + Properties.Resources.MinitoolbarCustomization_ItemExists_Label;
                 return;
             }
 
@@ -1103,7 +1103,7 @@ namespace TeltaTro.Controls
             MiniToolBarItem miniToolBarItem = SelectedListBoxItem;
             if (miniToolBarItem == null)
             {
-                ErrorText = Resources.MinitoolbarCustomization_NoSelection_Error;
+                ErrorText = Properties.Resources.MinitoolbarCustomization_NoSelection_Error;
                 return;
             }
 
@@ -1135,7 +1135,7 @@ namespace TeltaTro.Controls
 
             if (SelectedTreeItem == null)
             {
-                ErrorText = Resources.MinitoolbarCustomization_SelectRow_Label;
+                ErrorText = Properties.Resources.MinitoolbarCustomization_SelectRow_Label;
                 return false;
             }
 
@@ -1146,7 +1146,7 @@ namespace TeltaTro.Controls
 
             if (SelectedItemTreeItemsSource[0].Contains(item) || SelectedItemTreeItemsSource[1].Contains(item))
             {
-                ErrorText = item.Label + " " + Resources.MinitoolbarCustomization_ItemExists_Label;
+                ErrorText = item.Label + " " + Properties.Resources.MinitoolbarCustomization_ItemExists_Label;
                 return false;
             }
 
@@ -1195,7 +1195,7 @@ namespace TeltaTro.Controls
                 // check it is not from an add-in
                 if (mtbTreeItem.CurrentItem.IsAddedByAddIn)
                 {
-                    ErrorText = mtbTreeItem.CurrentItem.Label + " " + Resources.MinitoolbarCustomization_AddIn_Label;
+                    ErrorText = mtbTreeItem.CurrentItem.Label + " " + Properties.Resources.MinitoolbarCustomization_AddIn_Label;
                     return;
                 }
 
@@ -1487,7 +1487,7 @@ namespace TeltaTro.Controls
         /// </summary>
         protected void Delete(object parameter)
         {
-            if (MessageBox.Show(string.Format(Resources.MinitoolbarCustomization_Delete_Warning, SavedCustomizationsSelectedItem.CustomizationName), MiniToolBarCustomizationHeader, MessageBoxButton.OKCancel, MessageBoxImage.Question) == MessageBoxResult.OK)
+            if (MessageBox.Show(string.Format(Properties.Resources.MinitoolbarCustomization_Delete_Warning, SavedCustomizationsSelectedItem.CustomizationName), MiniToolBarCustomizationHeader, MessageBoxButton.OKCancel, MessageBoxImage.Question) == MessageBoxResult.OK)
             {
                 bool shouldUpdateDefaultCustomizationOnceDeleted = false;
 
@@ -1580,7 +1580,7 @@ namespace TeltaTro.Controls
                     secondRowItems.RemoveAt(mtbTreeItem.Index);
 
                     mtbTreeItem.Index = FirstRowInsertIndex;
-                    mtbTreeItem.MenuItemHeader = Resources.MinitoolbarCustomization_FirstRowMenuHeader;
+                    mtbTreeItem.MenuItemHeader = Properties.Resources.MinitoolbarCustomization_FirstRowMenuHeader;
                     firstRowItems.Insert(FirstRowInsertIndex, mtbTreeItem);
                     FirstRowInsertIndex++;
 
@@ -1716,7 +1716,7 @@ namespace TeltaTro.Controls
                     ObservableCollection<MtbTreeItem> secondRowItems = SelectedItemTreeItemsSource[1].Children;
 
                     mtbTreeItem.Index = 0;
-                    mtbTreeItem.MenuItemHeader = Resources.MinitoolbarCustomization_SecondRowMenuHeader;
+                    mtbTreeItem.MenuItemHeader = Properties.Resources.MinitoolbarCustomization_SecondRowMenuHeader;
 
                     ObservableCollection<MtbTreeItem> newItems = new ObservableCollection<MtbTreeItem>();
                     newItems.Add(mtbTreeItem);
@@ -1863,7 +1863,7 @@ namespace TeltaTro.Controls
                 // selected tree item was in First Row
                 ObservableCollection<MtbTreeItem> secondRowChildren = SelectedItemTreeItemsSource[1].Children;
                 mtbTreeItem.Index = 0;
-                mtbTreeItem.MenuItemHeader = Resources.MinitoolbarCustomization_SecondRowMenuHeader;
+                mtbTreeItem.MenuItemHeader = Properties.Resources.MinitoolbarCustomization_SecondRowMenuHeader;
                 ObservableCollection<MtbTreeItem> newItems = new ObservableCollection<MtbTreeItem>();
                 newItems.Add(mtbTreeItem);
 
@@ -1882,7 +1882,7 @@ namespace TeltaTro.Controls
                 // selected tree item was in Second Row
                 ObservableCollection<MtbTreeItem> firstRowChildren = SelectedItemTreeItemsSource[0].Children;
                 mtbTreeItem.Index = 0;
-                mtbTreeItem.MenuItemHeader = Resources.MinitoolbarCustomization_FirstRowMenuHeader;
+                mtbTreeItem.MenuItemHeader = Properties.Resources.MinitoolbarCustomization_FirstRowMenuHeader;
                 ObservableCollection<MtbTreeItem> newItems = new ObservableCollection<MtbTreeItem>();
                 newItems.Add(mtbTreeItem);
 
@@ -1953,17 +1953,17 @@ namespace TeltaTro.Controls
                 {
                     if (CustomizationName.Length > MaxCharacterLength)
                     {
-                        return Resources.MinitoolbarCustomization_MaxLength_Error;
+                        return Properties.Resources.MinitoolbarCustomization_MaxLength_Error;
                     }
 
                     if (CustomizationName.ToLower() == DefaultCustomizationName.ToLower())
                     {
-                        return Resources.MinitoolbarCustomization_CustomizationExists_Error;
+                        return Properties.Resources.MinitoolbarCustomization_CustomizationExists_Error;
                     }
 
                     if (!_validCharRegex.IsMatch(CustomizationName))
                     {
-                        return Resources.MinitoolbarCustomization_Alphanumeric_Error;
+                        return Properties.Resources.MinitoolbarCustomization_Alphanumeric_Error;
                     }
 
                     if (null != SavedCustomizationsSelectedItem)
@@ -1972,7 +1972,7 @@ namespace TeltaTro.Controls
 
                         if (null != savedCustomization)
                         {
-                            return Resources.MinitoolbarCustomization_CustomizationExists_Error;
+                            return Properties.Resources.MinitoolbarCustomization_CustomizationExists_Error;
                         }
                     }
                 }

@@ -41,7 +41,7 @@ namespace TeltaTro.Controls
         /// Read once at type initialization; IsSystemDefaultCustomizedApplied compares stored names
         /// against this localized text.
         /// </summary>
-        protected static readonly string SystemDefaultCustomizationName = Resources.MinitoolbarCustomization_DefaultCustomization_Label;
+        protected static readonly string SystemDefaultCustomizationName = Properties.Resources.MinitoolbarCustomization_DefaultCustomization_Label;
         
         public MiniToolbarCustomizations MapperMiniToolBarCustomizations
         {
@@ -194,6 +194,18 @@ namespace TeltaTro.Controls
                 }
             }
             return miniToolBarItemStates;
+        }
+
+        /// <summary>
+        /// Gets the item states the toolbar of the given type shows: those of the saved layout
+        /// recorded as default, else the saved items; null when nothing is saved.
+        /// </summary>
+        /// <param name="customizationType">Type of the customization control.</param>
+        public MiniToolBarItemStates GetAppliedMiniToolBarItems(MiniToolBarCustomizationType customizationType)
+        {
+            MiniToolbarCustomizations customizations = GetCustomizations(customizationType);
+            MiniToolBarCustomizationState defaultState = customizations?.CustomizationStates?[customizations.DefaultCustomization];
+            return defaultState != null ? GetMiniToolBarSelections(defaultState.FileName) : customizations?.MiniToolBarItems;
         }
 
 

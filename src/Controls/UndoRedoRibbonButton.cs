@@ -41,13 +41,13 @@ namespace TeltaTro.Controls
                 {
                     Typeface typeFace = new Typeface(SmallLabel.FontFamily, SmallLabel.FontStyle, SmallLabel.FontWeight, SmallLabel.FontStretch);
 
-                    var ft1 = new FormattedText(Resources.UndoButton_Label_Undo,
+                    var ft1 = new FormattedText(StyleResources.Properties.Resources.UndoButton_Label_Undo,
                         CultureInfo.CurrentCulture,
                         FlowDirection.LeftToRight,
                         typeFace,
                         SmallLabel.FontSize, Brushes.Black);
 
-                    var ft2 = new FormattedText(Resources.UndoButton_Label_Redo,
+                    var ft2 = new FormattedText(StyleResources.Properties.Resources.UndoButton_Label_Redo,
                         CultureInfo.CurrentCulture,
                         FlowDirection.LeftToRight,
                         typeFace,
