@@ -106,6 +106,11 @@ namespace TeltaTro.Types
             return (int)element.GetValue(DrawModeProperty);
         }
 
+        public static void SetRememberLastCommand(DependencyObject element, bool value)
+        {
+            element.SetValue(RememberLastCommandProperty, value);
+        }
+
 
     }
 
