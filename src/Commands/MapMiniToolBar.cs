@@ -1,6 +1,8 @@
 namespace TeltaTro.Commands
 {
+    using System.Collections;
     using System.Collections.Generic;
+    using System.Linq;
     using System.Windows;
     using System.Windows.Controls;
     using Syncfusion.Windows.Tools.Controls;
@@ -21,10 +23,7 @@ namespace TeltaTro.Commands
             var layoutPanel = miniToolbar != null && miniToolbar.Items.Count > 0 ? miniToolbar.Items[0] as Panel : null;
             if (layoutPanel != null)
             {
-                foreach (FrameworkElement child in layoutPanel.Children)
-                {
-                    Controls.Add(Wrap(child));
-                }
+                Controls.AddRange(WrapAll(layoutPanel.Children));
             }
         }
 
@@ -33,38 +32,31 @@ namespace TeltaTro.Commands
         /// </summary>
         public List<ITeltaTroControl> Controls { get; } = new List<ITeltaTroControl>();
 
+        private static IEnumerable<ITeltaTroControl> WrapAll(IEnumerable controls)
+        {
+            return controls.Cast<FrameworkElement>().Select(Wrap);
+        }
+
         private static ITeltaTroControl Wrap(FrameworkElement control)
         {
             if (control is StackPanel)
             {
                 var panel = new TeltaTroStackPanel((StackPanel)control);
-                foreach (FrameworkElement child in ((StackPanel)control).Children)
-                {
-                    panel.Controls.Add(Wrap(child));
-                }
-
+                panel.Controls.AddRange(WrapAll(((StackPanel)control).Children));
                 return panel;
             }
 
             if (control is SplitButton)
             {
                 var splitButton = new TeltaTroSplitButton(control);
-                foreach (FrameworkElement item in ((SplitButton)control).Items)
-                {
-                    splitButton.Controls.Add(Wrap(item));
-                }
-
+                splitButton.Controls.AddRange(WrapAll(((SplitButton)control).Items));
                 return splitButton;
             }
 
             if (control is DropDownMenuGroup)
             {
                 var group = new TeltaTroDropDownMenuGroup(control);
-                foreach (FrameworkElement item in ((DropDownMenuGroup)control).Items)
-                {
-                    group.Controls.Add(Wrap(item));
-                }
-
+                group.Controls.AddRange(WrapAll(((DropDownMenuGroup)control).Items));
                 return group;
             }
 
