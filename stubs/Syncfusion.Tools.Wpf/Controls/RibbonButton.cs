@@ -1,5 +1,5 @@
 // Stand-in for Syncfusion's RibbonButton (paid licence, not used): a button showing its icon and
-// label at its SizeForm, which can be shown as selected. Its look is in Themes/Generic.xaml.
+// label at its SizeForm, which can be shown as selected and can toggle. Its look is in Themes/Generic.xaml.
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
@@ -20,6 +20,9 @@ namespace Syncfusion.Windows.Tools.Controls
 
         public static readonly DependencyProperty IsSelectedProperty =
             DependencyProperty.Register("IsSelected", typeof(bool), typeof(RibbonButton));
+
+        public static readonly DependencyProperty IsToggleProperty =
+            DependencyProperty.Register("IsToggle", typeof(bool), typeof(RibbonButton));
 
         static RibbonButton()
         {
@@ -55,6 +58,22 @@ namespace Syncfusion.Windows.Tools.Controls
         {
             get { return (bool)GetValue(IsSelectedProperty); }
             set { SetValue(IsSelectedProperty, value); }
+        }
+
+        /// <summary>
+        /// A toggle button flips IsSelected when clicked, before its command runs.
+        /// </summary>
+        public bool IsToggle
+        {
+            get { return (bool)GetValue(IsToggleProperty); }
+            set { SetValue(IsToggleProperty, value); }
+        }
+
+        protected override void OnClick()
+        {
+            if (IsToggle)
+                IsSelected = !IsSelected;
+            base.OnClick();
         }
     }
 }
