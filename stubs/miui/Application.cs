@@ -79,7 +79,7 @@ namespace TeltaTro.Application
     {
         private readonly HashSet<int> _disabledCommands = new HashSet<int>();
         private readonly Dictionary<int, int> _cmdInfo = new Dictionary<int, int>();
-        private readonly LabelFontDefinition _selectedLabelFont = new LabelFontDefinition();
+        private LabelFontDefinition _selectedLabelFont;
         private readonly List<SymbolProperties> _mruSymbols = new List<SymbolProperties>();
 
         public CoreController()
@@ -258,19 +258,25 @@ namespace TeltaTro.Application
             }
         }
 
+        /// <summary>
+        /// Sets the font of the selected labels.
+        /// </summary>
         public void SetSelectedLabelFont(LabelFontDefinition fontDefinition)
         {
-            fontDefinition.CopyTo(_selectedLabelFont);
+            _selectedLabelFont = new LabelFontDefinition(fontDefinition);
         }
 
         public void SetSelectedLabelsFontStyle(LabelFontDefinition fontDefinition, int fontStyleType)
         {
-            fontDefinition.CopyTo(_selectedLabelFont);
+            _selectedLabelFont = new LabelFontDefinition(fontDefinition);
         }
 
+        /// <summary>
+        /// Fills the definition with the font of the selected labels, if one was set.
+        /// </summary>
         public void GetSelectedLabelFont(LabelFontDefinition fontDefinition)
         {
-            _selectedLabelFont.CopyTo(fontDefinition);
+            _selectedLabelFont?.CopyTo(fontDefinition);
         }
 
         public ILabelController CreateLabelController()
@@ -284,16 +290,29 @@ namespace TeltaTro.Application
         }
 
         /// <summary>
-        /// The stand-in has no symbol sets: every set is unknown (-1).
+        /// The TrueType font symbol sets the host offers; it has no bitmap (EFF) sets.
+        /// </summary>
+        public List<string> FontSymbolSets { get; } = new List<string> { "Wingdings" };
+
+        public List<string> GetSymbolSetNames()
+        {
+            return FontSymbolSets.ToList();
+        }
+
+        /// <summary>
+        /// A font symbol set's type, or -1 for a set the host doesn't have.
         /// </summary>
         public int GetSymbolSetType(string symbolSet)
         {
-            return -1;
+            return FontSymbolSets.Contains(symbolSet) ? (int)SymbolProperties.SymbolType.FontSymbol : -1;
         }
 
+        /// <summary>
+        /// The character codes of a font symbol set: the printable codes 33 to 255.
+        /// </summary>
         public List<short> GetFontSymbolsCodeList(string symbolSet, int size)
         {
-            return new List<short>();
+            return FontSymbolSets.Contains(symbolSet) ? Enumerable.Range(33, 223).Select(code => (short)code).ToList() : new List<short>();
         }
 
         public Dictionary<int, KeyValuePair<bool, KeyValuePair<Drawing.Bitmap, string>>> GetEffSymbolsBitmapList(string symbolSet, int width, int height)

@@ -2,6 +2,7 @@
 // schemes and report the one chosen.
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
@@ -33,10 +34,34 @@ namespace TeltaTro.Types.Controls
     }
 
     /// <summary>
-    /// A list of sequential colour schemes.
+    /// A list of sequential colour schemes: the single-hue schemes, then the multi-hue ones.
     /// </summary>
     public class DualColorScheme : ColorScheme
     {
+        public static readonly DependencyProperty SingleHueColorGroupsProperty =
+            DependencyProperty.Register("SingleHueColorGroups", typeof(IEnumerable<ColorGroup>), typeof(DualColorScheme), new PropertyMetadata(null, OnColorGroupsChanged));
+
+        public static readonly DependencyProperty MultiHueColorGroupsProperty =
+            DependencyProperty.Register("MultiHueColorGroups", typeof(IEnumerable<ColorGroup>), typeof(DualColorScheme), new PropertyMetadata(null, OnColorGroupsChanged));
+
+        public IEnumerable<ColorGroup> SingleHueColorGroups
+        {
+            get { return (IEnumerable<ColorGroup>)GetValue(SingleHueColorGroupsProperty); }
+            set { SetValue(SingleHueColorGroupsProperty, value); }
+        }
+
+        public IEnumerable<ColorGroup> MultiHueColorGroups
+        {
+            get { return (IEnumerable<ColorGroup>)GetValue(MultiHueColorGroupsProperty); }
+            set { SetValue(MultiHueColorGroupsProperty, value); }
+        }
+
+        private static void OnColorGroupsChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            var scheme = (DualColorScheme)d;
+            scheme.ItemsSource = (scheme.SingleHueColorGroups ?? Enumerable.Empty<ColorGroup>())
+                .Concat(scheme.MultiHueColorGroups ?? Enumerable.Empty<ColorGroup>()).ToList();
+        }
     }
 
     /// <summary>
@@ -57,12 +82,6 @@ namespace TeltaTro.Types.Controls
             Task.FromResult(new Dictionary<string, List<ColorGroup>>());
 
         public event PropertyChangedEventHandler PropertyChanged;
-
-        public event RoutedEventHandler SelectedColorGroupChanged
-        {
-            add { AddHandler(SelectedColorGroupChangedEvent, value); }
-            remove { RemoveHandler(SelectedColorGroupChangedEvent, value); }
-        }
 
         public Dictionary<string, List<ColorGroup>> ColorSchemes { get; set; }
 
