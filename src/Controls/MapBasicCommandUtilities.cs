@@ -48,7 +48,11 @@ namespace TeltaTro.Controls
             /// <summary>
             /// Mode to use the default (most recently used) version of TeltaTro Pro to run the workspace.
             /// </summary>
-            Default
+            Default,
+            /// <summary>
+            /// Mode to open a workspace without resetting what earlier workspaces loaded.
+            /// </summary>
+            NoResetState
         }
 
         /// <summary>
@@ -58,11 +62,12 @@ namespace TeltaTro.Controls
         /// <param name="mode">How to open the application. Current mode to use the currently running version of TeltaTro Pro to open the application. Default mode to use the default version of TeltaTro Pro.</param>
         public async Task RunApplication(string pathToApplication, RunApplicationMode mode = RunApplicationMode.Default)
         {
-            // Both modes report errors and echo. Current appends the enum name, e.g. Run
-            // Application "x.wor" Mode Current; Default omits the Mode clause.
+            // Every mode reports errors and echoes. Current and NoResetState append the enum name,
+            // e.g. Run Application "x.wor" Mode Current; Default omits the Mode clause.
             switch (mode)
             {
                 case RunApplicationMode.Current:
+                case RunApplicationMode.NoResetState:
                     await Do(true, true, $"Run Application \"{pathToApplication}\" Mode {mode}");
                     break;
                 case RunApplicationMode.Default:
@@ -181,7 +186,7 @@ namespace TeltaTro.Controls
                 await Task.Delay(2000);
             }
             timer.Stop();
-            if (timer.Elapsed.Seconds < 60)
+            if (timer.Elapsed.TotalSeconds < 60)
             {
                 if ((GartaTixApplication.ApplicationInstance?.MainWindow) != null)
                 {

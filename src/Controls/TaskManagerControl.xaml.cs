@@ -257,6 +257,7 @@ namespace TeltaTro.Controls
             // This must run after InitializeComponent because it writes to TaskSortDropdownText.
             // It also writes the loaded sort settings back to the preferences.
             UpdateSortingMenuLabel();
+            SetTaskListSource(TeltaTroTasks.InternalTaskCollection);
             TeltaTroTasks.InternalTaskCollection.ItemAdded += InternalTaskCollection_ItemAdded;
         }
 
@@ -452,7 +453,7 @@ namespace TeltaTro.Controls
             var log = new TaskLogDialog
             {
                 DataContext = viewModel,
-                Owner = Application.Current.MainWindow
+                Owner = System.Windows.Application.Current.MainWindow
             };
             log.ShowDialog();
         }
@@ -472,7 +473,7 @@ namespace TeltaTro.Controls
             {
                 sortColumn = TeltaTro.Controls.Properties.Resources.Task_Manager_SortMenu_CurrentStatus_Label;
             }
-            else if (SortingMethod == SortColumn.Name)
+            else if (SortingMethod == SortColumn.TaskName)
             {
                 sortColumn = TeltaTro.Controls.Properties.Resources.Task_Manager_SortMenu_TaskName_Label;
             }

@@ -150,6 +150,11 @@ namespace TeltaTro.Controls
 				RegisteredTools.Clear();
 				if (_controller != null)
 				{
+					RunningPrograms.Clear();
+					foreach (var application in _controller.GetRunningApplications())
+					{
+						RunningPrograms.Add(application);
+					}
 					foreach (var item in _controller.GetRegisteredTools())
 					{
 						RegisteredTools.Add(item);
@@ -303,6 +308,20 @@ namespace TeltaTro.Controls
 		{
 			RegisterToolDialog rtd = new RegisterToolDialog();
 			rtd.ShowDialog();
+			RefreshRegisteredTools();
+		}
+
+		/// <summary>
+		/// Reloads the shared registered tools from the host after a tool was registered, edited or
+		/// unregistered.
+		/// </summary>
+		private void RefreshRegisteredTools()
+		{
+			RegisteredTools.Clear();
+			foreach (var item in _controller.GetRegisteredTools())
+			{
+				RegisteredTools.Add(item);
+			}
 		}
 
 		private void RegisterTool_CanExecute(object sender, CanExecuteRoutedEventArgs e)
@@ -630,6 +649,7 @@ namespace TeltaTro.Controls
 						editTool.ShowDialog();
 					}
 				}
+				RefreshRegisteredTools();
 			}
 			else
 			{
@@ -638,6 +658,7 @@ namespace TeltaTro.Controls
 				{
 					var editTool = new EditToolDialog(tool);
 					editTool.ShowDialog();
+					RefreshRegisteredTools();
 				}
 			}
 		}
@@ -711,6 +732,7 @@ namespace TeltaTro.Controls
 							_controller.RegisterTool(item, ToolRegisterCallbackType.Unregister, true);
 						}
 					}
+					RefreshRegisteredTools();
 				}
 			}
 			else
@@ -721,6 +743,7 @@ namespace TeltaTro.Controls
 					if (MessageBox.Show(Properties.Resources.ToolManager_Unregister_Prompt_Text, Properties.Resources.ToolManager_Unregister_Text, MessageBoxButton.OKCancel, MessageBoxImage.Question) == MessageBoxResult.OK)
 					{
 						_controller.RegisterTool(tool, ToolRegisterCallbackType.Unregister, true);
+						RefreshRegisteredTools();
 					}
 				}
 			}
@@ -955,6 +978,7 @@ namespace TeltaTro.Controls
             {
                 var regtool = new RegisterToolDialog(item);
                 regtool.ShowDialog();
+                RefreshRegisteredTools();
             }
             else
             {
@@ -966,6 +990,7 @@ namespace TeltaTro.Controls
                     if (int.Parse(item.Id) != -1)
 					{
 						_controller.RegisterTool(item, ToolRegisterCallbackType.Unregister, true);
+						RefreshRegisteredTools();
                     }
                 }
             }    
@@ -1191,6 +1216,7 @@ namespace TeltaTro.Controls
 						{
 							var editTool = new EditToolDialog(tool);
 							editTool.ShowDialog();
+							RefreshRegisteredTools();
 							e.Handled = true;
 						}
 						break;
@@ -1207,6 +1233,7 @@ namespace TeltaTro.Controls
 							// Unlike the button and the context menu, this shortcut unregisters
 							// without asking for confirmation.
 							_controller.RegisterTool(tool, ToolRegisterCallbackType.Unregister, true);
+							RefreshRegisteredTools();
 							e.Handled = true;
 						}
 						break;

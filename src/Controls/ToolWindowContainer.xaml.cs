@@ -2,6 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using TeltaTro.Application;
 using TeltaTro.Types;
 
 namespace TeltaTro.Controls
@@ -41,6 +42,24 @@ namespace TeltaTro.Controls
         }
 
         private void ToolWindowContainer_LostFocus(object sender, RoutedEventArgs e)
+        {
+            _isPendingWpfFocus = true;
+        }
+
+        /// <summary>
+        /// The first focus after loading or after losing focus tells the host that this window is
+        /// the active one.
+        /// </summary>
+        private void ToolWindowContainer_GotFocus(object sender, RoutedEventArgs e)
+        {
+            if (_isPendingWpfFocus && !IsNativeWindow)
+            {
+                _isPendingWpfFocus = false;
+                MICore.Instance.SendFocusMessageForWpfWindow(WindowId, true);
+            }
+        }
+
+        private void ToolWindowContainer_Loaded(object sender, RoutedEventArgs e)
         {
             _isPendingWpfFocus = true;
         }

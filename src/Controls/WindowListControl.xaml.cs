@@ -8,7 +8,7 @@ using System.Windows.Data;
 using System.Windows.Input;
 using System.Windows.Interop;
 using TeltaTro.Commands;
-using TeltaTro.Commands.MapBasicCommand;
+using static TeltaTro.Commands.MapBasicCommand;
 using TeltaTro.Types;
 using TeltaTro.MiPro.Preferences;
 
@@ -70,6 +70,20 @@ namespace TeltaTro.Controls
 
         public WindowListControl() : this(false)
         {
+        }
+
+        /// <summary>
+        /// Lists the host's windows, sorted by rank then id and filtered by the preferences.
+        /// </summary>
+        /// <param name="showSearchBar">Whether the list shows its own search box.</param>
+        public WindowListControl(bool showSearchBar)
+        {
+            ShowSearchBar = showSearchBar;
+            InitializeComponent();
+            _defaultView = (ListCollectionView)CollectionViewSource.GetDefaultView(WindowsCollection);
+            _defaultView.CustomSort = new WindowListSort();
+            SetDefaultFilter();
+            _defaultView.Filter = _defaultFilter;
         }
 
         private void SetDefaultFilter()

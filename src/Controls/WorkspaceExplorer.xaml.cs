@@ -267,6 +267,7 @@ namespace TeltaTro.Controls
                 // fail partway.
                 MapsRowHeight.Height = MapSectionHeight;
                 ApplyPreferences(true);
+                ConnectionListControl.ConnectionListTreeView.ItemsSource = OpenConnectionList;
                 _loaded = true;
             }
 

@@ -3,7 +3,7 @@ using System.IO;
 using System.Windows;
 using System.Windows.Controls;
 using TeltaTro.Application;
-using TeltaTro.Commands.HelpCommands;
+using static TeltaTro.Commands.HelpCommands;
 using TeltaTro.MiPro.Base;
 using TeltaTro.MiSense;
 using Microsoft.Win32;

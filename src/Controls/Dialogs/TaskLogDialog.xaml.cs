@@ -4,7 +4,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Interop;
-using TeltaTro.Commands.HelpCommands;
+using static TeltaTro.Commands.HelpCommands;
 using TeltaTro.Constants;
 using TeltaTro.Controls.ViewModels;
 using TeltaTro.MiPro.Base;

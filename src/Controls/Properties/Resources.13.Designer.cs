@@ -1083,6 +1083,18 @@ namespace TeltaTro.Controls.Properties {
             }
         }
         
+        public static string WindowStatePreferences_TabTracking_ActiveWindow {
+            get {
+                return ResourceManager.GetString("WindowStatePreferences_TabTracking_ActiveWindow", resourceCulture);
+            }
+        }
+        
+        public static string WindowStatePreferences_TabTracking_Off {
+            get {
+                return ResourceManager.GetString("WindowStatePreferences_TabTracking_Off", resourceCulture);
+            }
+        }
+        
         public static string WorkspacePreferences_MsgBox_ValueBetween {
             get {
                 return ResourceManager.GetString("WorkspacePreferences_MsgBox_ValueBetween", resourceCulture);
@@ -1098,6 +1110,18 @@ namespace TeltaTro.Controls.Properties {
         public static string WorkspacePreferences_MsgBox_ValueLesser {
             get {
                 return ResourceManager.GetString("WorkspacePreferences_MsgBox_ValueLesser", resourceCulture);
+            }
+        }
+        
+        public static string WorkspacePreferences_SaveInteractive_Always {
+            get {
+                return ResourceManager.GetString("WorkspacePreferences_SaveInteractive_Always", resourceCulture);
+            }
+        }
+        
+        public static string WorkspacePreferences_SaveInteractive_WhenChanged {
+            get {
+                return ResourceManager.GetString("WorkspacePreferences_SaveInteractive_WhenChanged", resourceCulture);
             }
         }
         
