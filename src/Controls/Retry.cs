@@ -29,7 +29,7 @@ namespace TeltaTro.Controls
             {
                 action();
                 return null;
-            }, retryInterval, retryCount);
+            }, retryInterval, retryCount, outputLabel);
         }
 
         public static T Do<T>(
