@@ -43,7 +43,7 @@ namespace TeltaTro.Controls.Dialogs
             {
                 Multiselect = false,
                 DefaultExt = ".mbx",
-                Filter = Controls.Properties.Resources.ToolManager_MB_FormatSupport
+                Filter = Properties.Resources.ToolManager_MB_FormatSupport
             };
 
             if (dlg.ShowDialog() == true)
@@ -57,7 +57,7 @@ namespace TeltaTro.Controls.Dialogs
             var dlg = new OpenFileDialog
             {
                 Multiselect = false,
-                Filter = Controls.Properties.Resources.ToolManager_Image_FormatSupport
+                Filter = Properties.Resources.ToolManager_Image_FormatSupport
             };
 
             if (dlg.ShowDialog() == true)
@@ -70,7 +70,7 @@ namespace TeltaTro.Controls.Dialogs
         {
             if (string.IsNullOrEmpty(TextBoxTitle.Text))
             {
-                MessageBox.Show(Controls.Properties.Resources.Missing_Title_Error_message, Controls.Properties.Resources.Caption_TeltaTro);
+                MessageBox.Show(Properties.Resources.Missing_Title_Error_message, Properties.Resources.Caption_TeltaTro);
                 return;
             }
             // Location must end in .mbx, any case, and the file must exist; an empty path fails
@@ -78,7 +78,7 @@ namespace TeltaTro.Controls.Dialogs
             if (string.Compare(Path.GetExtension(TextBoxPath.Text), ".mbx", StringComparison.OrdinalIgnoreCase) != 0 ||
                 !File.Exists(TextBoxPath.Text))
             {
-                MessageBox.Show(Controls.Properties.Resources.Missing_MapBasic_Error_message, Controls.Properties.Resources.Caption_TeltaTro);
+                MessageBox.Show(Properties.Resources.Missing_MapBasic_Error_message, Properties.Resources.Caption_TeltaTro);
                 return;
             }
 
