@@ -60,6 +60,17 @@ namespace TeltaTro.Types
         TaskStatus CurrentStatus { get; }
         bool IsPauseSupported { get; }
         bool IsCancellationSupported { get; }
+
+        /// <summary>
+        /// Whether the task reports its progress as it runs (the real-time progress bar).
+        /// </summary>
+        bool ReportsProgress { get; }
+
+        /// <summary>
+        /// The share of the work done, from 0 to 100.
+        /// </summary>
+        double Progress { get; }
+
         IReadOnlyCollection<ITaskMessage> Messages { get; }
         void Start(object parameter);
         Task PauseAsync();

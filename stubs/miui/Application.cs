@@ -47,9 +47,15 @@ namespace TeltaTro.Application
 
         public bool IsMiniToolBarDropDownOpened { get; set; }
 
+        /// <summary>
+        /// Raised when a preference window wrote its preferences back, so open panels apply them.
+        /// </summary>
+        public event EventHandler PreferencesChanged;
+
         public void NotifyPreferencesChanged()
         {
             MapBasicLog.Record("preferences changed");
+            PreferencesChanged?.Invoke(this, EventArgs.Empty);
         }
 
         public void ShowNotificationBubble(string message, Point screenPoint, int milliseconds)
@@ -112,9 +118,16 @@ namespace TeltaTro.Application
 
         public ObservableCollection<IConnection> Connections { get; } = new ObservableCollection<IConnection>();
 
+        /// <summary>
+        /// Raised with each statement run without hideEcho: the echo that the MapBasic window shows.
+        /// </summary>
+        public event EventHandler<string> PostCommand;
+
         public void RunMapBasicCommand(string command, bool reportErrors = true, bool hideEcho = false)
         {
             MapBasicLog.Record(command);
+            if (!hideEcho)
+                PostCommand?.Invoke(this, command);
         }
 
         /// <summary>
@@ -214,7 +227,8 @@ namespace TeltaTro.Application
         }
 
         /// <summary>
-        /// Adds (giving it the next free id), updates (by id) or removes (by id) a registered tool.
+        /// Adds (giving it the next free id, or saving again the tool with its id), updates (by id) or
+        /// removes (by id) a registered tool.
         /// </summary>
         public void RegisterTool(RegisteredToolInfo tool, int callbackType = ToolRegisterCallbackType.Register, bool save = false)
         {
@@ -222,6 +236,11 @@ namespace TeltaTro.Application
             switch (callbackType)
             {
                 case ToolRegisterCallbackType.Register:
+                    if (index >= 0)
+                    {
+                        RegisteredTools[index] = tool;
+                        break;
+                    }
                     tool.Id = (RegisteredTools.Select(t => int.Parse(t.Id)).DefaultIfEmpty(0).Max() + 1).ToString();
                     RegisteredTools.Add(tool);
                     break;
