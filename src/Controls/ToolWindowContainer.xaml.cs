@@ -5,10 +5,6 @@ using System.Windows.Input;
 using TeltaTro.Application;
 using TeltaTro.Types;
 
-// The host creates the internal panels (task manager, window list, explorer, MapBasic window) and
-// the containers that hold them.
-[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("TeltaTro.Controls.Example")]
-
 namespace TeltaTro.Controls
 {
     /// <summary>
