@@ -31,7 +31,7 @@ namespace TeltaTro.Commands
                 return;
             // The shell opens the URI with its registered handler, for example the default
             // browser.
-            Process.Start(new ProcessStartInfo(uri.AbsoluteUri));
+            Process.Start(new ProcessStartInfo(uri.AbsoluteUri) { UseShellExecute = true });
         }
     }
 }
