@@ -9,7 +9,9 @@ namespace TeltaTro.Types
     public enum WindowType
     {
         Map,
-        LegendDesigner
+        LegendDesigner,
+        MapBasic,
+        Tool
     }
 
     public interface IWindowInfo

@@ -72,4 +72,22 @@ namespace TeltaTro.MiPro.Controllers
         /// </summary>
         void SetFont();
     }
+
+    /// <summary>
+    /// The host's controller of a MapBasic window: it gives the view the host's MapBasic window font.
+    /// </summary>
+    public class MapBasicController : IMapBasicController
+    {
+        private readonly TeltaTro.MiPro.Controls.IMapBasicView _view;
+
+        public MapBasicController(TeltaTro.MiPro.Controls.IMapBasicView view)
+        {
+            _view = view;
+        }
+
+        public void SetFont()
+        {
+            _view.SetFont("Courier New", 10, false, false, Colors.Black);
+        }
+    }
 }
