@@ -25,7 +25,8 @@ namespace Syncfusion.Windows.Edit
         }
 
         /// <summary>
-        /// The whole text; never null. Editing in the control separates lines by CR LF.
+        /// The whole text; never null. Editing in the control separates lines by CR LF and ends a last
+        /// line that holds text with one, so text appended later starts on a line of its own.
         /// </summary>
         public string Text
         {
@@ -104,7 +105,7 @@ namespace Syncfusion.Windows.Edit
             }
             _syncing = true;
             var text = new TextRange(Document.ContentStart, Document.ContentEnd).Text;
-            SetCurrentValue(TextProperty, text.EndsWith("\r\n") ? text.Substring(0, text.Length - 2) : text);
+            SetCurrentValue(TextProperty, text == "\r\n" || text.EndsWith("\r\n\r\n") ? text.Substring(0, text.Length - 2) : text);
             if (Colouring)
             {
                 // Recolour every line, then put the caret back at its column.

@@ -23,12 +23,12 @@ namespace TeltaTro.MiPro.MiLiApiClient
     /// </summary>
     public class LiApiPlan
     {
-        public string Description { get; set; }
-        public bool IsFreePlan { get; set; }
-        public int CreditQuota { get; set; }
-        public int CreditsRemaining { get; set; }
-        public string NextQuotaPeriodStartDate { get; set; }
-        public string SubscriptionEndDate { get; set; }
+        public string Description { get; }
+        public bool IsFreePlan { get; }
+        public int CreditQuota { get; }
+        public int CreditsRemaining { get; }
+        public string NextQuotaPeriodStartDate { get; }
+        public string SubscriptionEndDate { get; }
     }
 
     /// <summary>

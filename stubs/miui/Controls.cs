@@ -121,6 +121,5 @@ namespace TeltaTro.MiPro.Controls
     public interface IMapBasicView
     {
         void SetFont(string fontFamily, double fontSize, bool italic, bool bold, Color fgColor);
-        void EventsOnPostCommand(object sender, string s);
     }
 }

@@ -115,8 +115,7 @@ namespace GartaTix
 
     public enum LayerEventTypes
     {
-        AddLayer,
-        RemoveLayer
+        AddLayer
     }
 
     public class LayerEventArgs : EventArgs

@@ -58,11 +58,6 @@ namespace TeltaTro.MiPro.NativeInterop
         }
 
         public IntPtr Handle { get; }
-
-        public static implicit operator IntPtr(HWND hwnd)
-        {
-            return hwnd.Handle;
-        }
     }
 
     public static class GWL
