@@ -1,9 +1,11 @@
 // Stand-in for the host program (GIS application): its layer control and table list, shown in
 // the workspace explorer.
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using TeltaTro.Application;
 using TeltaTro.Types;
 
 namespace TeltaTro.MiPro.Dialogs
@@ -74,16 +76,34 @@ namespace TeltaTro.MiPro.Dialogs
     }
 
     /// <summary>
-    /// The table list, with its search box.
+    /// The table list: the names of the host's open tables (those whose columns the core controller
+    /// keeps), filtered by its search box, which the workspace explorer's search fills. A table is
+    /// listed when its name contains one of the box's words, ignoring case; an empty box lists all.
     /// </summary>
     public class TlvControl_Ux : UserControl
     {
+        private readonly ListBox _tables = new ListBox();
+
         public TlvControl_Ux()
         {
-            Content = tbTableSearch;
+            var panel = new DockPanel();
+            DockPanel.SetDock(tbTableSearch, Dock.Top);
+            panel.Children.Add(tbTableSearch);
+            panel.Children.Add(_tables);
+            Content = panel;
+            tbTableSearch.TextChanged += (s, e) => ListTables();
+            Loaded += (s, e) => ListTables();
         }
 
         public TextBox tbTableSearch { get; } = new TextBox();
+
+        private void ListTables()
+        {
+            var terms = tbTableSearch.Text.ToLower().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            _tables.ItemsSource = MICore.Instance.CoreController.TableColumns.Keys
+                .Where(name => terms.Length == 0 || terms.Any(term => name.ToLower().Contains(term)))
+                .OrderBy(name => name).ToList();
+        }
     }
 
     /// <summary>
