@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using GartaTix.Controls.ViewModels;
@@ -70,6 +71,25 @@ namespace TeltaTro.Controls.Tests
             Assert.Equal(new[] { 2 }, viewModel.MruWorkspaceList.Select(item => item.Index));
             Assert.Empty(viewModel.MruProgramList);
             Assert.True(viewModel.ShowMruLoadingText);
+        }
+
+        [Fact]
+        public void LastSession_OfferedOnlyWhileItsWorkspaceFileIsThere()
+        {
+            var path = Path.GetTempFileName();
+            InteropUtility.LastSessionWorPath = path;
+            try
+            {
+                var viewModel = NewWelcomeViewModel();
+                Assert.True(viewModel.LastSessionWorExists);
+                File.Delete(path);
+                Assert.False(viewModel.LastSessionWorExists);
+            }
+            finally
+            {
+                File.Delete(path);
+                InteropUtility.LastSessionWorPath = null;
+            }
         }
 
         [Fact]
