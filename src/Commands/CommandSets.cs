@@ -43,7 +43,7 @@ namespace TeltaTro.Commands
         }
     }
 
-    /// <summary> Application commands: running MapBasic programs and the MapBasic window's editor. </summary>
+    /// <summary> Application commands: running MapBasic programs, the MapBasic window's editor, and add-ins' menu items and tool buttons. </summary>
     public static class ApplicationCommands
     {
         public static TeltaTroCommand RunMapBasic { get; } = CommandTexts.RunMenu((int)ApplicationCommandID.RunMapBasic, nameof(RunMapBasic), Resources.Command_Category_ApplicationCommands);
@@ -51,6 +51,8 @@ namespace TeltaTro.Commands
         public static TeltaTroCommand RunCurrentMapBasic { get; } = CommandTexts.Describe(new RunEditMapBasicCommand(nameof(RunCurrentMapBasic), CommandTexts.Gesture(nameof(RunCurrentMapBasic))), Resources.Command_Category_ApplicationCommands);
         public static TeltaTroCommand ClearEditContents { get; } = CommandTexts.Describe(new ClearEditContentCommand("ClearEditContent", null), Resources.Command_Category_ApplicationCommands);
         public static TeltaTroCommand SaveEditContents { get; } = CommandTexts.Describe(new SaveEditContentCommand("SaveEditContent", null), Resources.Command_Category_ApplicationCommands);
+        public static TeltaTroCommand CustomMapBasicHandler { get; } = new CustomCallbackHandlerCommand(nameof(CustomMapBasicHandler), null);
+        public static TeltaTroCommand CustomToolButton { get; } = new CustomMapBasicToolButtonCommand(nameof(CustomToolButton), null);
     }
 
     /// <summary> The connection list's table and connection commands. </summary>
