@@ -178,6 +178,7 @@ namespace TeltaTro.Application
         public void SetCmdInfo(int info, int value)
         {
             _cmdInfo[info] = value;
+            MapBasicLog.Record($"command info {info} = {value}");
         }
 
         public bool GetSelectedLayers(List<int> mapIds, List<int> layerIds)

@@ -1,4 +1,6 @@
 // Stand-in for the host program (GIS application): its map layers and their label properties.
+using TeltaTro.Types;
+
 namespace TeltaTro.MiPro.Dialogs
 {
     public enum LayerType
@@ -62,6 +64,7 @@ namespace TeltaTro.MiPro.Dialogs
 
         /// <summary>
         /// Writes these properties into a layer's properties; mixed values are left as they are.
+        /// Records the label settings the layer then has.
         /// </summary>
         public void SetLabelProps(LayerProps target)
         {
@@ -69,6 +72,7 @@ namespace TeltaTro.MiPro.Dialogs
                 target.Expression = Expression;
             if (AbbreviationExpression.Value != null)
                 target.AbbreviationExpression = AbbreviationExpression;
+            MapBasicLog.Record($"label with {target.Expression.Value} abbreviation {target.AbbreviationExpression.Value}");
         }
     }
 
