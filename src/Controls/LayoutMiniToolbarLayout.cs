@@ -20,7 +20,7 @@ namespace TeltaTro.Controls
 	/// <summary>
 	/// Interaction logic for LayoutMiniToolbarLayout.xaml
 	/// </summary>
-	public partial class LayoutMiniToolbarLayout : ICustomizableMiniToolBar, System.IDisposable
+	internal partial class LayoutMiniToolbarLayout : ICustomizableMiniToolBar, System.IDisposable
 	{
 		private readonly List<MiniToolBarItem> _coreControls;
 		private const string Row1PanelName = "LayoutToolBarRow1";

@@ -31,7 +31,7 @@ namespace TeltaTro.Controls
     /// <summary>
     /// Interaction logic for MapperMiniToolbarLayout.xaml
     /// </summary>
-    public partial class MapperMiniToolbarLayout : StackPanel, INotifyPropertyChanged, ICustomizableMiniToolBar, IDisposable
+    internal partial class MapperMiniToolbarLayout : StackPanel, INotifyPropertyChanged, ICustomizableMiniToolBar, IDisposable
     {
         /// <summary>
         /// Prefix for the StackPanels AddNewControls creates. RemoveAllNonFixedControls matches its
