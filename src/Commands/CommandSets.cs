@@ -109,6 +109,15 @@ namespace TeltaTro.Commands
         public const string MapSelectionToolsSplitButton = "MapSelectionToolsSplitButton";
 
         public static TeltaTroCommand Select { get; } = CommandTexts.RunMenu((int)ToolCommandID.Select, nameof(Select), Resources.Command_Category_ToolCommands, "pack://application:,,,/TeltaTro.StyleResources;component/Images/Mapping/select_16x16.png");
+        public static TeltaTroCommand SearchRadius { get; } = CommandTexts.RunMenu((int)ToolCommandID.SearchRadius, nameof(SearchRadius), Resources.Command_Category_ToolCommands);
+        public static TeltaTroCommand SearchRect { get; } = CommandTexts.RunMenu((int)ToolCommandID.SearchRect, nameof(SearchRect), Resources.Command_Category_ToolCommands);
+        public static TeltaTroCommand SearchPolygon { get; } = CommandTexts.RunMenu((int)ToolCommandID.SearchPolygon, nameof(SearchPolygon), Resources.Command_Category_ToolCommands);
+        public static TeltaTroCommand SearchBoundary { get; } = CommandTexts.RunMenu((int)ToolCommandID.SearchBoundary, nameof(SearchBoundary), Resources.Command_Category_ToolCommands);
+        public static TeltaTroCommand ZoomIn { get; } = CommandTexts.RunMenu((int)ToolCommandID.ZoomIn, nameof(ZoomIn), Resources.Command_Category_ToolCommands);
+        public static TeltaTroCommand ZoomOut { get; } = CommandTexts.RunMenu((int)ToolCommandID.ZoomOut, nameof(ZoomOut), Resources.Command_Category_ToolCommands);
+        public static TeltaTroCommand PointQuery { get; } = CommandTexts.RunMenu((int)ToolCommandID.PointQuery, nameof(PointQuery), Resources.Command_Category_ToolCommands);
+        public static TeltaTroCommand Ruler { get; } = CommandTexts.RunMenu((int)ToolCommandID.Ruler, nameof(Ruler), Resources.Command_Category_ToolCommands);
+        public static TeltaTroCommand LabelTool { get; } = CommandTexts.RunMenu((int)ToolCommandID.LabelTool, nameof(LabelTool), Resources.Command_Category_ToolCommands);
     }
 
     /// <summary> The theme commands that the theme ribbon view models run. </summary>
