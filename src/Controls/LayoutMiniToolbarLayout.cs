@@ -209,6 +209,7 @@ namespace TeltaTro.Controls
 
 				miniToolBarITem1.Name = control.Name;
 				miniToolBarITem1.IsAddedByAddIn = false;
+				miniToolBarITem1.Category = Properties.Resources.MinitoolbarCustomization_CustomControls_Header;
 				miniToolBarItems.Add(miniToolBarITem1);
 			}
 			return miniToolBarItems;
@@ -336,7 +337,7 @@ namespace TeltaTro.Controls
 				if (item.Category == Properties.Resources.MinitoolbarCustomization_CustomControls_Header)
 				{
 					var control =
-						GetCoreControls().FirstOrDefault(ctrl => ctrl.Name == item.Name)?.SourceElement as UIElement;
+						_defaultControls.FirstOrDefault(ctrl => ctrl.Name == item.Name);
 					if (control != null)
 						newState[item.RowIndex].Add(control);
 				}

@@ -424,6 +424,7 @@ namespace TeltaTro.Controls
                         if (control.ToolTip is ScreenTip tooltip)
                             item.Label = tooltip.Description;
                         item.Name = control.Name;
+                        item.Category = Properties.Resources.MinitoolbarCustomization_CustomControls_Header;
 
                         item.IsAddedByAddIn = TeltaTroControlCustomProperties.GetIsUserAdded(control);
                         result.Add(item);
