@@ -85,7 +85,7 @@ namespace TeltaTro.Application
     {
         private readonly HashSet<int> _disabledCommands = new HashSet<int>();
         private readonly Dictionary<int, int> _cmdInfo = new Dictionary<int, int>();
-        private LabelFontDefinition _selectedLabelFont;
+        internal LabelFontDefinition _selectedLabelFont;
         private readonly List<SymbolProperties> _mruSymbols = new List<SymbolProperties>();
 
         public CoreController()
@@ -282,12 +282,27 @@ namespace TeltaTro.Application
         /// </summary>
         public void SetSelectedLabelFont(LabelFontDefinition fontDefinition)
         {
+            MapBasicLog.Record($"set the selected label's font: {Describe(fontDefinition)}");
             _selectedLabelFont = new LabelFontDefinition(fontDefinition);
         }
 
+        /// <summary>
+        /// Sets the font style of the given type (a FontStyleType value) on the selected labels.
+        /// </summary>
         public void SetSelectedLabelsFontStyle(LabelFontDefinition fontDefinition, int fontStyleType)
         {
+            MapBasicLog.Record($"set the selected labels' font style 0x{fontStyleType:X6}: {Describe(fontDefinition)}");
             _selectedLabelFont = new LabelFontDefinition(fontDefinition);
+        }
+
+        /// <summary>
+        /// A font as the requests write it: family, size, styles and colour.
+        /// </summary>
+        internal static string Describe(LabelFontDefinition font)
+        {
+            var styles = new[] { font.IsBold ? "bold" : null, font.IsItalics ? "italic" : null, font.IsUnderlined ? "underlined" : null, font.IsStrikeOut ? "strikeout" : null,
+                font.IsHalo ? "halo" : null, font.IsHighlight ? "highlight" : null, font.IsAllCaps ? "all caps" : null }.Where(style => style != null);
+            return $"{font.FontFamily?.Source} {font.FontSize} pt, {string.Join(", ", styles.DefaultIfEmpty("regular"))}, colour {font.FontColor}";
         }
 
         /// <summary>
@@ -300,7 +315,7 @@ namespace TeltaTro.Application
 
         public ILabelController CreateLabelController()
         {
-            return new LabelController();
+            return new LabelController(this);
         }
 
         public string GetVersionDisplayString()
@@ -363,25 +378,44 @@ namespace TeltaTro.Application
     }
 
     /// <summary>
-    /// The stand-in's label controller: no text object is ever selected.
+    /// The stand-in's label controller, over the core controller's selected label (one or none): it
+    /// stores that label's font and sets it back, e.g. around previews.
     /// </summary>
     internal class LabelController : ILabelController
     {
+        private readonly CoreController _core;
+        private LabelFontDefinition _storedFont;
+
+        public LabelController(CoreController core)
+        {
+            _core = core;
+        }
+
         public int NumSelectedTextObjects()
         {
-            return 0;
+            return _core._selectedLabelFont == null ? 0 : 1;
         }
 
         public void StoreSelectedTextFonts()
         {
+            _storedFont = _core._selectedLabelFont == null ? null : new LabelFontDefinition(_core._selectedLabelFont);
         }
 
+        /// <summary>
+        /// Sets the stored font back on the selected label, if one was stored.
+        /// </summary>
         public void ApplyStoredTextFonts()
         {
+            if (_storedFont != null)
+                _core.SetSelectedLabelFont(_storedFont);
         }
 
+        /// <summary>
+        /// Records that the text tools take the font chosen for the selected labels.
+        /// </summary>
         public void UpdateCurrentTools(LabelFontDefinition fontDefinition, int fontStyleType)
         {
+            MapBasicLog.Record($"set the current text tools' font style 0x{fontStyleType:X6}: {CoreController.Describe(fontDefinition)}");
         }
     }
 }

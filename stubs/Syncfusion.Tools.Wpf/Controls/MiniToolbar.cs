@@ -1,5 +1,5 @@
 // Stand-in for Syncfusion's MiniToolbar (paid licence, not used): a popup at the mouse pointer
-// holding its Items, shown while IsOpen.
+// over its PlacementTarget holding its Items, shown while IsOpen.
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
@@ -29,6 +29,11 @@ namespace Syncfusion.Windows.Tools.Controls
             set { SetValue(IsOpenProperty, value); }
         }
 
+        /// <summary>
+        /// The element the toolbar opens over; the toolbar's commands and events route on from it.
+        /// </summary>
+        public UIElement PlacementTarget { get; set; }
+
         private static void OnIsOpenChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             var bar = (MiniToolbar)d;
@@ -37,6 +42,7 @@ namespace Syncfusion.Windows.Tools.Controls
                 bar._popup = new Popup { Child = bar, StaysOpen = false, Placement = PlacementMode.MousePoint };
                 bar._popup.Closed += (s, a) => bar.IsOpen = false;
             }
+            bar._popup.PlacementTarget = bar.PlacementTarget;
             bar._popup.IsOpen = (bool)e.NewValue;
         }
     }
