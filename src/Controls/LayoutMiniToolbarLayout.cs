@@ -20,7 +20,7 @@ namespace TeltaTro.Controls
 	/// <summary>
 	/// Interaction logic for LayoutMiniToolbarLayout.xaml
 	/// </summary>
-	public partial class LayoutMiniToolbarLayout : ICustomizableMiniToolBar, System.IDisposable
+	internal partial class LayoutMiniToolbarLayout : ICustomizableMiniToolBar, System.IDisposable
 	{
 		private readonly List<MiniToolBarItem> _coreControls;
 		private const string Row1PanelName = "LayoutToolBarRow1";
@@ -209,6 +209,7 @@ namespace TeltaTro.Controls
 
 				miniToolBarITem1.Name = control.Name;
 				miniToolBarITem1.IsAddedByAddIn = false;
+				miniToolBarITem1.Category = Properties.Resources.MinitoolbarCustomization_CustomControls_Header;
 				miniToolBarItems.Add(miniToolBarITem1);
 			}
 			return miniToolBarItems;
@@ -336,7 +337,7 @@ namespace TeltaTro.Controls
 				if (item.Category == Properties.Resources.MinitoolbarCustomization_CustomControls_Header)
 				{
 					var control =
-						GetCoreControls().FirstOrDefault(ctrl => ctrl.Name == item.Name)?.SourceElement as UIElement;
+						_defaultControls.FirstOrDefault(ctrl => ctrl.Name == item.Name);
 					if (control != null)
 						newState[item.RowIndex].Add(control);
 				}
