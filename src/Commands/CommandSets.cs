@@ -114,23 +114,23 @@ namespace TeltaTro.Commands
     /// <summary> The theme commands that the theme ribbon view models run. </summary>
     public static class ThemeCommands
     {
-        public static ThemeDotDensityCommand ThmDotDensityChartTypeCircle { get; } = Theme(new ThemeDotDensityCommand(ThemeCommandId.ThmDotDensityChartTypeCircle, null, null));
-        public static ThemeDotDensityCommand ThmDotDensityChartTypeSquare { get; } = Theme(new ThemeDotDensityCommand(ThemeCommandId.ThmDotDensityChartTypeSquare, null, null));
-        public static ThemeDotDensityCommand ThmDotDensitySetColor { get; } = Theme(new ThemeDotDensityCommand(ThemeCommandId.ThmDotDensitySetColor, null, null));
-        public static ThemeDotDensityCommand ThmDotDensitySetField { get; } = Theme(new ThemeDotDensityCommand(ThemeCommandId.ThmDotDensitySetField, null, null));
-        public static ThemeDotDensityCommand ThmDotDensitySetSize { get; } = Theme(new ThemeDotDensityCommand(ThemeCommandId.ThmDotDensitySetSize, null, null));
-        public static ThemeDotDensityCommand ThmDotDensitySetValuePerDot { get; } = Theme(new ThemeDotDensityCommand(ThemeCommandId.ThmDotDensitySetMaxSizeValue, null, null), nameof(ThmDotDensitySetValuePerDot));
-        public static ThemeIndividualCommand ThmIndividualSetField { get; } = Theme(new ThemeIndividualCommand(ThemeCommandId.ThmIndividualSetField, null, null));
-        public static ThemeIndividualCommand ThmIndividualValueColorPaletteColorChanged { get; } = Theme(new ThemeIndividualCommand(ThemeCommandId.ThmIndividualValueColorChanged, null, null));
-        public static ThemeSymbolCommand ThmSymbolMethodConstant { get; } = Theme(new ThemeSymbolCommand(ThemeCommandId.ThmSymbolMethodConstant, null, null));
-        public static ThemeSymbolCommand ThmSymbolMethodLog { get; } = Theme(new ThemeSymbolCommand(ThemeCommandId.ThmSymbolMethodLog, null, null));
-        public static ThemeSymbolCommand ThmSymbolMethodSquareRoot { get; } = Theme(new ThemeSymbolCommand(ThemeCommandId.ThmSymbolMethodSquareRoot, null, null));
-        public static ThemeSymbolCommand ThmSymbolSetField { get; } = Theme(new ThemeSymbolCommand(ThemeCommandId.ThmSymbolSetField, null, null));
-        public static ThemeSymbolCommand ThmSymbolSetNegativeSymbol { get; } = Theme(new ThemeSymbolCommand(ThemeCommandId.ThmSymbolSetNegativeSymbol, null, null));
-        public static ThemeSymbolCommand ThmSymbolSetPositiveSymbol { get; } = Theme(new ThemeSymbolCommand(ThemeCommandId.ThmSymbolSetPositiveSymbol, null, null));
-        public static ThemeSymbolCommand ThmSymbolSetSymbolSize { get; } = Theme(new ThemeSymbolCommand(ThemeCommandId.ThmSymbolSetSymbolSize, null, null));
-        public static ThemeSymbolCommand ThmSymbolSetValueAtMax { get; } = Theme(new ThemeSymbolCommand(ThemeCommandId.ThmSymbolSetValueAtMax, null, null));
-        public static ThemeSymbolCommand ThmSymbolShowNegativeValueSymbol { get; } = Theme(new ThemeSymbolCommand(ThemeCommandId.ThmSymbolShowNegativeValueSymbol, null, null));
+        public static ThemeDotDensityCommand ThmDotDensityChartTypeCircle { get; } = Theme(new ThemeDotDensityCommand(ThemeCommandId.ThmDotDensityChartTypeCircle, "", null));
+        public static ThemeDotDensityCommand ThmDotDensityChartTypeSquare { get; } = Theme(new ThemeDotDensityCommand(ThemeCommandId.ThmDotDensityChartTypeSquare, "", null));
+        public static ThemeDotDensityCommand ThmDotDensitySetColor { get; } = Theme(new ThemeDotDensityCommand(ThemeCommandId.ThmDotDensitySetColor, "", null));
+        public static ThemeDotDensityCommand ThmDotDensitySetField { get; } = Theme(new ThemeDotDensityCommand(ThemeCommandId.ThmDotDensitySetField, "", null));
+        public static ThemeDotDensityCommand ThmDotDensitySetSize { get; } = Theme(new ThemeDotDensityCommand(ThemeCommandId.ThmDotDensitySetSize, "", null));
+        public static ThemeDotDensityCommand ThmDotDensitySetValuePerDot { get; } = Theme(new ThemeDotDensityCommand(ThemeCommandId.ThmDotDensitySetMaxSizeValue, "", null), nameof(ThmDotDensitySetValuePerDot));
+        public static ThemeIndividualCommand ThmIndividualSetField { get; } = Theme(new ThemeIndividualCommand(ThemeCommandId.ThmIndividualSetField, "", null));
+        public static ThemeIndividualCommand ThmIndividualValueColorPaletteColorChanged { get; } = Theme(new ThemeIndividualCommand(ThemeCommandId.ThmIndividualValueColorChanged, "", null), nameof(ThmIndividualValueColorPaletteColorChanged));
+        public static ThemeSymbolCommand ThmSymbolMethodConstant { get; } = Theme(new ThemeSymbolCommand(ThemeCommandId.ThmSymbolMethodConstant, "", null));
+        public static ThemeSymbolCommand ThmSymbolMethodLog { get; } = Theme(new ThemeSymbolCommand(ThemeCommandId.ThmSymbolMethodLog, "", null));
+        public static ThemeSymbolCommand ThmSymbolMethodSquareRoot { get; } = Theme(new ThemeSymbolCommand(ThemeCommandId.ThmSymbolMethodSquareRoot, "", null));
+        public static ThemeSymbolCommand ThmSymbolSetField { get; } = Theme(new ThemeSymbolCommand(ThemeCommandId.ThmSymbolSetField, "", null));
+        public static ThemeSymbolCommand ThmSymbolSetNegativeSymbol { get; } = Theme(new ThemeSymbolCommand(ThemeCommandId.ThmSymbolSetNegativeSymbol, "", null));
+        public static ThemeSymbolCommand ThmSymbolSetPositiveSymbol { get; } = Theme(new ThemeSymbolCommand(ThemeCommandId.ThmSymbolSetPositiveSymbol, "", null));
+        public static ThemeSymbolCommand ThmSymbolSetSymbolSize { get; } = Theme(new ThemeSymbolCommand(ThemeCommandId.ThmSymbolSetSymbolSize, "", null));
+        public static ThemeSymbolCommand ThmSymbolSetValueAtMax { get; } = Theme(new ThemeSymbolCommand(ThemeCommandId.ThmSymbolSetValueAtMax, "", null));
+        public static ThemeSymbolCommand ThmSymbolShowNegativeValueSymbol { get; } = Theme(new ThemeSymbolCommand(ThemeCommandId.ThmSymbolShowNegativeValueSymbol, "", null));
 
         private static T Theme<T>(T command, string name = null) where T : ThemeCommandBase
         {
