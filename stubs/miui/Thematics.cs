@@ -146,6 +146,7 @@ namespace GartaTix
 
         public void ThemeSetMultiVarThemeScaleInfo(int mapId, int layerId)
         {
+            Request(mapId, layerId, "multi-variable scale info");
         }
 
         public bool ThemeExecuteMapBasicCommand(int mapId, int layerId, bool isSetField, bool updateLegend)
