@@ -19,10 +19,19 @@ namespace TeltaTro.Controls.Example
     internal static class MiniToolbars
     {
         /// <summary>
-        /// Adds the map and layout panels to the main window's panels, and registers the commands of the
-        /// commands menu and the map tools.
+        /// Registers the commands of the commands menu and the map tools.
         /// </summary>
-        public static void Connect(MiProApplication host, Panel panels, ItemsControl commandsMenu)
+        public static void Register(ItemsControl commandsMenu)
+        {
+            Register("Commands", commandsMenu.Items.OfType<MenuItem>().Select(item => item.Command).OfType<TeltaTroCommand>());
+            Register("Map", new[] { ToolCommands.Select, ToolCommands.SearchRadius, ToolCommands.SearchRect, ToolCommands.SearchPolygon, ToolCommands.SearchBoundary,
+                ToolCommands.ZoomIn, ToolCommands.ZoomOut, ToolCommands.PointQuery, ToolCommands.Ruler, ToolCommands.LabelTool });
+        }
+
+        /// <summary>
+        /// Adds the map and layout panels to the main window's panels.
+        /// </summary>
+        public static void Connect(MiProApplication host, Panel panels)
         {
             var core = MICore.Instance.CoreController;
             // The host's one selected label, whose font the map mini toolbar shows and changes.
@@ -39,10 +48,6 @@ namespace TeltaTro.Controls.Example
                 mapLayout.HasDataContextSet = true;
             }));
             panels.Children.Add(OpenOnRightClick("Layout", (MiniToolbar)host.ContextMenus.LayoutMiniToolBar, null));
-
-            Register("Commands", commandsMenu.Items.OfType<MenuItem>().Select(item => item.Command).OfType<TeltaTroCommand>());
-            Register("Map", new[] { ToolCommands.Select, ToolCommands.SearchRadius, ToolCommands.SearchRect, ToolCommands.SearchPolygon, ToolCommands.SearchBoundary,
-                ToolCommands.ZoomIn, ToolCommands.ZoomOut, ToolCommands.PointQuery, ToolCommands.Ruler, ToolCommands.LabelTool });
         }
 
         /// <summary>

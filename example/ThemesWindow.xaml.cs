@@ -70,8 +70,15 @@ namespace TeltaTro.Controls.Example
             var core = MICore.Instance.CoreController;
             core.TableColumns[Table] = new List<string> { "Pop_1990", "Pop_2000", "Households", "Median_Income" };
             core.Layers[(MapId, LayerId)] = new LayerDefinition(Table, LayerType.FeatureLayer);
+            // The layer is selected while the window is open; the host's selection comes back when it closes.
+            var selection = core.SelectedLayers.ToList();
             core.SelectedLayers.Clear();
             core.SelectedLayers.Add((MapId, LayerId));
+            Closed += (s, e) =>
+            {
+                core.SelectedLayers.Clear();
+                core.SelectedLayers.AddRange(selection);
+            };
             _thematic = (ThematicController)core.ThematicRibbonController;
             _thematic.ThemeModels[(MapId, LayerId)] = Models[0];
             ColorBrewer.ColorSchemesTask = Task.FromResult(ColorSchemes());
