@@ -194,8 +194,6 @@ namespace TeltaTro.Controls
                 else if (IsNameValid(CustomizationName))
                 {
                     MiniToolBarCustomizationState tempCustomizationState = new MiniToolBarCustomizationState();
-                    // The state stores the trimmed name, but DefaultCustomization stores
-                    // CustomizationName untrimmed.
                     tempCustomizationState.CustomizationName = CustomizationName.Trim();
                     tempCustomizationState.FileName = MiniToolBarCustomizationState.GenerateFileName(CustomizationType);
 
@@ -206,7 +204,7 @@ namespace TeltaTro.Controls
                     }
 
                     customizations.CustomizationStates.Add(tempCustomizationState);
-                    customizations.DefaultCustomization = CustomizationName;
+                    customizations.DefaultCustomization = CustomizationName.Trim();
                 }
                 else
                 {
@@ -233,7 +231,7 @@ namespace TeltaTro.Controls
                     MiniToolBarCustomizationStates tempCustomizationStates = new MiniToolBarCustomizationStates();
                     tempCustomizationStates.Add(tempCustomizationState);
                     customizations.CustomizationStates = tempCustomizationStates;
-                    customizations.DefaultCustomization = CustomizationName;
+                    customizations.DefaultCustomization = CustomizationName.Trim();
                 }
                 else
                 {
