@@ -1,6 +1,7 @@
 // The host's part for the map and layout mini toolbars: a right-click over the map or the layout panel
-// opens that toolbar there (the map one showing the selected label's font), and the commands of the
-// Commands menu and the map tools are registered as the host's ribbon registers its commands, so that
+// opens that toolbar there (the map one showing the selected label's font, or with Ctrl the merged fonts
+// of two selected labels), and the commands of the Commands menu, the map tools and the layout's
+// spatial commands are registered as the host's ribbon registers its commands, so that
 // the mini toolbar customization offers them in its command groups.
 using System;
 using System.Collections.Generic;
@@ -25,7 +26,10 @@ namespace TeltaTro.Controls.Example
         {
             Register("Commands", commandsMenu.Items.OfType<MenuItem>().Select(item => item.Command).OfType<TeltaTroCommand>());
             Register("Map", new[] { ToolCommands.Select, ToolCommands.SearchRadius, ToolCommands.SearchRect, ToolCommands.SearchPolygon, ToolCommands.SearchBoundary,
-                ToolCommands.ZoomIn, ToolCommands.ZoomOut, ToolCommands.PointQuery, ToolCommands.Ruler, ToolCommands.LabelTool });
+                ToolCommands.ZoomIn, ToolCommands.ZoomOut, ToolCommands.PointQuery, ToolCommands.Ruler, ToolCommands.LabelTool, ToolCommands.AddNode });
+            Register("Layout", new[] { SpatialCommands.InsertSymbol, SpatialCommands.InsertLine, SpatialCommands.InsertPolyline, SpatialCommands.InsertEllipse,
+                SpatialCommands.InsertRectangle, SpatialCommands.InsertRoundedRectangle, SpatialCommands.InsertPolygon,
+                SpatialCommands.SymbolStyle, SpatialCommands.LineStyle, SpatialCommands.RegionStyle });
         }
 
         /// <summary>
@@ -36,15 +40,28 @@ namespace TeltaTro.Controls.Example
             var core = MICore.Instance.CoreController;
             // The host's one selected label, whose font the map mini toolbar shows and changes.
             core.SetSelectedLabelFont(new LabelFontDefinition { FontFamily = new FontFamily("Arial"), FontSize = 9, FontColor = Colors.Black });
+            // A Ctrl+right-click stands for two selected labels of different sizes.
+            var twoLabels = new List<LabelFontDefinition>
+            {
+                new LabelFontDefinition { FontFamily = new FontFamily("Arial"), FontSize = 9, FontColor = Colors.Black },
+                new LabelFontDefinition { FontFamily = new FontFamily("Arial"), FontSize = 12, FontColor = Colors.Black, IsBold = true }
+            };
             var mapBar = (MiniToolbar)host.ContextMenus.MapMiniToolBar;
             panels.Children.Add(OpenOnRightClick("Map", mapBar, () =>
             {
-                var font = new LabelFontDefinition();
-                core.GetSelectedLabelFont(font);
+                var multiple = Keyboard.Modifiers.HasFlag(ModifierKeys.Control);
+                // The two labels share their family and colour but not their size.
+                var font = new LabelFontDefinition(twoLabels[0]) { FontSize = null };
+                if (!multiple)
+                    core.GetSelectedLabelFont(font);
                 var mapLayout = (MapperMiniToolbarLayout)mapBar.Items[0];
                 // The toolbar's font handlers send nothing while its font is being set.
                 mapLayout.HasDataContextSet = false;
+                mapLayout.IsMultipleLabelsSelected = false;
                 mapLayout.FontInfo = font;
+                mapLayout.IsMultipleLabelsSelected = multiple;
+                if (multiple)
+                    mapLayout.UpdateMiniToolBarProperties(twoLabels);
                 mapLayout.HasDataContextSet = true;
             }));
             panels.Children.Add(OpenOnRightClick("Layout", (MiniToolbar)host.ContextMenus.LayoutMiniToolBar, null));

@@ -25,11 +25,12 @@ namespace TeltaTro.Commands
         }
 
         /// <summary>
-        /// A run menu command for the menu id, named and described from the string table.
+        /// A run menu command for the menu id, named and described from the string table, under
+        /// textName where the table names it otherwise.
         /// </summary>
-        internal static MapBasicRunMenuCommand RunMenu(int commandId, string name, string category, string smallIcon = null)
+        internal static MapBasicRunMenuCommand RunMenu(int commandId, string name, string category, string smallIcon = null, string textName = null)
         {
-            return Describe(new MapBasicRunMenuCommand(commandId, name, Gesture(name)) { SmallIcon = smallIcon }, category);
+            return Describe(new MapBasicRunMenuCommand(commandId, name, Gesture(textName ?? name)) { SmallIcon = smallIcon }, category, textName);
         }
 
         internal static InputGestureCollection Gesture(string name)
@@ -120,6 +121,7 @@ namespace TeltaTro.Commands
         public static TeltaTroCommand PointQuery { get; } = CommandTexts.RunMenu((int)ToolCommandID.PointQuery, nameof(PointQuery), Resources.Command_Category_ToolCommands);
         public static TeltaTroCommand Ruler { get; } = CommandTexts.RunMenu((int)ToolCommandID.Ruler, nameof(Ruler), Resources.Command_Category_ToolCommands);
         public static TeltaTroCommand LabelTool { get; } = CommandTexts.RunMenu((int)ToolCommandID.LabelTool, nameof(LabelTool), Resources.Command_Category_ToolCommands);
+        public static TeltaTroCommand AddNode { get; } = CommandTexts.RunMenu((int)ToolCommandID.AddNode, nameof(AddNode), Resources.Command_Category_ToolCommands);
     }
 
     /// <summary> The theme commands that the theme ribbon view models run. </summary>
@@ -164,13 +166,30 @@ namespace TeltaTro.Commands
         }
     }
 
+    /// <summary> The spatial commands of the layout mini toolbar: inserting objects and the object styles. </summary>
+    public static class SpatialCommands
+    {
+        public static TeltaTroCommand InsertSymbol { get; } = Spatial(SpatialCommandID.InsertSymbol, nameof(InsertSymbol), "InsertPoint");
+        public static TeltaTroCommand InsertLine { get; } = Spatial(SpatialCommandID.InsertLine, nameof(InsertLine));
+        public static TeltaTroCommand InsertPolyline { get; } = Spatial(SpatialCommandID.InsertPolyline, nameof(InsertPolyline));
+        public static TeltaTroCommand InsertEllipse { get; } = Spatial(SpatialCommandID.InsertEllipse, nameof(InsertEllipse));
+        public static TeltaTroCommand InsertRectangle { get; } = Spatial(SpatialCommandID.InsertRectangle, nameof(InsertRectangle));
+        public static TeltaTroCommand InsertRoundedRectangle { get; } = Spatial(SpatialCommandID.InsertRoundedRectangle, nameof(InsertRoundedRectangle), "InsertRoundRectangle");
+        public static TeltaTroCommand InsertPolygon { get; } = Spatial(SpatialCommandID.InsertPolygon, nameof(InsertPolygon));
+        public static TeltaTroCommand SymbolStyle { get; } = Spatial(SpatialCommandID.SymbolStyle, nameof(SymbolStyle), "PointStyle");
+        public static TeltaTroCommand LineStyle { get; } = Spatial(SpatialCommandID.LineStyle, nameof(LineStyle));
+        public static TeltaTroCommand RegionStyle { get; } = Spatial(SpatialCommandID.RegionStyle, nameof(RegionStyle));
+
+        private static TeltaTroCommand Spatial(SpatialCommandID commandId, string name, string textName = null)
+        {
+            return CommandTexts.RunMenu((int)commandId, name, Resources.Command_Category_SpatialCommands, null, textName);
+        }
+    }
+
     // The sets below are named by the id enums' [Command] attributes; none of their commands is handed out yet.
 
     /// <summary> Map commands. </summary>
     public static class MapCommands { }
-
-    /// <summary> Spatial commands. </summary>
-    public static class SpatialCommands { }
 
     /// <summary> Oracle workspace commands. </summary>
     public static class OracleWorkspaceCommands { }
