@@ -683,7 +683,8 @@ namespace TeltaTro.Controls
         /// <summary>
         /// Applies on each keystroke, e.g. typing 12 applies 1 and then 12. TryParse yields 0 for
         /// text that is not a number, and 0 or less is ignored. A typed size never sets
-        /// FontSizeCommitted.
+        /// FontSizeCommitted. It is kept in FontInfo, where a size that is not listed leaves the
+        /// box's selection empty, so the next style change sends it too.
         /// </summary>
         private void FontSizeBoxOnTextChanged(object sender, TextChangedEventArgs e)
         {
@@ -692,6 +693,7 @@ namespace TeltaTro.Controls
             if (fontSize > 0)
             {
                 _initialFontSize = fontSize;
+                _fontInfo.FontSize = fontSize;
                 SetFontSize(fontSize);
             }
         }
