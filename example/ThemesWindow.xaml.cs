@@ -135,10 +135,12 @@ namespace TeltaTro.Controls.Example
                 if (e.Command is ThemeCommandBase)
                     Dispatcher.BeginInvoke(new Action(Refresh));
             }), true);
+            // The tab is selected before the old tab's box loses focus, so the model is swapped after
+            // that box's lost-focus command has run against the old one.
             Tabs.SelectionChanged += (s, e) =>
             {
                 if (e.OriginalSource == Tabs)
-                    ShowTheme(Tabs.SelectedIndex);
+                    Dispatcher.BeginInvoke(new Action(() => ShowTheme(Tabs.SelectedIndex)));
             };
             ShowTheme(0);
         }
