@@ -46,9 +46,6 @@ namespace TeltaTro.Types
 
     public interface ITaskCommand
     {
-        ICommandContract Command { get; set; }
-        string Name { get; set; }
-        string Image { get; set; }
     }
 
     /// <summary>

@@ -120,11 +120,6 @@ namespace GartaTix
 
     public class LayerEventArgs : EventArgs
     {
-        public LayerEventArgs(LayerEventTypes eventType)
-        {
-            EventType = eventType;
-        }
-
         public LayerEventTypes EventType { get; }
     }
 }
