@@ -219,6 +219,9 @@ namespace TeltaTro.Controls
                 if (!value)
                 {
                     FontSizeBox.SelectedIndex = -1;
+                    // A typed size that is not listed leaves no selection to clear, so its text is
+                    // cleared too; the text handler ignores an empty box.
+                    FontSizeBox.SetCurrentValue(ComboBox.TextProperty, string.Empty);
                 }
             }
         }
