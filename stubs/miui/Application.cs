@@ -69,22 +69,19 @@ namespace TeltaTro.Application
     /// </summary>
     public class TeltaTroExtensibility
     {
-        public Dictionary<int, int> ButtonPadIds { get; } = new Dictionary<int, int>();
-
         /// <summary>
-        /// Returns the button pad id of an add-in control, or -1 when it has none.
+        /// Returns the button pad id of an add-in control, or -1 when it has none; the stand-in has
+        /// no add-in button pads, so every control answers -1.
         /// </summary>
         public int GetButtonPadId(int addInId)
         {
-            int id;
-            return ButtonPadIds.TryGetValue(addInId, out id) ? id : -1;
+            return -1;
         }
     }
 
     public class CoreController : ICoreController, ICommandController
     {
         private readonly HashSet<int> _disabledCommands = new HashSet<int>();
-        private readonly Dictionary<int, int> _cmdInfo = new Dictionary<int, int>();
         internal LabelFontDefinition _selectedLabelFont;
         private readonly List<SymbolProperties> _mruSymbols = new List<SymbolProperties>();
 
@@ -177,7 +174,6 @@ namespace TeltaTro.Application
 
         public void SetCmdInfo(int info, int value)
         {
-            _cmdInfo[info] = value;
             MapBasicLog.Record($"command info {info} = {value}");
         }
 

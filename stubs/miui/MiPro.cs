@@ -36,7 +36,7 @@ namespace TeltaTro.MiPro
 
         public bool IsTeltaTroApplication => false;
 
-        public bool IsAppInitialized { get; set; } = true;
+        public bool IsAppInitialized => true;
 
         public int GetActiveWindow()
         {

@@ -62,11 +62,11 @@ namespace TeltaTro.MiPro.Preferences
     /// </summary>
     public class SessionPrefs
     {
-        public WorkspacePrefs WorkspacePreferences { get; private set; }
-
+        /// <summary>
+        /// The stand-in keeps no session copy of the workspace preferences: nothing reads it.
+        /// </summary>
         public void UpdateWorkSpaceSessionPreference(WorkspacePrefs workspacePrefs)
         {
-            WorkspacePreferences = workspacePrefs;
         }
     }
 

@@ -73,16 +73,16 @@ namespace GartaTix
             return ThemeModels.TryGetValue((mapId, layerId), out model) ? model : null;
         }
 
+        /// <summary>
+        /// The type of the layer's theme when it is one the library asks about (individual or range);
+        /// otherwise null.
+        /// </summary>
         public ThemeType? GetThemeType(int mapId, int layerId)
         {
             switch (GetThemeModel(mapId, layerId))
             {
                 case IndividualThemeModel _: return ThemeType.Individual;
                 case RangeThemeModel _: return ThemeType.Range;
-                case BarThemeModel _: return ThemeType.Bar;
-                case PieThemeModel _: return ThemeType.Pie;
-                case GraduatedSymbolThemeModel _: return ThemeType.GraduatedSymbol;
-                case DotDensityThemeModel _: return ThemeType.DotDensity;
                 default: return null;
             }
         }

@@ -8,11 +8,7 @@ namespace TeltaTro.MiPro.Dialogs
     public enum ThemeType
     {
         Individual,
-        Range,
-        Bar,
-        Pie,
-        GraduatedSymbol,
-        DotDensity
+        Range
     }
 
     public enum GraduatedMethod
