@@ -43,14 +43,14 @@ namespace TeltaTro.Types
         }
 
         public int Handle { get; }
-        public string Id { get; set; } = "-1";
-        public string Name { get; set; }
+        public string Id { get; } = "-1";
+        public string Name { get; }
         public string Description { get; set; }
         public string Path => MbxPath;
         public string MbxPath { get; }
-        public string ImageUri { get; set; }
-        public bool IsActive { get; set; } = true;
-        public bool IsApplicationRegistered { get; set; }
+        public string ImageUri { get; }
+        public bool IsActive { get; } = true;
+        public bool IsApplicationRegistered { get; }
         public bool IsHelpSupported { get; set; }
         public bool IsAboutSupported { get; set; }
         public bool HasDefaultCommand { get; set; }

@@ -1,7 +1,6 @@
 // Stand-in for the host program (GIS application): its list of open windows.
 using System.Collections;
 using System.Collections.ObjectModel;
-using System.ComponentModel;
 using System.Linq;
 
 namespace TeltaTro.Types
@@ -35,11 +34,8 @@ namespace TeltaTro.Types
     /// <summary>
     /// A window of the host. Closing it removes it from its list, cloning adds a copy.
     /// </summary>
-    public class WindowInfo : IWindowInfo, INotifyPropertyChanged
+    public class WindowInfo : IWindowInfo
     {
-        private bool _visible = true;
-        private string _caption;
-
         /// <summary>
         /// Sort rank used by the window list.
         /// </summary>
@@ -48,43 +44,20 @@ namespace TeltaTro.Types
         public WindowInfo(int windowId, string caption, WindowType windowType, bool isDocumentWindow = true)
         {
             WindowId = windowId;
-            _caption = caption;
+            Caption = caption;
             WindowType = windowType;
             IsDocumentWindow = isDocumentWindow;
         }
 
-        public event PropertyChangedEventHandler PropertyChanged;
-
         public int WindowId { get; }
+        public string Caption { get; }
         public WindowType WindowType { get; }
         public bool IsDocumentWindow { get; }
-        public bool IsEmbedded { get; set; }
-        public bool IsEmbeddedActivatable { get; set; }
-        public bool IsReparented { get; set; }
+        public bool IsEmbedded { get; }
+        public bool IsEmbeddedActivatable { get; }
+        public bool IsReparented { get; }
+        public bool Visible { get; set; } = true;
         internal WindowList Owner { get; set; }
-
-        public string Caption
-        {
-            get { return _caption; }
-            set
-            {
-                _caption = value;
-                OnPropertyChanged(nameof(Caption));
-                OnPropertyChanged(nameof(Name));
-            }
-        }
-
-        public string Name => Caption;
-
-        public bool Visible
-        {
-            get { return _visible; }
-            set
-            {
-                _visible = value;
-                OnPropertyChanged(nameof(Visible));
-            }
-        }
 
         public void ActivateEmbeddedWindow()
         {
@@ -104,11 +77,6 @@ namespace TeltaTro.Types
         public void Close(bool interactive)
         {
             Owner?.Remove(this);
-        }
-
-        private void OnPropertyChanged(string propertyName)
-        {
-            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }
     }
 
