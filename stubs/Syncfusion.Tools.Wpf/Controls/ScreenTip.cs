@@ -1,24 +1,11 @@
-// Stand-in for Syncfusion's ScreenTip (paid licence, not used): a tooltip with a bold description
-// above its content. Its look is in Themes/Generic.xaml.
-using System.Windows;
+// Stand-in for Syncfusion's ScreenTip (paid licence, not used): a tooltip with a Description, which
+// the library reads as the label of the control it is set on.
 using System.Windows.Controls;
 
 namespace Syncfusion.Windows.Tools.Controls
 {
     public class ScreenTip : ToolTip
     {
-        public static readonly DependencyProperty DescriptionProperty =
-            DependencyProperty.Register("Description", typeof(string), typeof(ScreenTip));
-
-        static ScreenTip()
-        {
-            DefaultStyleKeyProperty.OverrideMetadata(typeof(ScreenTip), new FrameworkPropertyMetadata(typeof(ScreenTip)));
-        }
-
-        public string Description
-        {
-            get { return (string)GetValue(DescriptionProperty); }
-            set { SetValue(DescriptionProperty, value); }
-        }
+        public string Description { get; set; }
     }
 }
