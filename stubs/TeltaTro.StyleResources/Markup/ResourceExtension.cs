@@ -1,5 +1,5 @@
 // Stand-in for the host program's style assembly: markup extension giving the resource of this
-// assembly's dictionaries under the given key.
+// assembly's theme dictionary under the given key.
 using System;
 using System.Windows.Markup;
 

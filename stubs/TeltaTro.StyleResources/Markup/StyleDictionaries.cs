@@ -1,5 +1,5 @@
-// Stand-in for the host program's style assembly: the dictionaries of this assembly that its markup
-// extensions look keys up in.
+// Stand-in for the host program's style assembly: the theme dictionary of this assembly that its
+// markup extensions look keys up in.
 using System;
 using System.Windows;
 
@@ -7,17 +7,13 @@ namespace TeltaTro.StyleResources.Markup
 {
     internal static class StyleDictionaries
     {
-        private static readonly string[] _sources =
-        {
-            "Styles/TeltaTroStyles.xaml",
-            "Styles/StyleDictionary.xaml",
-            "WPFResources/themes/MIDefaultTheme.xaml"
-        };
+        private static readonly Uri _source =
+            new Uri("pack://application:,,,/TeltaTro.StyleResources;component/WPFResources/themes/MIDefaultTheme.xaml", UriKind.Absolute);
 
         private static ResourceDictionary _shared;
 
         /// <summary>
-        /// The dictionaries, loaded once and shared.
+        /// The dictionary, loaded once and shared.
         /// </summary>
         internal static ResourceDictionary Shared
         {
@@ -25,19 +21,11 @@ namespace TeltaTro.StyleResources.Markup
         }
 
         /// <summary>
-        /// A fresh copy of the dictionaries.
+        /// A fresh copy of the dictionary.
         /// </summary>
         internal static ResourceDictionary Load()
         {
-            var dictionary = new ResourceDictionary();
-            foreach (var source in _sources)
-            {
-                dictionary.MergedDictionaries.Add(new ResourceDictionary
-                {
-                    Source = new Uri("pack://application:,,,/TeltaTro.StyleResources;component/" + source, UriKind.Absolute)
-                });
-            }
-            return dictionary;
+            return new ResourceDictionary { Source = _source };
         }
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in for the host program's style assembly: markup extension giving the resource of this
-// assembly's dictionaries under Key.
+// assembly's theme dictionary under Key.
 using System;
 using System.Windows.Markup;
 
@@ -10,7 +10,7 @@ namespace TeltaTro.StyleResources.Markup
         public object Key { get; set; }
 
         /// <summary>
-        /// Takes the resource from a freshly loaded copy of the dictionaries instead of the shared one.
+        /// Takes the resource from a freshly loaded copy of the dictionary instead of the shared one.
         /// </summary>
         public bool UnCached { get; set; }
 
