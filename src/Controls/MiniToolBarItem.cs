@@ -17,7 +17,8 @@ namespace TeltaTro.Controls
     {
         /// <summary>
         /// Builds the item of a toolbar control. A control bound to an TeltaTroCommand takes the
-        /// command's name, text, category and icon; any other takes its own name as name and label.
+        /// command's name, text, category and icon; any other takes its own name as name, and a
+        /// ribbon button's label (else that name) and icon.
         /// </summary>
         /// <param name="element">the toolbar control</param>
         public MiniToolBarItem(UIElement element)
