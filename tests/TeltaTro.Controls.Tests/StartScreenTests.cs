@@ -27,35 +27,21 @@ namespace TeltaTro.Controls.Tests
         }
 
         [Fact]
-        public void WelcomeWindow_ListsTheHostsRecentFilesByType()
+        public void MruLists_GroupTheRecentFilesByType_IndexIsThePlaceInTheWholeList_UnknownTypesAreDropped_NullListKeepsTheEntries()
         {
-            InteropUtility.MruList.AddRange(new[]
+            var viewModel = NewWelcomeViewModel();
+
+            viewModel.InitMruList(new[]
             {
                 Mru("data/World.tab", FileType.TableAccess),
                 Mru("data/Europe.wor", FileType.MapWorkspace),
                 Mru("tools/Grid.mbx", FileType.Application)
             });
-            try
-            {
-                // As the constructor does it.
-                var viewModel = NewWelcomeViewModel();
-                viewModel.InitMruList(InteropUtility.MruList);
 
-                Assert.Equal(new[] { "World" }, viewModel.MruTableList.Select(item => item.Name));
-                Assert.Equal(new[] { "data/Europe.wor" }, viewModel.MruWorkspaceList.Select(item => item.Path));
-                Assert.Equal(new[] { "Grid" }, viewModel.MruProgramList.Select(item => item.Name));
-                Assert.False(viewModel.ShowMruLoadingText);
-            }
-            finally
-            {
-                InteropUtility.MruList.Clear();
-            }
-        }
-
-        [Fact]
-        public void MruGrouping_IndexIsThePlaceInTheWholeList_UnknownTypesAreDropped_NullListKeepsTheEntries()
-        {
-            var viewModel = NewWelcomeViewModel();
+            Assert.Equal(new[] { "World" }, viewModel.MruTableList.Select(item => item.Name));
+            Assert.Equal(new[] { "data/Europe.wor" }, viewModel.MruWorkspaceList.Select(item => item.Path));
+            Assert.Equal(new[] { "Grid" }, viewModel.MruProgramList.Select(item => item.Name));
+            Assert.False(viewModel.ShowMruLoadingText);
 
             viewModel.InitMruList(new[]
             {
