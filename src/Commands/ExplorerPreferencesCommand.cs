@@ -51,7 +51,7 @@ namespace TeltaTro.Commands
         {
             // MapBasicCommand.CommandController must be set before the UI queries this command.
             bool enabled = MapBasicCommand.CommandController.IsCommandEnabled(_cmdId);
-            return true;
+            return enabled;
         }
     }
 

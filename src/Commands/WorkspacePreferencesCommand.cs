@@ -50,7 +50,7 @@ namespace TeltaTro.Commands
         public override bool CanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
             bool enabled = MapBasicCommand.CommandController.IsCommandEnabled(_cmdId);
-            return true;
+            return enabled;
         }
     }
 
