@@ -109,7 +109,12 @@ namespace TeltaTro.Controls
         {
             // Watching IsDropDownOpen lets the preview revert whenever the dropdown closes,
             // however it was closed.
-            DependencyPropertyDescriptor.FromProperty(IsDropDownOpenProperty, typeof(ComboBoxEx)).AddValueChanged(this, OnDropDownOpenChanged);
+            Loaded += (s, e) =>
+            {
+                DependencyPropertyDescriptor.FromProperty(IsDropDownOpenProperty, typeof(ComboBoxEx)).RemoveValueChanged(this, OnDropDownOpenChanged);
+                DependencyPropertyDescriptor.FromProperty(IsDropDownOpenProperty, typeof(ComboBoxEx)).AddValueChanged(this, OnDropDownOpenChanged);
+            };
+            Unloaded += (s, e) => DependencyPropertyDescriptor.FromProperty(IsDropDownOpenProperty, typeof(ComboBoxEx)).RemoveValueChanged(this, OnDropDownOpenChanged);
 
             if (null != _defaultTemplate)
             {
@@ -134,6 +139,33 @@ namespace TeltaTro.Controls
             }
 
             return item;
+        }
+
+        /// <summary>
+        /// Watches the container again when it is prepared, so a reused container stays watched.
+        /// </summary>
+        protected override void PrepareContainerForItemOverride(DependencyObject element, object item)
+        {
+            base.PrepareContainerForItemOverride(element, item);
+            ComboBoxItem comboItem = element as ComboBoxItem;
+            if (comboItem != null)
+            {
+                DependencyPropertyDescriptor.FromProperty(ComboBoxItem.IsHighlightedProperty, typeof(ComboBoxItem)).RemoveValueChanged(comboItem, OnItemHighlighted);
+                DependencyPropertyDescriptor.FromProperty(ComboBoxItem.IsHighlightedProperty, typeof(ComboBoxItem)).AddValueChanged(comboItem, OnItemHighlighted);
+            }
+        }
+
+        /// <summary>
+        /// Stops watching a container when it is cleared.
+        /// </summary>
+        protected override void ClearContainerForItemOverride(DependencyObject element, object item)
+        {
+            ComboBoxItem comboItem = element as ComboBoxItem;
+            if (comboItem != null)
+            {
+                DependencyPropertyDescriptor.FromProperty(ComboBoxItem.IsHighlightedProperty, typeof(ComboBoxItem)).RemoveValueChanged(comboItem, OnItemHighlighted);
+            }
+            base.ClearContainerForItemOverride(element, item);
         }
 
 
