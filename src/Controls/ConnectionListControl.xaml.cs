@@ -141,7 +141,7 @@ namespace TeltaTro.Controls
             // MiDbmsCloseConnection Menu Id
             else if (command.CommandId == 3103)
             {
-                // Close-connection gathers every selected item and passes all their connection
+                // Close-connection gathers every selected connection and passes all their connection
                 // strings, in selection order, in one call.
                 IList items = lb.SelectedItems;
                 if (items != null && items.Count > 0)
@@ -150,7 +150,10 @@ namespace TeltaTro.Controls
                     for (int i = 0; i < selectedItems.Count; i++)
                     {
                         TeltaTro.Types.TeltaTroConnection treeItem = items[i] as TeltaTro.Types.TeltaTroConnection;
-                        connectionStrings.Add(treeItem.ConnectionString);
+                        if (treeItem != null)
+                        {
+                            connectionStrings.Add(treeItem.ConnectionString);
+                        }
                     }
                     TeltaTro.Application.MICore.Instance.CoreController.CloseDBMSConnection(connectionStrings);
                 }
