@@ -19,8 +19,8 @@ namespace TeltaTro.Controls
         private const int Row1ControlsCount = 6;
         private const int Row2ControlsCount = 6;
         private const int AddOnCommandIndex = 100;
-        private List<MiniToolBarItem> _addinControlsFirstRow;
-        private List<MiniToolBarItem> _addinControlsSecondRow;
+        private List<MiniToolBarItem> _addinControlsFirstRow = new List<MiniToolBarItem>();
+        private List<MiniToolBarItem> _addinControlsSecondRow = new List<MiniToolBarItem>();
 
         public LayoutMiniToolbarViewModel(MiniToolBarCustomizationType customizationType)
         {
