@@ -1,5 +1,4 @@
 using System.Runtime.CompilerServices;
-using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
@@ -159,7 +158,7 @@ namespace TeltaTro.Controls
 
     public void EventsOnPostCommand(object sender, string s)
     {
-      Task.Run(() =>
+      Dispatcher.BeginInvoke(new System.Action(() =>
       {
         // A posted command is appended only while the window is visible; otherwise it is dropped,
         // not queued.
@@ -168,7 +167,7 @@ namespace TeltaTro.Controls
           // The newline keeps each posted command on its own line.
           Text += s + '\n';
         }
-      });
+      }));
     }
 
     private void MapBasicEditControl_PreviewKeyDown(object sender, KeyEventArgs e)
