@@ -603,11 +603,12 @@ namespace TeltaTro.Controls
         /// </summary>
         private int GetSymbolSize(string symbolSize)
         {
-            if (symbolSize.Trim().Length == 0)
+            int size;
+            if (symbolSize.Trim().Length == 0 || !int.TryParse(symbolSize, out size))
             {
                 return Convert.ToInt32(SymbolInfo.Size.ToString());
             }
-            return Convert.ToInt32(symbolSize);
+            return size;
         }
 
         #region Properties
