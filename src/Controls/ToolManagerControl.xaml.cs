@@ -1104,9 +1104,9 @@ namespace TeltaTro.Controls
 				}
 			}
 			// Shift+R, Shift+G and Shift+C switch to the Running, Registered and Recent tabs.
-			// These keys are handled before the focused control sees them, so typing a capital R,
-			// G or C in a search box switches tabs instead.
-			if ((Keyboard.Modifiers & ModifierKeys.Shift) > 0 && (Keyboard.Modifiers & ModifierKeys.Control) == 0 && (Keyboard.Modifiers & ModifierKeys.Alt) == 0)
+			// These keys are left to a focused text box, so a capital R, G or C can be typed in a
+			// search box.
+			if ((Keyboard.Modifiers & ModifierKeys.Shift) > 0 && (Keyboard.Modifiers & ModifierKeys.Control) == 0 && (Keyboard.Modifiers & ModifierKeys.Alt) == 0 && !(e.OriginalSource is TextBoxBase))
 			{
 				switch (e.Key)
 				{
