@@ -161,6 +161,9 @@ namespace TeltaTro.Controls.Windows
         /// </summary>
         private async void SetApplicationVisibility( Visibility appVisibility )
         {
+            if( !await MapBasicCommandUtilities.IsAppInstantiated() )
+                return;
+
             InvokeApplicationSetVisibility( appVisibility );
 
             if( appVisibility == Visibility.Visible )
