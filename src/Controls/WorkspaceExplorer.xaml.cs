@@ -43,7 +43,7 @@ namespace TeltaTro.Controls
         /// preferences.
         /// </summary>
         readonly DependencyPropertyDescriptor _heightDescriptor =
-            DependencyPropertyDescriptor.FromProperty(RowDefinition.HeightProperty, typeof(ItemsControl));
+            DependencyPropertyDescriptor.FromProperty(RowDefinition.HeightProperty, typeof(RowDefinition));
 
         public WorkspaceExplorer()
         {
