@@ -302,10 +302,17 @@ namespace GartaTix.Controls.ViewModels
 
             // The token is only checked before the work starts; once UpdateAccountInformation is
             // running, cancelling does not interrupt it.
-            await Task.Run(() =>
-                {
-                    UpdateAccountInformation();
-                }, _cts.Token);
+            try
+            {
+                await Task.Run(() =>
+                    {
+                        UpdateAccountInformation();
+                    }, _cts.Token);
+            }
+            catch (OperationCanceledException)
+            {
+                // The view model was disposed before the update started; nothing to show.
+            }
         }
 
         /// <summary>
