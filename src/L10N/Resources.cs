@@ -157,7 +157,7 @@ namespace TeltaTro.L10N
                 
             if (res == null)
                 throw new ResourceNotFoundException(resName, rm.BaseName, _assembly);
-            else if (res.GetType() == resType)
+            else if (resType.IsInstanceOfType(res))
                 return res;
             else if (resType == typeof(Stream) && res.GetType() == typeof(byte[]))
                 return new MemoryStream((byte[]) res); // Need to convert byte arrays to streams
