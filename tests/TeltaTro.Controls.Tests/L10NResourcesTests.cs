@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Reflection;
 using TeltaTro.Engine;
 using Xunit;
@@ -34,6 +35,15 @@ namespace TeltaTro.Controls.Tests
             var error = Assert.Throws<ResourceNotFoundException>(() => resources.GetString("Nope"));
             Assert.Equal("Cannot find resource Nope in table App.Strings within assembly TeltaTro.Controls.Tests.", error.Message);
             Assert.Throws<ArgumentNullException>(() => resources.GetString(""));
+        }
+
+        [Fact]
+        public void GetFile_ReturnsAStreamResourceForReading()
+        {
+            using (var reader = new StreamReader(new L10N.Resources(Data, "App").GetFile("Legend")))
+            {
+                Assert.Equal("Roads", reader.ReadLine());
+            }
         }
 
         [Fact]
