@@ -158,7 +158,7 @@ namespace TeltaTro.Engine
         private static extern IntPtr CreateCompatibleDC(IntPtr hdc);
 
         [DllImport("gdi32.dll")]
-        private static extern IntPtr CreateDIBSection(IntPtr hdc, [In, MarshalAs(UnmanagedType.LPStruct)]BITTELTATRO pbmi, uint iUsage, out IntPtr ppvBits, IntPtr hSection, uint dwOffset);
+        private static extern IntPtr CreateDIBSection(IntPtr hdc, [In, MarshalAs(UnmanagedType.LPStruct)]BITMAPINFO pbmi, uint iUsage, out IntPtr ppvBits, IntPtr hSection, uint dwOffset);
 
         [DllImport("gdi32.dll")]
         private static extern IntPtr CreateBitmap(int nWidth, int nHeight, uint cPlanes, uint cBitsPerPixel, IntPtr ppvBits);
@@ -191,7 +191,7 @@ namespace TeltaTro.Engine
         private static extern uint SetDIBColorTable(IntPtr hdc, int uStartIndex, int cEntries, [In, MarshalAs(UnmanagedType.LPArray)] uint[] pColors);
 
         [DllImport("gdi32.dll")]
-        private static extern int SetDIBits(IntPtr hdc, IntPtr hBmp, int uStartScan, int cScanLines, IntPtr lpvBits, [In, MarshalAs(UnmanagedType.LPStruct)]BITTELTATRO pbmi, uint iUsage);
+        private static extern int SetDIBits(IntPtr hdc, IntPtr hBmp, int uStartScan, int cScanLines, IntPtr lpvBits, [In, MarshalAs(UnmanagedType.LPStruct)]BITMAPINFO pbmi, uint iUsage);
 
         [DllImport("gdi32.dll")]
         private static extern int SetStretchBltMode(IntPtr hdc, int iStretchMode);
@@ -323,7 +323,7 @@ namespace TeltaTro.Engine
 
                 //now initialize the bitmap itself
 
-                BITTELTATRO bmi = new BITTELTATRO(nWidth, nHeight, 24);
+                BITMAPINFO bmi = new BITMAPINFO(nWidth, nHeight, 24);
                 IntPtr pBits;
 
                 // Usage 0 means the colour table holds RGB values; the 24-bit section has no
@@ -341,7 +341,7 @@ namespace TeltaTro.Engine
                 // a one-to-one copy.
                 StretchBlt(hTempMemoryDC, 0, 0, nWidth, nHeight, hOrigMemoryDC, 0, 0, nWidth, nHeight, 0xCC0020); 
 
-                bmi = new BITTELTATRO(nWidth, nHeight, 1);
+                bmi = new BITMAPINFO(nWidth, nHeight, 1);
                 // Two entries make a palette of index 0 black and index 1 white, matching the
                 // two-element array marshalled at offset 40.
                 bmi.bmih.biClrUsed = 2;
@@ -413,11 +413,11 @@ namespace TeltaTro.Engine
 #pragma warning disable CA1051 // Visible instance fields
 #pragma warning disable CA1815 // Override equals and operator equals on value types
         /// <summary>
-        /// Explicit offsets reproduce the 40-byte layout of the native BITTELTATROHEADER that GDI
+        /// Explicit offsets reproduce the 40-byte layout of the native BITMAPINFOHEADER that GDI
         /// expects.
         /// </summary>
         [StructLayout(LayoutKind.Explicit)]
-        internal class BITTELTATROHEADER
+        internal class BITMAPINFOHEADER
         {
             [FieldOffset(0)]
             public uint biSize;
@@ -442,7 +442,7 @@ namespace TeltaTro.Engine
             [FieldOffset(36)]
             public uint biClrImportant;
 
-            public BITTELTATROHEADER(int nWidth, int nHeight, int nBPP)
+            public BITMAPINFOHEADER(int nWidth, int nHeight, int nBPP)
             {
                 // biSize 40 is the header length GDI checks to identify this header version.
                 this.biSize = 40;
@@ -460,10 +460,10 @@ namespace TeltaTro.Engine
         }
 
         [StructLayout(LayoutKind.Explicit)]
-        internal class BITTELTATRO
+        internal class BITMAPINFO
         {
             [FieldOffset(0)]
-            public BITTELTATROHEADER bmih;
+            public BITMAPINFOHEADER bmih;
             /// <summary>
             /// The colour table starts directly after the 40-byte header; ByValArray with SizeConst
             /// 2 marshals exactly two entries inline.
@@ -472,9 +472,9 @@ namespace TeltaTro.Engine
             [MarshalAs(UnmanagedType.ByValArray, SizeConst= 2)]
             public uint[] dwColors;
 
-            public BITTELTATRO(int nWidth, int nHeight, int nBPP)
+            public BITMAPINFO(int nWidth, int nHeight, int nBPP)
             {
-                this.bmih = new BITTELTATROHEADER(nWidth, nHeight, nBPP);
+                this.bmih = new BITMAPINFOHEADER(nWidth, nHeight, nBPP);
             }
         }
 #pragma warning restore CA1815 // Override equals and operator equals on value types
