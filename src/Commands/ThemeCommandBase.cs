@@ -81,12 +81,12 @@ namespace TeltaTro.Commands
                 // Reading this property also updates MapId and LayerId from the current selection.
                 // It returns null when there is no core controller, no thematic controller or no
                 // selected layer.
-                GartaTix.ICoreController ccontroller = TeltaTro.Commands.MapBasicCommand.CommandController as GartaTix.ICoreController;
+                GartaTix.ICoreController coreController = TeltaTro.Commands.MapBasicCommand.CommandController as GartaTix.ICoreController;
 
-                if (ccontroller != null && ccontroller.ThematicRibbonController != null)
+                if (coreController != null && coreController.ThematicRibbonController != null)
                 {
                     if (GetLayerProperties())
-                        return ccontroller.ThematicRibbonController;
+                        return coreController.ThematicRibbonController;
                 }
 
                 return null;
@@ -206,8 +206,8 @@ namespace TeltaTro.Commands
             System.Collections.Generic.List<int> mapIds = new System.Collections.Generic.List<int>();
             System.Collections.Generic.List<int> layerIds = new System.Collections.Generic.List<int>();
 
-            GartaTix.ICoreController ccontroller = TeltaTro.Commands.MapBasicCommand.CommandController as GartaTix.ICoreController;
-            if(ccontroller!=null && ccontroller.GetSelectedLayers(mapIds, layerIds))
+            GartaTix.ICoreController coreController = TeltaTro.Commands.MapBasicCommand.CommandController as GartaTix.ICoreController;
+            if(coreController!=null && coreController.GetSelectedLayers(mapIds, layerIds))
             {
                 // Only the first selected layer is used. When GetSelectedLayers returns true, both
                 // lists must hold at least one entry, in matching order.
