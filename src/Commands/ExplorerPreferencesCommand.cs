@@ -21,7 +21,7 @@ namespace TeltaTro.Commands
         {
             // _cmdId is set after the base constructor runs. Each preferences command uses its own
             // id, and this one is 227.
-            _cmdId = 227;
+            _cmdId = (int)PreferenceCommandID.ExplorerPreferences;
         }
 
         /// <summary>

@@ -22,7 +22,7 @@ namespace TeltaTro.Commands
         {
             // _cmdId is set after the base constructor runs. Each preferences command uses its own
             // id, and this one is 221.
-            _cmdId = 221;
+            _cmdId = (int)PreferenceCommandID.LayoutPreferences;
         }
 
         /// <summary>

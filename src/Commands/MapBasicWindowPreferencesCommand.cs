@@ -21,7 +21,7 @@ namespace TeltaTro.Commands
         {
             // _cmdId is set after the base constructor runs. Each preferences command uses its own
             // id, and this one is 226.
-            _cmdId = 226;
+            _cmdId = (int)PreferenceCommandID.MapBasicWindowPreferences;
         }
 
         /// <summary>

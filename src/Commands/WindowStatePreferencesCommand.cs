@@ -21,7 +21,7 @@ namespace TeltaTro.Commands
         {
             // _cmdId is set after the base constructor runs. Each preferences command uses its own
             // id, and this one is 228.
-            _cmdId = 228;
+            _cmdId = (int)PreferenceCommandID.WindowStatePreferences;
         }
 
         /// <summary>

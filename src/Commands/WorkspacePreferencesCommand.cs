@@ -21,7 +21,7 @@ namespace TeltaTro.Commands
         {
             // _cmdId is set after the base constructor runs. Each preferences command uses its own
             // id (221, 225, 226, 227, 228).
-            _cmdId = 225;
+            _cmdId = (int)PreferenceCommandID.WorkspacePreferences;
         }
 
         /// <summary>
