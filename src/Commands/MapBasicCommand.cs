@@ -817,7 +817,7 @@ namespace TeltaTro.Commands
         {
             // The id is above zero, so the inherited Enabled getter queries the controller with
             // this id instead of calling CanExecute. Both constructors assign the same value.
-            CommandId = 8993;
+            CommandId = (int)ApplicationCommandID.CustomToolButton;
         }
 
         /// <summary>
@@ -828,7 +828,7 @@ namespace TeltaTro.Commands
         public CustomMapBasicToolButtonCommand(string name, InputGestureCollection inputGestureCollection)
             : base("", name, "", inputGestureCollection)
         {
-            CommandId = 8993;
+            CommandId = (int)ApplicationCommandID.CustomToolButton;
         }
 
         /// <summary>
