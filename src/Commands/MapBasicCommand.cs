@@ -382,7 +382,6 @@ namespace TeltaTro.Commands
         /// <param name="e">The <see cref="ExecutedRoutedEventArgs"/> instance containing the event data.</param>
         public override void Execute(object sender, ExecutedRoutedEventArgs e)
         {
-            var commandController = CommandController;
         }
 
         /// <summary>
@@ -842,8 +841,7 @@ namespace TeltaTro.Commands
             // controller is missing or not an ICoreController, and that null is passed on.
             if (!(e.Parameter is int))
                 return;
-            var icoreController = CommandController as ICoreController;
-            TeltaTroInternal.SetCurrentCustomTool((int)e.Parameter, icoreController);
+            TeltaTroInternal.SetCurrentCustomTool((int)e.Parameter, CommandController as ICoreController);
         }
 
         /// <summary>
