@@ -50,8 +50,7 @@ namespace TeltaTro.Commands
         public override bool CanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
             // MapBasicCommand.CommandController must be set before the UI queries this command.
-            bool enabled = MapBasicCommand.CommandController.IsCommandEnabled(_cmdId);
-            return enabled;
+            return MapBasicCommand.CommandController.IsCommandEnabled(_cmdId);
         }
     }
 

@@ -49,8 +49,7 @@ namespace TeltaTro.Commands
         /// <returns></returns>
         public override bool CanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
-            bool enabled = MapBasicCommand.CommandController.IsCommandEnabled(_cmdId);
-            return enabled;
+            return MapBasicCommand.CommandController.IsCommandEnabled(_cmdId);
         }
     }
 
