@@ -181,8 +181,7 @@ namespace TeltaTro.Commands
                     _selectedLayers.Where(item => item.Key >= 0 && item.Value >= 0)
                         .Select(x => CoreController.GetLayerDefinition(x.Key, x.Value))
                         .ToList();
-                LayerProps mergedLabelProps = RePopulate();
-                LabelProps = mergedLabelProps;
+                LabelProps = RePopulate();
             }
             _numLayerSelected = 1;
         }

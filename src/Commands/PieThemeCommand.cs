@@ -19,7 +19,6 @@ namespace TeltaTro.Commands
     {
       // CanExecuteMapbasic is cleared before the switch, so an early return from the placement or
       // angle checks leaves the command blocked. Ids with no case are ignored, not thrown.
-      var cmd = this;
 
       var controller = ThmController;
       if (controller == null)
@@ -32,7 +31,7 @@ namespace TeltaTro.Commands
       if (themeModel == null) return;
 
       CanExecuteMapbasic = false;
-      switch (cmd.ThemeCommandId)
+      switch (ThemeCommandId)
       {
         case ThemeCommandId.ThmPieWholePies:
           // Passing 0 selects whole pies and passing 1 selects half pies.

@@ -82,8 +82,7 @@ namespace TeltaTro.Commands
                     // Returns true only when the file exists. When neither value was found,
                     // strPath is empty, FileInfo throws ArgumentException, and the method returns
                     // false with strPath empty.
-                    var fileInfo = new FileInfo(strPath);
-                    return fileInfo.Exists;
+                    return new FileInfo(strPath).Exists;
                 }
                 catch (ArgumentException)
                 {
