@@ -107,9 +107,9 @@ namespace TeltaTro.Controls.Dialogs
             var toolInfo = new GartaTix.RegisteredToolInfo{Title = TextBoxTitle.Text, Id = clonetool.Id, Description = TextBoxDesc.Text, ImageUri = TextBoxImage.Text, 
 				Location = TextBoxPath.Text, Owner = clonetool.Owner, AutoLoad = clonetool.AutoLoad};
             DialogResult = true;
-            // Mode 1 here versus 0 in RegisterToolDialog; DialogResult is set first so it is in
+            // Update here versus Register in RegisterToolDialog; DialogResult is set first so it is in
             // place when the window closes.
-            MICore.Instance.CoreController.RegisterTool(toolInfo, 1, true);
+            MICore.Instance.CoreController.RegisterTool(toolInfo, GartaTix.ToolRegisterCallbackType.Update, true);
             Close();
         }
 

@@ -90,9 +90,9 @@ namespace TeltaTro.Controls.Dialogs
             toolInfo.ImageUri = TextBoxImage.Text;
             toolInfo.AutoLoad = false;
             DialogResult = true;
-            // Mode 0 here versus 1 in EditToolDialog; DialogResult is set before Close so callers
+            // Register here versus Update in EditToolDialog; DialogResult is set before Close so callers
             // of ShowDialog see true.
-            MICore.Instance.CoreController.RegisterTool(toolInfo, 0, true);
+            MICore.Instance.CoreController.RegisterTool(toolInfo, GartaTix.ToolRegisterCallbackType.Register, true);
             Close();
         }
 
