@@ -101,11 +101,10 @@ namespace TeltaTro.Controls.Dialogs
                     }
                 }
 
-                var all = sb.ToString();
 
                 // Clipboard access can fail while another process holds it; the catch shows the
                 // error instead of crashing.
-                Clipboard.SetText(all);
+                Clipboard.SetText(sb.ToString());
             }
             catch (Exception ex)
             {

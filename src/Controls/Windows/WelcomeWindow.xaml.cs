@@ -50,8 +50,7 @@ namespace TeltaTro.Controls.Windows
             _startDateTime = DateTime.Now;
             InitializeComponent();
             ResourceBarControl.MbCommandUtilities = new MapBasicCommandUtilities(_mainWindowDispatcher);//Generate MapBasicCommandUtilities instance
-            var wwViewModel = new WelcomeWindowViewModel(mainThreadDispatcher);
-            this.DataContext = wwViewModel;
+            this.DataContext = new WelcomeWindowViewModel(mainThreadDispatcher);
             // Not awaited. The main window is hidden only once the application reports that it
             // exists.
             AfterTeltaTroCoreLoadsAsync();
@@ -188,7 +187,7 @@ namespace TeltaTro.Controls.Windows
         /// blocking Invoke off this thread. Because this method is async void, the caller cannot
         /// catch the exception below. The other Invoke methods work the same way.
         /// </summary>
-        private async void InvokeApplicationSetVisibility( Visibility visiblity )
+        private async void InvokeApplicationSetVisibility( Visibility visibility )
         {
             var result = await MapBasicCommandUtilities.IsAppInstantiated();
             if( result )
@@ -197,7 +196,7 @@ namespace TeltaTro.Controls.Windows
                 {
                     _mainWindowDispatcher?.Invoke(() =>
                     {
-                        GartaTixApplication.ApplicationInstance.MainWindow.Visibility = visiblity;
+                        GartaTixApplication.ApplicationInstance.MainWindow.Visibility = visibility;
                     });
                 });
             }
