@@ -89,8 +89,8 @@ namespace TeltaTro.Controls.Controls
     private async void OpenTechSupport(object o)
     {
       // Produces "run menu command 1208".
-      var tech = string.Format(@"run menu command {0}", MenuCommandHelpTechnicalSupport);
-      await _mbCommandUtilities.Do(true, false, tech);
+      var menuCommand = string.Format(@"run menu command {0}", MenuCommandHelpTechnicalSupport);
+      await _mbCommandUtilities.Do(true, false, menuCommand);
     }
 
     public ICommand HelpCommand
@@ -103,8 +103,8 @@ namespace TeltaTro.Controls.Controls
 
     private async void OpenHelp(object o)
     {
-      var tech = string.Format(@"run menu command {0}", MenuCommandHelpContents);
-      await _mbCommandUtilities.Do(true, false, tech);
+      var menuCommand = string.Format(@"run menu command {0}", MenuCommandHelpContents);
+      await _mbCommandUtilities.Do(true, false, menuCommand);
     }
 
     public ICommand SuggestionCommand
@@ -117,8 +117,8 @@ namespace TeltaTro.Controls.Controls
 
     private async void OpenSuggestion(object o)
     {
-      var tech = string.Format(@"run menu command {0}", MenuCommandHelpEnhancementRequests);
-      await _mbCommandUtilities.Do(true, false, tech);
+      var menuCommand = string.Format(@"run menu command {0}", MenuCommandHelpEnhancementRequests);
+      await _mbCommandUtilities.Do(true, false, menuCommand);
     }
 
     /// <summary>

@@ -59,7 +59,7 @@ namespace TeltaTro.Controls.Controls
 				"ItemSource",
 				typeof(IEnumerable),
 				typeof(TopicArticleListControl),
-				new PropertyMetadata(null, PropertyChangedCallback));
+				new PropertyMetadata(null, OnItemSourceChanged));
 
 		public IEnumerable ItemSource
 		{
@@ -67,7 +67,7 @@ namespace TeltaTro.Controls.Controls
 			set => SetValue(ItemSourceProperty, value);
 		}
 
-		private static void PropertyChangedCallback(DependencyObject dependencyObject, DependencyPropertyChangedEventArgs dependencyPropertyChangedEventArgs)
+		private static void OnItemSourceChanged(DependencyObject dependencyObject, DependencyPropertyChangedEventArgs dependencyPropertyChangedEventArgs)
 		{
 
 		}

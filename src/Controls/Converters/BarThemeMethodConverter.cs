@@ -17,12 +17,12 @@ namespace TeltaTro.Controls.Converters
     public object Convert(object value, Type targetType, object parameter
         , CultureInfo culture)
     {
-      var t = value as ThemeBarCommand;
+      var command = value as ThemeBarCommand;
       GraduatedMethodVaryBy vby;
       // Enum.TryParse is case-sensitive here and also accepts numeric strings.
-      if (t != null && parameter != null && Enum.TryParse(parameter.ToString(), out vby))
+      if (command != null && parameter != null && Enum.TryParse(parameter.ToString(), out vby))
       {
-        switch (t.ThemeCommandId)
+        switch (command.ThemeCommandId)
         {
           case ThemeCommandId.ThmBarMethodConstant: 
             return vby == GraduatedMethodVaryBy.Constant;

@@ -22,9 +22,9 @@ namespace TeltaTro.Controls.Converters
     public object Convert(object value, Type targetType, object parameter
         , CultureInfo culture)
     {
-      double c;
+      double parsedValue;
       double numberOfSignificantDigits;
-      if (double.TryParse(value.ToString(), out c)  &&
+      if (double.TryParse(value.ToString(), out parsedValue)  &&
            double.TryParse(parameter.ToString(), out numberOfSignificantDigits))
       {
         // A parameter above 10 throws instead of returning null.
@@ -35,7 +35,7 @@ namespace TeltaTro.Controls.Converters
         // https://www.thoughtco.com/significant-figures-examples-609395
         // Section 1 and 2 (all non-zero and zeros between non-zero) are real significant digits
         // Section 3  (zeroes before first non-zero digit) is insignificant.
-        double absoluteValue = Math.Abs(c);
+        double absoluteValue = Math.Abs(parsedValue);
         double significantAnswer = Math.Floor(absoluteValue);
         // Section 1 and 2 - all over "1"
         var section1and2Length = (significantAnswer > 0) 
@@ -61,11 +61,11 @@ namespace TeltaTro.Controls.Converters
         {
           // Same example: min(4 - 1, 3) gives "N3", so the result is 1.234. "N" formats use the
           // current culture, not the culture argument, and they add group separators.
-          return c.ToString("N" + (Math.Min(dDifference, lengthDifference)));
+          return parsedValue.ToString("N" + (Math.Min(dDifference, lengthDifference)));
         }
         // Once the integer part has as many digits as requested, no decimals are kept. Example:
         // 12345.6 with 3 gives "12,346".
-        return c.ToString("N0");
+        return parsedValue.ToString("N0");
       }
       // A value or parameter that does not parse as a double gives null.
       return null;

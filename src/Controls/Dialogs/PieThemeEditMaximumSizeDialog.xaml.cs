@@ -25,19 +25,19 @@ namespace TeltaTro.Controls.Dialogs
             {
                 // Replaces the XAML rules on the TxtSize binding with one bounded by the theme's
                 // own size limits.
-                var bindingExpression = BindingOperations.GetBinding(TxtSize, TextBox.TextProperty);
-                if (bindingExpression != null)
+                var binding = BindingOperations.GetBinding(TxtSize, TextBox.TextProperty);
+                if (binding != null)
                 {
-                    bindingExpression.ValidationRules.Clear();
+                    binding.ValidationRules.Clear();
                     MinMaxRule sizeValidationRule = new MinMaxRule { Min = viewModel.MaxSizeLowerLimit, Max = viewModel.MaxSizeUpperLimit };
-                    bindingExpression.ValidationRules.Add(sizeValidationRule);
+                    binding.ValidationRules.Add(sizeValidationRule);
 
-                    var boundTextbox = TxtSize.GetBindingExpression(TextBox.TextProperty);
-                    if (boundTextbox != null)
+                    var bindingExpression = TxtSize.GetBindingExpression(TextBox.TextProperty);
+                    if (bindingExpression != null)
                     {
                         // Pushes the initial text through the new rule at once, so an out-of-range
                         // starting size shows as invalid before any edit.
-                        boundTextbox.UpdateSource();
+                        bindingExpression.UpdateSource();
                     }
                 }
             }

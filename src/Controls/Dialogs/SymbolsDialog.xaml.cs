@@ -91,18 +91,18 @@ namespace TeltaTro.Controls.Dialogs
         public SymbolProperties SymbolPropery { get; set; }
         /// <summary>
         /// Bit flags for the properties that differed across the tools being edited; passed in as
-        /// mixedToolName.
+        /// mixedProperties.
         /// </summary>
         public uint MixedProperties { get; set; }
         public uint ChangedMixedProperties { get; set; }
 
-        public SymbolsDialog(SymbolProperties prop, uint mixedToolName)
+        public SymbolsDialog(SymbolProperties prop, uint mixedProperties)
         {
             DataContext = this;
-            MixedProperties = mixedToolName;
+            MixedProperties = mixedProperties;
             SymbolPropery = prop; 
             InitializeComponent();
-            UsrCntrlSymbolSelectionAndViewControl.SetSymbolProperties(prop, mixedToolName);
+            UsrCntrlSymbolSelectionAndViewControl.SetSymbolProperties(prop, mixedProperties);
         }
 
         /// <summary>
@@ -120,8 +120,7 @@ namespace TeltaTro.Controls.Dialogs
             ChangedMixedProperties = UsrCntrlSymbolSelectionAndViewControl.ChangedMixedProperties(); 
 
             //Collect selected symbol info to use MRU
-            var sProperty = SymbolPropery;
-            TeltaTro.Application.MICore.Instance.CoreController.UpdateMRUSymbolList(sProperty);
+            TeltaTro.Application.MICore.Instance.CoreController.UpdateMRUSymbolList(SymbolPropery);
 
             // Events fire only for changed flags; a symbol code or name change counts as both an
             // angle and a background change.

@@ -25,7 +25,7 @@ namespace TeltaTro.Controls.ViewModels
 
         private GraduatedSymbolMethodViewModel _graduatedSymbolMethodViewModel;
         private BitmapSource _positiveSymbolSmallImageSource;
-        private BitmapSource _positiveSymbolLargeSmallImageSource;
+        private BitmapSource _positiveSymbolLargeImageSource;
         private BitmapSource _negativeSymbolSmallImageSource;
         private BitmapSource _negativeSymbolLargeImageSource;
         private GraduatedSymbolThemeModel _themeModel;
@@ -126,10 +126,10 @@ namespace TeltaTro.Controls.ViewModels
         /// </summary>
         public BitmapSource PositiveSymbolLargeImageSource
         {
-            get { return _positiveSymbolLargeSmallImageSource; }
+            get { return _positiveSymbolLargeImageSource; }
             set
             {
-                _positiveSymbolLargeSmallImageSource = value;
+                _positiveSymbolLargeImageSource = value;
                 OnPropertyChanged("PositiveSymbolLargeImageSource");
             }
         }
