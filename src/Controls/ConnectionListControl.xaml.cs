@@ -127,19 +127,19 @@ namespace TeltaTro.Controls
             }
 
             // MiDbmsOpenTable Menu Id
-            if (command.CommandId == 3101)
+            if (command.CommandId == (int)TeltaTro.Commands.TableCommandID.OpenDBMSTable)
             {
                 TeltaTro.Application.MICore.Instance.CoreController.HandleConnection(selectedTreeItem.ConnectionString); 
                 e.Handled = true;
             }
             // MiDbmsCloseTable Menu Id
-            else if (command.CommandId == 3102)
+            else if (command.CommandId == (int)TeltaTro.Commands.TableCommandID.CloseDBMSTable)
             {
                 TeltaTro.Application.MICore.Instance.CoreController.OpenDBMSCloseDlg(selectedTreeItem.ConnectionString);
                 e.Handled = true;
             }
             // MiDbmsCloseConnection Menu Id
-            else if (command.CommandId == 3103)
+            else if (command.CommandId == (int)TeltaTro.Commands.TableCommandID.CloseDBMSConnection)
             {
                 // Close-connection gathers every selected connection and passes all their connection
                 // strings, in selection order, in one call.
@@ -197,11 +197,11 @@ namespace TeltaTro.Controls
                 }
 
                 // MiDbmsCloseTable Menu Id
-                if (command.CommandId == 3102)
+                if (command.CommandId == (int)TeltaTro.Commands.TableCommandID.CloseDBMSTable)
                 {
                     // Close-table also requires the core controller to report command 103 as
                     // enabled.
-                    e.CanExecute = ((GartaTix.ICommandController)TeltaTro.Application.MICore.Instance.CoreController).IsCommandEnabled(103);
+                    e.CanExecute = ((GartaTix.ICommandController)TeltaTro.Application.MICore.Instance.CoreController).IsCommandEnabled((int)TeltaTro.Commands.ApplicationCommandID.CloseTable);
                 }
             }
         }
@@ -216,7 +216,7 @@ namespace TeltaTro.Controls
             if (TeltaTro.Types.GartaTixApplication.ApplicationInstance != null &&
                 TeltaTro.Types.GartaTixApplication.ApplicationInstance.ContextMenus != null)
             {
-                ConnectionListTreeView.ContextMenu = TeltaTro.Types.GartaTixApplication.ApplicationInstance.ContextMenus.GetContextMenu((TeltaTro.Types.ContextMenuId)TeltaTro.Types.ContextMenuId.BrowserTable);
+                ConnectionListTreeView.ContextMenu = TeltaTro.Types.GartaTixApplication.ApplicationInstance.ContextMenus.GetContextMenu(TeltaTro.Types.ContextMenuId.BrowserTable);
                 if (ConnectionListTreeView.ContextMenu != null)
                 {
                     foreach (CommandBinding contextMenuCommand in _contextMenuBindingCollection)
