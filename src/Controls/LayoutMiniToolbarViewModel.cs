@@ -34,8 +34,7 @@ namespace TeltaTro.Controls
         protected override void GetDefaultMinToolbarItems()
         {
             var miniToolBar = new DefaultMiniToolBarInstanceProvider()
-                .GetInstance(CustomizationType, TeltaTroApplication) 
-                as ICustomizableMiniToolBar;
+                .GetInstance(CustomizationType, TeltaTroApplication);
 
             var defaultCoreControls = miniToolBar?.GetAllControls();
 
@@ -50,7 +49,7 @@ namespace TeltaTro.Controls
             MtbTreeItem rowItem =
                 new MtbTreeItem(Properties.Resources.MinitoolbarCustomization_FirstRow_Header)
                 {
-                    Index = 0,
+                    Index = (int)MiniToolBarCustomizationRow.FirstRow,
                     IsRoot = true,
                     IsExpanded = true
                 };
@@ -155,7 +154,7 @@ namespace TeltaTro.Controls
             MtbTreeItem rowItem =
                 new MtbTreeItem(Properties.Resources.MinitoolbarCustomization_FirstRow_Header)
                 {
-                    Index = 0,
+                    Index = (int)MiniToolBarCustomizationRow.FirstRow,
                     IsRoot = true,
                     IsExpanded = true
                 };
@@ -285,7 +284,7 @@ namespace TeltaTro.Controls
             MtbTreeItem rowItem =
                 new MtbTreeItem(Properties.Resources.MinitoolbarCustomization_FirstRow_Header)
                 {
-                    Index = 0,
+                    Index = (int)MiniToolBarCustomizationRow.FirstRow,
                     IsRoot = true,
                     IsExpanded = true
                 };
