@@ -90,8 +90,7 @@ namespace TeltaTro.Controls
                 // argument type before reading the flag.
                 if (changedTool != 0)
                 {
-                    BackgroundChangedEventArgs mbcea = new BackgroundChangedEventArgs(changedTool);
-                    handler(this, mbcea);
+                    handler(this, new BackgroundChangedEventArgs(changedTool));
                 }
                 else
                 {
@@ -491,13 +490,13 @@ namespace TeltaTro.Controls
                         menuItem.DataContext = spc.SymbolPatternButton;
                         string tag = menuItem.Tag.ToString();
                         // the other menu items will keep whatever their current IsChecked status is
-                        const string narsMShowBgTag = "MenuItemSymbolPatternMenuShowBackGroundTag";
-                        if (tag == spc.Resources[narsMShowBgTag] as string)
+                        const string menuItemShowBackgroundTag = "MenuItemSymbolPatternMenuShowBackGroundTag";
+                        if (tag == spc.Resources[menuItemShowBackgroundTag] as string)
                         {
                             menuItem.IsChecked = csm.ShowBackground;
                         }
-                        const string narsMApplyColorTag = "MenuItemSymbolPatternMenuApplyColorTag";
-                        if (tag == spc.Resources[narsMApplyColorTag] as string)
+                        const string menuItemApplyColorTag = "MenuItemSymbolPatternMenuApplyColorTag";
+                        if (tag == spc.Resources[menuItemApplyColorTag] as string)
                         {
                             // When DisableApplyColor is set the item shows unchecked, but
                             // csm.ApplyColor keeps its value.
@@ -511,8 +510,8 @@ namespace TeltaTro.Controls
                                 menuItem.IsChecked = false;
                             }
                         }
-                        const string narsMDispActualSizTag = "MenuItemSymbolPatternMenuDisplayatActualSizeTag";
-                        if (tag == spc.Resources[narsMDispActualSizTag] as string)
+                        const string menuItemDisplayAtActualSizeTag = "MenuItemSymbolPatternMenuDisplayatActualSizeTag";
+                        if (tag == spc.Resources[menuItemDisplayAtActualSizeTag] as string)
                         {
                             menuItem.IsChecked = csm.DisplayAtActualSize;
                         }

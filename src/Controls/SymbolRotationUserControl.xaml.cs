@@ -120,8 +120,7 @@ namespace TeltaTro.Controls
                 }
                 if (prop != 0) 
                 {
-                    RotationAngleEventArgs raea = new RotationAngleEventArgs(prop);
-                    handler(this, raea);
+                    handler(this, new RotationAngleEventArgs(prop));
                 }
                 else
                 {

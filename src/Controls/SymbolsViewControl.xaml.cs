@@ -505,10 +505,10 @@ namespace TeltaTro.Controls
                 {
                     // GetHbitmap returns a GDI handle owned by the caller. It is deleted once the
                     // BitmapSource has been built from it.
-                    IntPtr convert = bitmap.GetHbitmap();
-                    PreviewImage = Imaging.CreateBitmapSourceFromHBitmap(convert, IntPtr.Zero, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
+                    IntPtr hBitmap = bitmap.GetHbitmap();
+                    PreviewImage = Imaging.CreateBitmapSourceFromHBitmap(hBitmap, IntPtr.Zero, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
                     //Release unused memory
-                    NativeMethods.DeleteObject(convert);
+                    NativeMethods.DeleteObject(hBitmap);
                 }
             }
             catch (Exception ){ }
@@ -764,10 +764,9 @@ namespace TeltaTro.Controls
 
                 int symbolSize = GetSymbolSize(SymbolSize);
                 // EFF properties carry no rotation angle.
-                EFFSymbolProperties effSymProps = new EFFSymbolProperties((short)effSym.CharCode, effSym.SymbolSetName,
+                return new EFFSymbolProperties((short)effSym.CharCode, effSym.SymbolSetName,
                     bckgroundEffInfo.ShowBackground, bckgroundEffInfo.ApplyColor, bckgroundEffInfo.DisableApplyColor,
                     bckgroundEffInfo.DisplayAtActualSize, false, effSym.Name,(short)symbolSize, SymbolFontColor.SelectedColor);
-                return effSymProps;
             }
             return null;
         }
