@@ -184,13 +184,13 @@ namespace TeltaTro.Controls
 				var coreControl = coreControls.FirstOrDefault(c => c.Name == control.Name);
 				if (coreControl != null)
 				{
-					var miniToolBarITem = new MiniToolBarItem(coreControl.SourceElement as UIElement)
+					var coreItem = new MiniToolBarItem(coreControl.SourceElement as UIElement)
 					{
 						Name = coreControl.Name,
 						Label = coreControl.Label,
 						Category = coreControl.Category
 					};
-					miniToolBarItems.Add(miniToolBarITem);
+					miniToolBarItems.Add(coreItem);
 					continue;
 				}
 				var buttonBase = control as System.Windows.Controls.Primitives.ButtonBase;
@@ -203,14 +203,14 @@ namespace TeltaTro.Controls
 					continue;
 				}
 				//If command is null or is not of type "TeltaTroCommand" then it was added by the user in customization tool
-				var miniToolBarITem1 = new MiniToolBarItem(control);
+				var customItem = new MiniToolBarItem(control);
 				if (control.ToolTip is ScreenTip st)
-                    miniToolBarITem1.Label = st.Description;
+                    customItem.Label = st.Description;
 
-				miniToolBarITem1.Name = control.Name;
-				miniToolBarITem1.IsAddedByAddIn = false;
-				miniToolBarITem1.Category = Properties.Resources.MinitoolbarCustomization_CustomControls_Header;
-				miniToolBarItems.Add(miniToolBarITem1);
+				customItem.Name = control.Name;
+				customItem.IsAddedByAddIn = false;
+				customItem.Category = Properties.Resources.MinitoolbarCustomization_CustomControls_Header;
+				miniToolBarItems.Add(customItem);
 			}
 			return miniToolBarItems;
 		}

@@ -66,7 +66,7 @@ namespace TeltaTro.Controls
     {
         public object Convert(object[] values, System.Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
-            var ItemTag = string.Empty;
+            var indexedTag = string.Empty;
 
             if (values.Length == 3)
             {
@@ -81,7 +81,7 @@ namespace TeltaTro.Controls
                         // IndexFromContainer returns -1 for a container this control did not
                         // generate, giving e.g. "Cmd-1".
                         int index = lb.ItemContainerGenerator.IndexFromContainer(item);
-                        ItemTag = itemTag + index;
+                        indexedTag = itemTag + index;
                     }
                 }
                 else if (values[0] is ComboBox)
@@ -93,11 +93,11 @@ namespace TeltaTro.Controls
                     if (item != null && !string.IsNullOrEmpty(itemTag))
                     {
                         var index = cmb.ItemContainerGenerator.IndexFromContainer(item);
-                        ItemTag = itemTag + index;
+                        indexedTag = itemTag + index;
                     }
                 }
             }
-            return ItemTag;
+            return indexedTag;
         }
 
         public object[] ConvertBack(object value, System.Type[] targetTypes, object parameter, System.Globalization.CultureInfo culture)

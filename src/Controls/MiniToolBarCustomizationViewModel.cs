@@ -450,16 +450,16 @@ namespace TeltaTro.Controls
 
             if (RibbonCommandCollection.GroupDictionary.ContainsKey(selectedItem))
             {
-                var miniToolBarItem = RibbonCommandCollection.GroupDictionary[selectedItem];
+                var groupCommands = RibbonCommandCollection.GroupDictionary[selectedItem];
 
-                if (miniToolBarItem != null)
+                if (groupCommands != null)
                 {
                     ObservableCollection<MiniToolBarItem> availableCommandsListBoxItems = new ObservableCollection<MiniToolBarItem>();
 
-                    foreach (var item in miniToolBarItem.Keys)
+                    foreach (var item in groupCommands.Keys)
                     {
                         // The cast gives null if a key is not a TeltaTroCommand.
-                        availableCommandsListBoxItems.Add(new MiniToolBarItem(item as TeltaTroCommand, miniToolBarItem[item].SourceElement));
+                        availableCommandsListBoxItems.Add(new MiniToolBarItem(item as TeltaTroCommand, groupCommands[item].SourceElement));
                     }
 
                     AvailableCommandsListBoxItems = availableCommandsListBoxItems;

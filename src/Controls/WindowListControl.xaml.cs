@@ -108,13 +108,13 @@ namespace TeltaTro.Controls
         {
             // This must be read before SetDefaultFilter replaces the delegate. A different filter
             // here means a search is active, and that filter is kept.
-            var filterRefreshRequired = _defaultView.Filter != _defaultFilter;
+            var searchFilterActive = _defaultView.Filter != _defaultFilter;
 
             SetDefaultFilter();
 
             // Setting the filter automatically refreshes the list.
             // If the filter is unchanged we explicitly request the refresh.
-            if (!filterRefreshRequired)
+            if (!searchFilterActive)
                 _defaultView.Filter = _defaultFilter;
 
             // Refresh always runs, so a kept search filter re-reads ShowToolWindows.
