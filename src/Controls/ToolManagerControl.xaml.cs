@@ -166,8 +166,7 @@ namespace TeltaTro.Controls
 					// and once for the items.
 					foreach (string path in _controller.GetRecentMbxList().Take(Math.Min(10, _controller.GetRecentMbxList().Count())))
 					{
-						RecentToolInfo rti = new RecentToolInfo(path);
-						RecentTools.Add(rti);
+						RecentTools.Add(new RecentToolInfo(path));
 					}
 				}
 			}
@@ -846,20 +845,20 @@ namespace TeltaTro.Controls
                         defaultCommandText = string.Format(Properties.Resources.ToolManager_DefaultCommand_Text, selectedTool.Name);
                     }
 
-                    String res = "pack://application:,,,/TeltaTro.StyleResources;component/Images/Window/tools_16x16.png";
-                    String s = (!String.IsNullOrEmpty(selectedTool.ImageUri)) ? selectedTool.ImageUri : res;
+                    String defaultIconUri = "pack://application:,,,/TeltaTro.StyleResources;component/Images/Window/tools_16x16.png";
+                    String iconUri = (!String.IsNullOrEmpty(selectedTool.ImageUri)) ? selectedTool.ImageUri : defaultIconUri;
                     BitmapImage bitmap;
                     // A tool image URI that cannot be loaded falls back to the built-in icon. If
                     // that also fails, the item is shown with no icon.
                     try
                     {
-                        bitmap = new BitmapImage(new Uri(s));
+                        bitmap = new BitmapImage(new Uri(iconUri));
                     }
                     catch (Exception)
                     {
                         try
                         {
-                            bitmap = new BitmapImage(new Uri(res));
+                            bitmap = new BitmapImage(new Uri(defaultIconUri));
                         }
                         catch (Exception)
                         {
@@ -892,11 +891,11 @@ namespace TeltaTro.Controls
                     defaultCommand.Click += (o, args) => RunApplicationDefaultCommand(selectedTool);
                 }
 
-				string s1 = selectedTool.IsApplicationRegistered ? "pack://application:,,,/miui;component/Images/delLayer_16x16.png" : "pack://application:,,,/TeltaTro.StyleResources;component/Images/Tools/registerTool_16x16.png";
+				string registerIconUri = selectedTool.IsApplicationRegistered ? "pack://application:,,,/miui;component/Images/delLayer_16x16.png" : "pack://application:,,,/TeltaTro.StyleResources;component/Images/Tools/registerTool_16x16.png";
                 var mi = new System.Windows.Controls.MenuItem
                 {
                     Header = selectedTool.IsApplicationRegistered ? Properties.Resources.ToolManager_Unregister_Text : Properties.Resources.ToolManager_Register_Text,
-                    Icon = new System.Windows.Controls.Image { Source = new BitmapImage(new Uri(s1)) },
+                    Icon = new System.Windows.Controls.Image { Source = new BitmapImage(new Uri(registerIconUri)) },
 					Tag = "Added",
 					Name = "Register_UnregisterToolMenuItem"
                 };
