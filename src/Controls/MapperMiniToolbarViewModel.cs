@@ -49,7 +49,7 @@ namespace TeltaTro.Controls
                 new MtbTreeItem(
                     Properties.Resources.MinitoolbarCustomization_FirstRow_Header)
                 {
-                    Index = 0,
+                    Index = (int)MiniToolBarCustomizationRow.FirstRow,
                     IsRoot = true,
                     IsExpanded = true
                 };
@@ -57,7 +57,7 @@ namespace TeltaTro.Controls
                 new MtbTreeItem(
                     Properties.Resources.MinitoolbarCustomization_SecondRow_Header)
                 {
-                    Index = 1,
+                    Index = (int)MiniToolBarCustomizationRow.SecondRow,
                     IsRoot = true,
                     IsExpanded = true
                 };
@@ -149,7 +149,7 @@ namespace TeltaTro.Controls
                     Properties.Resources
                         .MinitoolbarCustomization_FirstRow_Header)
                 {
-                    Index = 0,
+                    Index = (int)MiniToolBarCustomizationRow.FirstRow,
                     IsRoot = true,
                     IsExpanded = true
                 };
@@ -158,7 +158,7 @@ namespace TeltaTro.Controls
                     Properties.Resources
                         .MinitoolbarCustomization_SecondRow_Header)
                 {
-                    Index = 1,
+                    Index = (int)MiniToolBarCustomizationRow.SecondRow,
                     IsRoot = true,
                     IsExpanded = true
                 };
@@ -428,7 +428,7 @@ namespace TeltaTro.Controls
                     Properties.Resources.
                         MinitoolbarCustomization_FirstRow_Header)
                 {
-                    Index = 0,
+                    Index = (int)MiniToolBarCustomizationRow.FirstRow,
                     IsRoot = true,
                     IsExpanded = true
                 };
@@ -437,7 +437,7 @@ namespace TeltaTro.Controls
                     Properties.Resources.
                         MinitoolbarCustomization_SecondRow_Header)
                 {
-                    Index = 1,
+                    Index = (int)MiniToolBarCustomizationRow.SecondRow,
                     IsRoot = true,
                     IsExpanded = true
                 };
@@ -449,7 +449,7 @@ namespace TeltaTro.Controls
             // Saved order is kept as the index order.
             foreach (MiniToolBarItemState item in miniToolBarSelections)
             {
-                if (item.RowIndex == 0)
+                if (item.RowIndex == (int)MiniToolBarCustomizationRow.FirstRow)
                 {
                     firstRow.Children.Add(
                         new MtbTreeItem()
