@@ -70,13 +70,13 @@ namespace TeltaTro.Controls
             var defaultItems = ((MapperMiniToolbarLayout)interfaceObject).GetDefaultControls();
             for (var i = 0; i < defaultItems.Count; i++)
             {
-                var tempStringCollection = defaultItems[i];
-                for (var j = 0; j < tempStringCollection.Count; j++)
+                var rowItems = defaultItems[i];
+                for (var j = 0; j < rowItems.Count; j++)
                 {
                     if (i == 0)
                     {
                         firstRow.Children.Add(
-                            new MtbTreeItem(tempStringCollection[j].Label, tempStringCollection[j])
+                            new MtbTreeItem(rowItems[j].Label, rowItems[j])
                             {
                                 IsRoot = false,
                                 Index = firstRowInsertIndex++,
@@ -86,7 +86,7 @@ namespace TeltaTro.Controls
                     else
                     {
                         secondRow.Children.Add(
-                            new MtbTreeItem(tempStringCollection[j].Label, tempStringCollection[j])
+                            new MtbTreeItem(rowItems[j].Label, rowItems[j])
                             {
                                 IsRoot = false,
                                 Index = secondRowInsertIndex++,
@@ -169,24 +169,24 @@ namespace TeltaTro.Controls
             // decides by whether its name starts with RuntimePanelName, and a Grid wrapped as an
             // unknown control always means the runtime layout. If neither kind appears, the static
             // layout path is used.
-            bool MapperMMtb = false;
+            bool isRuntimeLayout = false;
             //// check if the MapperMiniToolBar is dynamically generated OR static in xaml
             foreach (TeltaTro.Types.ITeltaTroControl mmtbControl in mapMiniToolBar.Controls)
             {
                 if (mmtbControl is TeltaTro.Types.TeltaTroStackPanel)
                 {
-                    MapperMMtb = (mmtbControl as TeltaTro.Types.TeltaTroStackPanel).ActualControl.Name.StartsWith(RuntimePanelName);
+                    isRuntimeLayout = (mmtbControl as TeltaTro.Types.TeltaTroStackPanel).ActualControl.Name.StartsWith(RuntimePanelName);
                     break;
                 }
                 else if ((mmtbControl as TeltaTro.Types.TeltaTroUnknownControl)?.ActualControl is System.Windows.Controls.Grid)
                 {
-                    MapperMMtb = true;
+                    isRuntimeLayout = true;
                     break;
                 }
             }
             // Runtime layout. Runtime panels are read in full, Grid columns are read cell by cell,
             // and other panels are only searched for add-in controls.
-            if (MapperMMtb)
+            if (isRuntimeLayout)
             {
                 foreach (TeltaTro.Types.ITeltaTroControl mmtbControl in mapMiniToolBar.Controls)
                 {
