@@ -825,35 +825,35 @@ namespace TeltaTro.Controls
         /// <summary>
         /// To convert a Syncfusion UI element to MiniToolBarItem
         /// </summary>
-        /// <param name="teltaTroControl">The UIElement</param>
+        /// <param name="element">The UIElement</param>
         /// <returns>MiniToolbarItem</returns>
-        private MiniToolBarItem ConvertToMiniToolBarItem(System.Windows.UIElement teltaTroControl)
+        private MiniToolBarItem ConvertToMiniToolBarItem(System.Windows.UIElement element)
         {
             // Converts one Grid element. It returns null for types it does not handle and for
             // placeholder buttons, and callers skip those results.
-            if (teltaTroControl is ComboBox)
+            if (element is ComboBox)
             {
-                return new MiniToolBarItem(teltaTroControl)
+                return new MiniToolBarItem(element)
                 {
                     Category = Properties.Resources.MinitoolbarCustomization_CustomControls_Header,
-                    Name = ((ComboBox)teltaTroControl).Name,
-                    IsAddedByAddIn = TeltaTro.Types.TeltaTroControlCustomProperties.GetIsUserAdded(teltaTroControl),
+                    Name = ((ComboBox)element).Name,
+                    IsAddedByAddIn = TeltaTro.Types.TeltaTroControlCustomProperties.GetIsUserAdded(element),
                 };
             }
-            else if (teltaTroControl is RibbonButton)
+            else if (element is RibbonButton)
             {
-                if (((RibbonButton)teltaTroControl).Command is TeltaTro.Commands.TeltaTroCommand)
+                if (((RibbonButton)element).Command is TeltaTro.Commands.TeltaTroCommand)
                 {
-                    MiniToolBarItem miniToolBarItem = new MiniToolBarItem(teltaTroControl)
+                    MiniToolBarItem miniToolBarItem = new MiniToolBarItem(element)
                     {
-                        IsAddedByAddIn = TeltaTro.Types.TeltaTroControlCustomProperties.GetIsUserAdded(teltaTroControl)
+                        IsAddedByAddIn = TeltaTro.Types.TeltaTroControlCustomProperties.GetIsUserAdded(element)
                     };
 
                     return miniToolBarItem;
                 }
                 else
                 {
-                    var ribbonButton = teltaTroControl as RibbonButton;
+                    var ribbonButton = element as RibbonButton;
                     MiniToolBarItem miniToolBarItem = new MiniToolBarItem(ribbonButton)
                     {
                         Category = Properties.Resources.MinitoolbarCustomization_CustomControls_Header,
@@ -870,9 +870,9 @@ namespace TeltaTro.Controls
                     return miniToolBarItem;
                 }
             }
-            else if (teltaTroControl is SplitButton)
+            else if (element is SplitButton)
             {
-                SplitButton splitButton = teltaTroControl as SplitButton;
+                SplitButton splitButton = element as SplitButton;
 
                 // ColorPaletteSplitButton is tested before the name check, so a color picker is
                 // never mistaken for the selection drop-down.
@@ -880,7 +880,7 @@ namespace TeltaTro.Controls
                 {
                     var miniToolBarItem = new MiniToolBarItem(splitButton)
                     {
-                        IsAddedByAddIn = TeltaTro.Types.TeltaTroControlCustomProperties.GetIsUserAdded(teltaTroControl)
+                        IsAddedByAddIn = TeltaTro.Types.TeltaTroControlCustomProperties.GetIsUserAdded(element)
                     };
 
                     if (((System.Windows.FrameworkElement)splitButton).Name == "ColorPickerSplitButton")
@@ -908,11 +908,11 @@ namespace TeltaTro.Controls
                     return selectionDropdownItem;
                 }
             }
-            else if (teltaTroControl is Button)
+            else if (element is Button)
             {
-                var miniToolBarItem = new MiniToolBarItem(teltaTroControl)
+                var miniToolBarItem = new MiniToolBarItem(element)
                 {
-                    IsAddedByAddIn = TeltaTro.Types.TeltaTroControlCustomProperties.GetIsUserAdded(teltaTroControl)
+                    IsAddedByAddIn = TeltaTro.Types.TeltaTroControlCustomProperties.GetIsUserAdded(element)
                 };
 
                 // A null return tells callers to leave the placeholder button out of both rows.
