@@ -584,26 +584,26 @@ namespace TeltaTro.Controls
                 {
                     if (splitButton.ActualControl is ColorPaletteSplitButton)
                     {
-                        MiniToolBarItem firstRowItem = new MiniToolBarItem(splitButton.ActualControl);
+                        MiniToolBarItem fontColorItem = new MiniToolBarItem(splitButton.ActualControl);
 
                         if (((System.Windows.FrameworkElement)splitButton.ActualControl).Name == "ColorPickerSplitButton")
                         {
-                            firstRowItem.Name = "ColorPickerSplitButton";
+                            fontColorItem.Name = "ColorPickerSplitButton";
                             // The color picker is given a fixed icon, and IconPath is set from
                             // that icon's URI string so the two stay in step.
-                            firstRowItem.SmallIcon = new BitmapImage(new System.Uri("pack://application:,,,/TeltaTro.StyleResources;component/Images/Layout/fontColor_16x16.png", UriKind.RelativeOrAbsolute));
-                            firstRowItem.IconPath = firstRowItem.SmallIcon.ToString();
+                            fontColorItem.SmallIcon = new BitmapImage(new System.Uri("pack://application:,,,/TeltaTro.StyleResources;component/Images/Layout/fontColor_16x16.png", UriKind.RelativeOrAbsolute));
+                            fontColorItem.IconPath = fontColorItem.SmallIcon.ToString();
                         }
 
-                        firstRowItem.Category = Properties.Resources.MinitoolbarCustomization_CustomControls_Header;
+                        fontColorItem.Category = Properties.Resources.MinitoolbarCustomization_CustomControls_Header;
                         // Every color palette split button gets the font-color label, whatever its
                         // name.
-                        firstRowItem.Label = Properties.Resources.MapperMiniToolBar_FontColor_ToolTip_Description;
+                        fontColorItem.Label = Properties.Resources.MapperMiniToolBar_FontColor_ToolTip_Description;
 
                         if (colCount == 0 && panel.Orientation == Orientation.Vertical)
                         {
                             firstRowitems.Children.Add(
-                                    new MtbTreeItem(firstRowItem.Label, firstRowItem)
+                                    new MtbTreeItem(fontColorItem.Label, fontColorItem)
                                     {
                                         IsRoot = false,
                                         Index = firstRowIndex++,
@@ -613,7 +613,7 @@ namespace TeltaTro.Controls
                         else
                         {
                             secondRowitems.Children.Add(
-                                new MtbTreeItem(firstRowItem.Label, firstRowItem)
+                                new MtbTreeItem(fontColorItem.Label, fontColorItem)
                                 {
                                     IsRoot = false,
                                     Index = secondRowIndex++,
@@ -635,7 +635,7 @@ namespace TeltaTro.Controls
                                     // stops it being added once per button.
                                     if (dropDownMenuGroupControl is TeltaTro.Types.TeltaTroRibbonButton && control.Name == TeltaTro.Commands.ToolCommands.MapSelectionToolsSplitButton)
                                     {
-                                        MiniToolBarItem selectionDropdownItemFirstRow = new MiniToolBarItem(splitButton.ActualControl)
+                                        MiniToolBarItem selectionDropdownItem = new MiniToolBarItem(splitButton.ActualControl)
                                         {
                                             Label = Properties.Resources.MinitoolbarCustomization_SelectionDropdown_Header,
                                             Name = TeltaTro.Commands.ToolCommands.MapSelectionToolsSplitButton,
@@ -645,7 +645,7 @@ namespace TeltaTro.Controls
                                         if (colCount == 0 && panel.Orientation == Orientation.Vertical)
                                         {
                                             firstRowitems.Children.Add(
-                                                new MtbTreeItem(selectionDropdownItemFirstRow.Label, selectionDropdownItemFirstRow)
+                                                new MtbTreeItem(selectionDropdownItem.Label, selectionDropdownItem)
                                                 {
                                                     IsRoot = false,
                                                     Index = firstRowIndex++,
@@ -655,7 +655,7 @@ namespace TeltaTro.Controls
                                         else
                                         {
                                             secondRowitems.Children.Add(
-                                               new MtbTreeItem(selectionDropdownItemFirstRow.Label, selectionDropdownItemFirstRow)
+                                               new MtbTreeItem(selectionDropdownItem.Label, selectionDropdownItem)
                                                {
                                                    IsRoot = false,
                                                    Index = secondRowIndex++,
