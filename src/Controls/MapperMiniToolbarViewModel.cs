@@ -43,7 +43,7 @@ namespace TeltaTro.Controls
             // Builds the default layout as two root nodes: row headers with Index 0 and 1,
             // expanded so their children show at once.
             var treeItems = new ObservableCollection<MtbTreeItem>();
-            var interfaceObject =
+            var miniToolBar =
                 new DefaultMiniToolBarInstanceProvider().GetInstance(CustomizationType, TeltaTroApplication);
             var firstRow =
                 new MtbTreeItem(
@@ -67,7 +67,7 @@ namespace TeltaTro.Controls
             // The provider's result is cast to MapperMiniToolbarLayout, so the provider must
             // return that type for this customization type. The outer list is row by row: entry 0
             // fills the first row, and every later entry goes to the second row.
-            var defaultItems = ((MapperMiniToolbarLayout)interfaceObject).GetDefaultControls();
+            var defaultItems = ((MapperMiniToolbarLayout)miniToolBar).GetDefaultControls();
             for (var i = 0; i < defaultItems.Count; i++)
             {
                 var rowItems = defaultItems[i];
@@ -164,7 +164,7 @@ namespace TeltaTro.Controls
                 };
             int firstRowInsertIndex = 0;
             int secondRowInsertIndex = 0;
-            List<MiniToolBarItem> columnOneIndex = new List<MiniToolBarItem>();
+            List<MiniToolBarItem> otherPanelItems = new List<MiniToolBarItem>();
             // Picks the reading strategy from the first telling control only. A stack panel
             // decides by whether its name starts with RuntimePanelName, and a Grid wrapped as an
             // unknown control always means the runtime layout. If neither kind appears, the static
@@ -203,10 +203,10 @@ namespace TeltaTro.Controls
                         {
                             foreach (TeltaTro.Types.ITeltaTroControl control in panel.Controls)
                             {
-                                // Items from non-runtime panels only land in columnOneIndex.
+                                // Items from non-runtime panels only land in otherPanelItems.
                                 // Further down, only their add-in entries are kept, and the rest
                                 // are not shown.
-                                GetMapperMiniToolBarControls(control, columnOneIndex);
+                                GetMapperMiniToolBarControls(control, otherPanelItems);
                             }
                         }
                     }
@@ -307,11 +307,11 @@ namespace TeltaTro.Controls
                 }
                 // Keeps only add-in controls from the non-runtime panels. Their core controls are
                 // not added to either row.
-                for (int i = 0; i < columnOneIndex.Count; i++)
+                for (int i = 0; i < otherPanelItems.Count; i++)
                 {
-                    if (columnOneIndex[i].IsAddedByAddIn)
+                    if (otherPanelItems[i].IsAddedByAddIn)
                     {
-                        _mapperMiniToolBarControlsAddedByAddIn.Add(columnOneIndex[i]);
+                        _mapperMiniToolBarControlsAddedByAddIn.Add(otherPanelItems[i]);
                     }
                 }
             }
@@ -516,9 +516,9 @@ namespace TeltaTro.Controls
         {
             ObservableCollection<string> groupCollection = CreateBaseGroups();
             //// Create group for core controls.
-            ICustomizableMiniToolBar interfaceObject =
+            ICustomizableMiniToolBar miniToolBar =
                 new DefaultMiniToolBarInstanceProvider().GetInstance(CustomizationType, TeltaTroApplication);
-            List<MiniToolBarItem> coreItems = interfaceObject.GetCoreControls();
+            List<MiniToolBarItem> coreItems = miniToolBar.GetCoreControls();
             //// safe to create custom group only if there core controls are present.
             if (coreItems.Count > 0)
             {
