@@ -950,7 +950,7 @@ namespace TeltaTro.Controls
                 AddAllControlsToList();
             }
             
-            List<MiniToolBarItem> emptyList = new List<MiniToolBarItem>();
+            List<MiniToolBarItem> items = new List<MiniToolBarItem>();
             for (int j = 0; j < _allControlList.Count; j++)
             {
                 foreach (var element in _allControlList[j])
@@ -969,7 +969,7 @@ namespace TeltaTro.Controls
                                         "pack://application:,,,/TeltaTro.StyleResources;component/Images/Layout/fontColor_16x16.png",
                                         UriKind.RelativeOrAbsolute));
                             item.IconPath = item.SmallIcon.ToString();
-                            emptyList.Add(item);
+                            items.Add(item);
                         }
                         else
                         {
@@ -978,7 +978,7 @@ namespace TeltaTro.Controls
                             item.Category = Properties.Resources.MinitoolbarCustomization_CustomControls_Header;
                             item.Label = Properties.Resources.MinitoolbarCustomization_SelectionDropdown_Header;
                             item.SmallIcon = new BitmapImage(new Uri(Select.SmallIcon, UriKind.RelativeOrAbsolute));
-                            emptyList.Add(item);
+                            items.Add(item);
                         }
                     }
                     if (element is RibbonButton)
@@ -987,7 +987,7 @@ namespace TeltaTro.Controls
                         if ((element as RibbonButton).Command is TeltaTroCommand)
                         {
                             var item = new MiniToolBarItem(element as RibbonButton);
-                            emptyList.Add(item);
+                            items.Add(item);
                         }
                             //For Ribbon Button which are part of Minitoolbar that are defined other than xaml.
                         else
@@ -1000,7 +1000,7 @@ namespace TeltaTro.Controls
                             }
                             item.Category = Properties.Resources.MinitoolbarCustomization_CustomControls_Header;
                             item.Name = (element as RibbonButton).Name;
-                            emptyList.Add(item);
+                            items.Add(item);
                         }
                     }
                     if (element is ComboBox)
@@ -1010,12 +1010,12 @@ namespace TeltaTro.Controls
                                            Category = Properties.Resources.MinitoolbarCustomization_CustomControls_Header,
                                            Name = (element as ComboBox).Name
                                        };
-                        emptyList.Add(item);
+                        items.Add(item);
                     }
                 }
 
             }
-            return emptyList;
+            return items;
         }
 
         /// <summary>
@@ -1088,7 +1088,7 @@ namespace TeltaTro.Controls
                 AddAllControlsToList();
             }
 
-            List<MiniToolBarItem> emptyList = new List<MiniToolBarItem>();
+            List<MiniToolBarItem> items = new List<MiniToolBarItem>();
             for (int j = 0; j < _allControlList.Count; j++)
             {
                 foreach (var element in _allControlList[j])
@@ -1111,11 +1111,11 @@ namespace TeltaTro.Controls
                             item.IconPath = item.SmallIcon.ToString();
                         }
                         item.Category = Properties.Resources.MinitoolbarCustomization_CustomControls_Header;
-                        emptyList.Add(item);
+                        items.Add(item);
                     }
                     if (element is ComboBox)
                     {
-                        emptyList.Add(new MiniToolBarItem(element)
+                        items.Add(new MiniToolBarItem(element)
                                       {
                                           Category =
                                               Properties.Resources.MinitoolbarCustomization_CustomControls_Header,
@@ -1133,12 +1133,12 @@ namespace TeltaTro.Controls
                             item.Label = tip.Description;
                         }
                         item.Category = Properties.Resources.MinitoolbarCustomization_CustomControls_Header;
-                        emptyList.Add(item);
+                        items.Add(item);
                     }
                 }
 
             }
-            return emptyList;
+            return items;
         }
 
         /// <summary>
@@ -2477,7 +2477,7 @@ namespace TeltaTro.Controls
             List<List<MiniToolBarItem>> defaultControls = new List<List<MiniToolBarItem>>();
             for (int j = 0; j < _allControlList.Count; j++)
             {
-                List<MiniToolBarItem> emptyList = new List<MiniToolBarItem>();
+                List<MiniToolBarItem> rowItems = new List<MiniToolBarItem>();
                 foreach (var element in _allControlList[j])
                 {
                     if (element is SplitButton)
@@ -2494,7 +2494,7 @@ namespace TeltaTro.Controls
                                         "pack://application:,,,/TeltaTro.StyleResources;component/Images/Layout/fontColor_16x16.png",
                                         UriKind.RelativeOrAbsolute));
                             item.IconPath = item.SmallIcon.ToString();
-                            emptyList.Add(item);
+                            rowItems.Add(item);
                         }
                         else
                         {
@@ -2503,7 +2503,7 @@ namespace TeltaTro.Controls
                             item.Category = Properties.Resources.MinitoolbarCustomization_CustomControls_Header;
                             item.Label = Properties.Resources.MinitoolbarCustomization_SelectionDropdown_Header;
                             item.SmallIcon = new BitmapImage(new Uri(Select.SmallIcon, UriKind.RelativeOrAbsolute));
-                            emptyList.Add(item);
+                            rowItems.Add(item);
                         }
                     }
                     if (element is RibbonButton)
@@ -2512,7 +2512,7 @@ namespace TeltaTro.Controls
                         if ((element as RibbonButton).Command is TeltaTroCommand)
                         {
                             var item = new MiniToolBarItem(element as RibbonButton);
-                            emptyList.Add(item);
+                            rowItems.Add(item);
                         }
                             //For Ribbon Button which are part of Minitoolbar that are defined other than xaml.
                         else
@@ -2525,7 +2525,7 @@ namespace TeltaTro.Controls
                             }
                             item.Category = Properties.Resources.MinitoolbarCustomization_CustomControls_Header;
                             item.Name = (element as RibbonButton).Name;
-                            emptyList.Add(item);
+                            rowItems.Add(item);
                         }
                     }
                     if (element is ComboBox)
@@ -2535,10 +2535,10 @@ namespace TeltaTro.Controls
                                            Category = Properties.Resources.MinitoolbarCustomization_CustomControls_Header,                                           
                                            Name = (element as ComboBox).Name
                                        };
-                        emptyList.Add(item);
+                        rowItems.Add(item);
                     }
                 }
-                defaultControls.Add(emptyList);
+                defaultControls.Add(rowItems);
             }
             return defaultControls;
         }
