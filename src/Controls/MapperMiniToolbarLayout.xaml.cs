@@ -2363,10 +2363,10 @@ namespace TeltaTro.Controls
                     // carry the same text to be treated as one of this toolbar's own controls.
                     if (item.Category == Properties.Resources.MinitoolbarCustomization_CustomControls_Header)
                     {
-                        UIElement cObject = GetCoreControlFromSavedList(item.Name);
-                        if (cObject != null)
+                        UIElement coreControl = GetCoreControlFromSavedList(item.Name);
+                        if (coreControl != null)
                         {
-                            stateBarControls[item.RowIndex].Add(cObject);
+                            stateBarControls[item.RowIndex].Add(coreControl);
                         }
                     }
                     else
@@ -2376,7 +2376,7 @@ namespace TeltaTro.Controls
 
                         if (cmd != null)
                         {
-                            MiniToolBarItem taskItem = new MiniToolBarItem(cmd,
+                            MiniToolBarItem miniToolBarItem = new MiniToolBarItem(cmd,
                                                                            RibbonCommandManager
                                                                                .CommandDictionary[
                                                                                    (ICommand)cmd]);
@@ -2385,10 +2385,10 @@ namespace TeltaTro.Controls
                             // Only RibbonCommandProvider sources are cloned. Otherwise, or when
                             // the clone is not a RibbonButton, a new button is built from the
                             // command.
-                            if (taskItem.SourceElement is RibbonCommandProvider)
+                            if (miniToolBarItem.SourceElement is RibbonCommandProvider)
                             {
                                 // This is clone
-                                button = CloneManager.CloneGeneral(taskItem.SourceElement, true);
+                                button = CloneManager.CloneGeneral(miniToolBarItem.SourceElement, true);
                             }
 
                             if (button != null && button is RibbonButton)
