@@ -1464,22 +1464,22 @@ namespace TeltaTro.Controls
                     // at 5, and that value tells every later control to shift left by four
                     // columns.
                     int countControlsSecondList = -1;
-                    StackPanel style = new StackPanel { Orientation = Orientation.Horizontal };
+                    StackPanel groupPanel = new StackPanel { Orientation = Orientation.Horizontal };
                     // The name starts with RuntimePanelName, the prefix RemoveAllNonFixedControls
                     // looks for. The counter keeps each generated name distinct.
-                    style.Name = RuntimePanelName + "_" + style.Orientation + "_" + (++runtimeAddedPanelIndex);
+                    groupPanel.Name = RuntimePanelName + "_" + groupPanel.Orientation + "_" + (++runtimeAddedPanelIndex);
 
                     for (var i = 0; i < secondlist.Count; i++)
                     {
                         if (indexOfFirstListForComboBox == i)
                         {
-                            style.SetValue(Grid.RowProperty, 1);
-                            style.SetValue(Grid.ColumnProperty, i);
+                            groupPanel.SetValue(Grid.RowProperty, 1);
+                            groupPanel.SetValue(Grid.ColumnProperty, i);
                             countControlsSecondList = 0;
                         }
                         if (countControlsSecondList >= 0 && countControlsSecondList < 5)
                         {
-                            style.Children.Add(secondlist[i]);
+                            groupPanel.Children.Add(secondlist[i]);
                             countControlsSecondList = countControlsSecondList + 1;
                         }
                         else
@@ -1499,7 +1499,7 @@ namespace TeltaTro.Controls
 
                     // The group panel is always added. If the row is shorter than the box's
                     // position, the panel is never filled and stays empty.
-                    tempGrid.Children.Add(style);
+                    tempGrid.Children.Add(groupPanel);
 
                     MapperMainPanel.Children.Insert(0, tempGrid);
                 }
@@ -1528,20 +1528,20 @@ namespace TeltaTro.Controls
                     List<UIElement> secondlist = controls[1];
 
                     int countControlsFirstList = -1;
-                    StackPanel style = new StackPanel { Orientation = Orientation.Horizontal };
-                    style.Name = RuntimePanelName + "_" + style.Orientation + "_" + (++runtimeAddedPanelIndex);
+                    StackPanel groupPanel = new StackPanel { Orientation = Orientation.Horizontal };
+                    groupPanel.Name = RuntimePanelName + "_" + groupPanel.Orientation + "_" + (++runtimeAddedPanelIndex);
 
                     for (var i = 0; i < firstList.Count; i++)
                     {
                         if (indexOfFirstListForComboBox == i)
                         {
-                            style.SetValue(Grid.RowProperty, 0);
-                            style.SetValue(Grid.ColumnProperty, i);
+                            groupPanel.SetValue(Grid.RowProperty, 0);
+                            groupPanel.SetValue(Grid.ColumnProperty, i);
                             countControlsFirstList = 0;
                         }
                         if (countControlsFirstList >= 0 && countControlsFirstList < 5)
                         {
-                            style.Children.Add(firstList[i]);
+                            groupPanel.Children.Add(firstList[i]);
                             countControlsFirstList = countControlsFirstList + 1;
                         }
                         else
@@ -1559,7 +1559,7 @@ namespace TeltaTro.Controls
                         }
                     }
 
-                    tempGrid.Children.Add(style);
+                    tempGrid.Children.Add(groupPanel);
 
 
 
@@ -1615,19 +1615,19 @@ namespace TeltaTro.Controls
                     }
 
                     int countControlsSecondList = -1;
-                    StackPanel style = new StackPanel { Orientation = Orientation.Horizontal };
-                    style.Name = RuntimePanelName + "_" + style.Orientation + "_" + (++runtimeAddedPanelIndex);
+                    StackPanel groupPanel = new StackPanel { Orientation = Orientation.Horizontal };
+                    groupPanel.Name = RuntimePanelName + "_" + groupPanel.Orientation + "_" + (++runtimeAddedPanelIndex);
                     for (var i = 0; i < secondlist.Count; i++)
                     {
                         if (indexOfSecondListForComboBox == i)
                         {
-                            style.SetValue(Grid.RowProperty, 1);
-                            style.SetValue(Grid.ColumnProperty, i);
+                            groupPanel.SetValue(Grid.RowProperty, 1);
+                            groupPanel.SetValue(Grid.ColumnProperty, i);
                             countControlsSecondList = 0;
                         }
                         if (countControlsSecondList >= 0 && countControlsSecondList < 2)
                         {
-                            style.Children.Add(secondlist[i]);
+                            groupPanel.Children.Add(secondlist[i]);
                             countControlsSecondList = countControlsSecondList + 1;
                         }
                         else
@@ -1646,7 +1646,7 @@ namespace TeltaTro.Controls
                         }
                     }
 
-                    tempGrid.Children.Add(style);
+                    tempGrid.Children.Add(groupPanel);
 
                     MapperMainPanel.Children.Insert(0, tempGrid);
                 }
@@ -1676,19 +1676,19 @@ namespace TeltaTro.Controls
                     List<UIElement> secondlist = controls[1];
 
                     int countControlsFirstList = -1;
-                    StackPanel style = new StackPanel { Orientation = Orientation.Horizontal };
-                    style.Name = RuntimePanelName + "_" + style.Orientation + "_" + (++runtimeAddedPanelIndex);
+                    StackPanel groupPanel = new StackPanel { Orientation = Orientation.Horizontal };
+                    groupPanel.Name = RuntimePanelName + "_" + groupPanel.Orientation + "_" + (++runtimeAddedPanelIndex);
                     for (int i = 0; i < firstList.Count; i++)
                     {
                         if (indexOfSecondListForComboBox == i)
                         {
-                            style.SetValue(Grid.RowProperty, 0);
-                            style.SetValue(Grid.ColumnProperty, i);
+                            groupPanel.SetValue(Grid.RowProperty, 0);
+                            groupPanel.SetValue(Grid.ColumnProperty, i);
                             countControlsFirstList = 0;
                         }
                         if (countControlsFirstList >= 0 && countControlsFirstList < 2)
                         {
-                            style.Children.Add(firstList[i]);
+                            groupPanel.Children.Add(firstList[i]);
                             countControlsFirstList = countControlsFirstList + 1;
                         }
                         else
@@ -1706,7 +1706,7 @@ namespace TeltaTro.Controls
                         }
                     }
 
-                    tempGrid.Children.Add(style);
+                    tempGrid.Children.Add(groupPanel);
 
                     for (var i = 0; i < secondlist.Count; i++)
                     {
@@ -1768,8 +1768,8 @@ namespace TeltaTro.Controls
                         // under FontSizeBox.
                         int countControlsFirstList = -1;
                         int countControlsSecondList = -1;
-                        StackPanel style = new StackPanel { Orientation = Orientation.Horizontal };
-                        style.Name = RuntimePanelName + "_" + style.Orientation + "_" + (++runtimeAddedPanelIndex);
+                        StackPanel groupPanel = new StackPanel { Orientation = Orientation.Horizontal };
+                        groupPanel.Name = RuntimePanelName + "_" + groupPanel.Orientation + "_" + (++runtimeAddedPanelIndex);
 
                         // Which box comes first decides the order of the tests in the loop. Both
                         // branches build the same two groups.
@@ -1784,21 +1784,21 @@ namespace TeltaTro.Controls
                                     // If a group panel already holds controls, it is added to the
                                     // grid and a fresh panel is started, so each group gets its
                                     // own panel.
-                                    if (style.Children.Count > 0)
+                                    if (groupPanel.Children.Count > 0)
                                     {
-                                        tempGrid.Children.Add(style);
-                                        style = new StackPanel { Orientation = Orientation.Horizontal };
-                                        style.Name = RuntimePanelName + "_" + style.Orientation + "_" + (++runtimeAddedPanelIndex);
+                                        tempGrid.Children.Add(groupPanel);
+                                        groupPanel = new StackPanel { Orientation = Orientation.Horizontal };
+                                        groupPanel.Name = RuntimePanelName + "_" + groupPanel.Orientation + "_" + (++runtimeAddedPanelIndex);
                                     }
-                                    style.SetValue(Grid.RowProperty, 1);
-                                    style.SetValue(Grid.ColumnProperty, fontNameBoxColumn);
+                                    groupPanel.SetValue(Grid.RowProperty, 1);
+                                    groupPanel.SetValue(Grid.ColumnProperty, fontNameBoxColumn);
                                     countControlsSecondList = 0;
-                                    style.Children.Add(secondlist[i]);
+                                    groupPanel.Children.Add(secondlist[i]);
                                     countControlsSecondList = countControlsSecondList + 1;
                                 }
                                 else if (countControlsSecondList > 0 && countControlsSecondList < 5)
                                 {
-                                    style.Children.Add(secondlist[i]);
+                                    groupPanel.Children.Add(secondlist[i]);
                                     countControlsSecondList = countControlsSecondList + 1;
                                     // Once the five-control group is complete, FontSizeBox's
                                     // column corresponds to a list position four further on,
@@ -1813,22 +1813,22 @@ namespace TeltaTro.Controls
                                 }
                                 else if (indexOfSecondListForComboBox == i)
                                 {
-                                    if (style.Children.Count > 0)
+                                    if (groupPanel.Children.Count > 0)
                                     {
-                                        tempGrid.Children.Add(style);
-                                        style = new StackPanel { Orientation = Orientation.Horizontal };
-                                        style.Name = RuntimePanelName + "_" + style.Orientation + "_" + (++runtimeAddedPanelIndex);
+                                        tempGrid.Children.Add(groupPanel);
+                                        groupPanel = new StackPanel { Orientation = Orientation.Horizontal };
+                                        groupPanel.Name = RuntimePanelName + "_" + groupPanel.Orientation + "_" + (++runtimeAddedPanelIndex);
                                     }
 
-                                    style.SetValue(Grid.RowProperty, 1);
-                                    style.SetValue(Grid.ColumnProperty, fontSizeBoxColumn);
+                                    groupPanel.SetValue(Grid.RowProperty, 1);
+                                    groupPanel.SetValue(Grid.ColumnProperty, fontSizeBoxColumn);
                                     countControlsFirstList = 0;
-                                    style.Children.Add(secondlist[i]);
+                                    groupPanel.Children.Add(secondlist[i]);
                                     countControlsFirstList = countControlsFirstList + 1;
                                 }
                                 else if (countControlsFirstList > 0 && countControlsFirstList < 2)
                                 {
-                                    style.Children.Add(secondlist[i]);
+                                    groupPanel.Children.Add(secondlist[i]);
                                     countControlsFirstList = countControlsFirstList + 1;
                                     if (indexOfFirstListForComboBox > indexOfSecondListForComboBox && countControlsFirstList == 2)
                                     {
@@ -1870,9 +1870,9 @@ namespace TeltaTro.Controls
                                 }
                             }
 
-                            if (style.Children.Count > 0)
+                            if (groupPanel.Children.Count > 0)
                             {
-                                tempGrid.Children.Add(style);
+                                tempGrid.Children.Add(groupPanel);
                             }
                         }
                         else // Here indexOfSecondListForCombobox is smaller
@@ -1881,21 +1881,21 @@ namespace TeltaTro.Controls
                             {
                                 if (indexOfSecondListForComboBox == i)
                                 {
-                                    if (style.Children.Count > 0)
+                                    if (groupPanel.Children.Count > 0)
                                     {
-                                        tempGrid.Children.Add(style);
-                                        style = new StackPanel { Orientation = Orientation.Horizontal };
-                                        style.Name = RuntimePanelName + "_" + style.Orientation + "_" + (++runtimeAddedPanelIndex);
+                                        tempGrid.Children.Add(groupPanel);
+                                        groupPanel = new StackPanel { Orientation = Orientation.Horizontal };
+                                        groupPanel.Name = RuntimePanelName + "_" + groupPanel.Orientation + "_" + (++runtimeAddedPanelIndex);
                                     }
-                                    style.SetValue(Grid.RowProperty, 1);
-                                    style.SetValue(Grid.ColumnProperty, fontSizeBoxColumn);
+                                    groupPanel.SetValue(Grid.RowProperty, 1);
+                                    groupPanel.SetValue(Grid.ColumnProperty, fontSizeBoxColumn);
                                     countControlsFirstList = 0;
-                                    style.Children.Add(secondlist[i]);
+                                    groupPanel.Children.Add(secondlist[i]);
                                     countControlsFirstList = countControlsFirstList + 1;
                                 }
                                 else if (countControlsFirstList > 0 && countControlsFirstList < 2)
                                 {
-                                    style.Children.Add(secondlist[i]);
+                                    groupPanel.Children.Add(secondlist[i]);
                                     countControlsFirstList = countControlsFirstList + 1;
                                     if (indexOfFirstListForComboBox > indexOfSecondListForComboBox && countControlsFirstList == 2)
                                     {
@@ -1904,21 +1904,21 @@ namespace TeltaTro.Controls
                                 }
                                 else if (indexOfFirstListForComboBox == i)
                                 {
-                                    if (style.Children.Count > 0)
+                                    if (groupPanel.Children.Count > 0)
                                     {
-                                        tempGrid.Children.Add(style);
-                                        style = new StackPanel { Orientation = Orientation.Horizontal };
-                                        style.Name = RuntimePanelName + "_" + style.Orientation + "_" + (++runtimeAddedPanelIndex);
+                                        tempGrid.Children.Add(groupPanel);
+                                        groupPanel = new StackPanel { Orientation = Orientation.Horizontal };
+                                        groupPanel.Name = RuntimePanelName + "_" + groupPanel.Orientation + "_" + (++runtimeAddedPanelIndex);
                                     }
-                                    style.SetValue(Grid.RowProperty, 1);
-                                    style.SetValue(Grid.ColumnProperty, fontNameBoxColumn);
+                                    groupPanel.SetValue(Grid.RowProperty, 1);
+                                    groupPanel.SetValue(Grid.ColumnProperty, fontNameBoxColumn);
                                     countControlsSecondList = 0;
-                                    style.Children.Add(secondlist[i]);
+                                    groupPanel.Children.Add(secondlist[i]);
                                     countControlsSecondList = countControlsSecondList + 1;
                                 }
                                 else if (countControlsSecondList > 0 && countControlsSecondList < 5)
                                 {
-                                    style.Children.Add(secondlist[i]);
+                                    groupPanel.Children.Add(secondlist[i]);
                                     countControlsSecondList = countControlsSecondList + 1;
                                     if (indexOfSecondListForComboBox > indexOfFirstListForComboBox && countControlsSecondList == 5)
                                     {
@@ -1954,9 +1954,9 @@ namespace TeltaTro.Controls
                                     tempGrid.Children.Add(secondlist[i]);
                                 }
                             }
-                            if (style.Children.Count > 0)
+                            if (groupPanel.Children.Count > 0)
                             {
-                                tempGrid.Children.Add(style);
+                                tempGrid.Children.Add(groupPanel);
                             }
                         }
 
@@ -2006,8 +2006,8 @@ namespace TeltaTro.Controls
                         // two-control group under FontSizeBox.
                         int countControlsFirstList = -1;
                         int countControlsSecondList = -1;
-                        StackPanel style = new StackPanel { Orientation = Orientation.Horizontal };
-                        style.Name = RuntimePanelName + "_" + style.Orientation + "_" + (++runtimeAddedPanelIndex);
+                        StackPanel groupPanel = new StackPanel { Orientation = Orientation.Horizontal };
+                        groupPanel.Name = RuntimePanelName + "_" + groupPanel.Orientation + "_" + (++runtimeAddedPanelIndex);
                         bool isCombo1PosSmaller = indexOfFirstListForComboBox < indexOfSecondListForComboBox;
 
                         if (isCombo1PosSmaller)
@@ -2016,22 +2016,22 @@ namespace TeltaTro.Controls
                             {
                                 if (indexOfFirstListForComboBox == i)
                                 {
-                                    if (style.Children.Count > 0)
+                                    if (groupPanel.Children.Count > 0)
                                     {
-                                        tempGrid.Children.Add(style);
-                                        style = new StackPanel { Orientation = Orientation.Horizontal };
-                                        style.Name = RuntimePanelName + "_" + style.Orientation + "_" + (++runtimeAddedPanelIndex);
+                                        tempGrid.Children.Add(groupPanel);
+                                        groupPanel = new StackPanel { Orientation = Orientation.Horizontal };
+                                        groupPanel.Name = RuntimePanelName + "_" + groupPanel.Orientation + "_" + (++runtimeAddedPanelIndex);
                                     }
 
-                                    style.SetValue(Grid.RowProperty, 0);
-                                    style.SetValue(Grid.ColumnProperty, fontNameBoxColumn);
+                                    groupPanel.SetValue(Grid.RowProperty, 0);
+                                    groupPanel.SetValue(Grid.ColumnProperty, fontNameBoxColumn);
                                     countControlsFirstList = 0;
-                                    style.Children.Add(firstList[i]);
+                                    groupPanel.Children.Add(firstList[i]);
                                     countControlsFirstList = countControlsFirstList + 1;
                                 }
                                 else if (countControlsFirstList > 0 && countControlsFirstList < 5)
                                 {
-                                    style.Children.Add(firstList[i]);
+                                    groupPanel.Children.Add(firstList[i]);
                                     countControlsFirstList = countControlsFirstList + 1;
                                     if (indexOfSecondListForComboBox > indexOfFirstListForComboBox && countControlsFirstList == 5)
                                     {
@@ -2040,21 +2040,21 @@ namespace TeltaTro.Controls
                                 }
                                 else if (indexOfSecondListForComboBox == i)
                                 {
-                                    if (style.Children.Count > 0)
+                                    if (groupPanel.Children.Count > 0)
                                     {
-                                        tempGrid.Children.Add(style);
-                                        style = new StackPanel { Orientation = Orientation.Horizontal };
-                                        style.Name = RuntimePanelName + "_" + style.Orientation + "_" + (++runtimeAddedPanelIndex);
+                                        tempGrid.Children.Add(groupPanel);
+                                        groupPanel = new StackPanel { Orientation = Orientation.Horizontal };
+                                        groupPanel.Name = RuntimePanelName + "_" + groupPanel.Orientation + "_" + (++runtimeAddedPanelIndex);
                                     }
-                                    style.SetValue(Grid.RowProperty, 0);
-                                    style.SetValue(Grid.ColumnProperty, fontSizeBoxColumn);
+                                    groupPanel.SetValue(Grid.RowProperty, 0);
+                                    groupPanel.SetValue(Grid.ColumnProperty, fontSizeBoxColumn);
                                     countControlsSecondList = 0;
-                                    style.Children.Add(firstList[i]);
+                                    groupPanel.Children.Add(firstList[i]);
                                     countControlsSecondList = countControlsSecondList + 1;
                                 }
                                 else if (countControlsSecondList > 0 && countControlsSecondList < 2)
                                 {
-                                    style.Children.Add(firstList[i]);
+                                    groupPanel.Children.Add(firstList[i]);
                                     countControlsSecondList = countControlsSecondList + 1;
                                     if (indexOfFirstListForComboBox > indexOfSecondListForComboBox && countControlsSecondList == 2)
                                     {
@@ -2090,9 +2090,9 @@ namespace TeltaTro.Controls
                                     tempGrid.Children.Add(firstList[i]);
                                 }
                             }
-                            if (style.Children.Count > 0)
+                            if (groupPanel.Children.Count > 0)
                             {
-                                tempGrid.Children.Add(style);
+                                tempGrid.Children.Add(groupPanel);
                             }
                         }
                         else
@@ -2101,22 +2101,22 @@ namespace TeltaTro.Controls
                             {
                                 if (indexOfSecondListForComboBox == i)
                                 {
-                                    if (style.Children.Count > 0)
+                                    if (groupPanel.Children.Count > 0)
                                     {
-                                        tempGrid.Children.Add(style);
-                                        style = new StackPanel { Orientation = Orientation.Horizontal };
-                                        style.Name = RuntimePanelName + "_" + style.Orientation + "_" + (++runtimeAddedPanelIndex);
+                                        tempGrid.Children.Add(groupPanel);
+                                        groupPanel = new StackPanel { Orientation = Orientation.Horizontal };
+                                        groupPanel.Name = RuntimePanelName + "_" + groupPanel.Orientation + "_" + (++runtimeAddedPanelIndex);
                                     }
 
-                                    style.SetValue(Grid.RowProperty, 0);
-                                    style.SetValue(Grid.ColumnProperty, fontSizeBoxColumn);
+                                    groupPanel.SetValue(Grid.RowProperty, 0);
+                                    groupPanel.SetValue(Grid.ColumnProperty, fontSizeBoxColumn);
                                     countControlsSecondList = 0;
-                                    style.Children.Add(firstList[i]);
+                                    groupPanel.Children.Add(firstList[i]);
                                     countControlsSecondList = countControlsSecondList + 1;
                                 }
                                 else if (countControlsSecondList > 0 && countControlsSecondList < 2)
                                 {
-                                    style.Children.Add(firstList[i]);
+                                    groupPanel.Children.Add(firstList[i]);
                                     countControlsSecondList = countControlsSecondList + 1;
                                     if (indexOfFirstListForComboBox > indexOfSecondListForComboBox && countControlsSecondList == 2)
                                     {
@@ -2125,21 +2125,21 @@ namespace TeltaTro.Controls
                                 }
                                 else if (indexOfFirstListForComboBox == i)
                                 {
-                                    if (style.Children.Count > 0)
+                                    if (groupPanel.Children.Count > 0)
                                     {
-                                        tempGrid.Children.Add(style);
-                                        style = new StackPanel { Orientation = Orientation.Horizontal };
-                                        style.Name = RuntimePanelName + "_" + style.Orientation + "_" + (++runtimeAddedPanelIndex);
+                                        tempGrid.Children.Add(groupPanel);
+                                        groupPanel = new StackPanel { Orientation = Orientation.Horizontal };
+                                        groupPanel.Name = RuntimePanelName + "_" + groupPanel.Orientation + "_" + (++runtimeAddedPanelIndex);
                                     }
-                                    style.SetValue(Grid.RowProperty, 0);
-                                    style.SetValue(Grid.ColumnProperty, fontNameBoxColumn);
+                                    groupPanel.SetValue(Grid.RowProperty, 0);
+                                    groupPanel.SetValue(Grid.ColumnProperty, fontNameBoxColumn);
                                     countControlsFirstList = 0;
-                                    style.Children.Add(firstList[i]);
+                                    groupPanel.Children.Add(firstList[i]);
                                     countControlsFirstList = countControlsFirstList + 1;
                                 }
                                 else if (countControlsFirstList > 0 && countControlsFirstList < 5)
                                 {
-                                    style.Children.Add(firstList[i]);
+                                    groupPanel.Children.Add(firstList[i]);
                                     countControlsFirstList = countControlsFirstList + 1;
                                     if (indexOfSecondListForComboBox > indexOfFirstListForComboBox && countControlsFirstList == 5)
                                     {
@@ -2175,9 +2175,9 @@ namespace TeltaTro.Controls
                                     tempGrid.Children.Add(firstList[i]);
                                 }
                             }
-                            if (style.Children.Count > 0)
+                            if (groupPanel.Children.Count > 0)
                             {
-                                tempGrid.Children.Add(style);
+                                tempGrid.Children.Add(groupPanel);
                             }
                         }
                         MapperMainPanel.Children.Insert(0, tempGrid);
@@ -2230,20 +2230,20 @@ namespace TeltaTro.Controls
                         }
 
                         int countControlsSecondList = -1;
-                        StackPanel style = new StackPanel { Orientation = Orientation.Horizontal };
-                        style.Name = RuntimePanelName + "_" + style.Orientation + "_" + (++runtimeAddedPanelIndex);
+                        StackPanel groupPanel = new StackPanel { Orientation = Orientation.Horizontal };
+                        groupPanel.Name = RuntimePanelName + "_" + groupPanel.Orientation + "_" + (++runtimeAddedPanelIndex);
 
                         for (var i = 0; i < secondlist.Count; i++)
                         {
                             if (indexOfFirstListForComboBox == i)
                             {
-                                style.SetValue(Grid.RowProperty, 1);
-                                style.SetValue(Grid.ColumnProperty, i);
+                                groupPanel.SetValue(Grid.RowProperty, 1);
+                                groupPanel.SetValue(Grid.ColumnProperty, i);
                                 countControlsSecondList = 0;
                             }
                             if (countControlsSecondList >= 0 && countControlsSecondList < max1)
                             {
-                                style.Children.Add(secondlist[i]);
+                                groupPanel.Children.Add(secondlist[i]);
                                 countControlsSecondList = countControlsSecondList + 1;
                             }
                             else
@@ -2261,7 +2261,7 @@ namespace TeltaTro.Controls
                             }
                         }
 
-                        tempGrid.Children.Add(style);
+                        tempGrid.Children.Add(groupPanel);
 
                         MapperMainPanel.Children.Insert(0, tempGrid);
                     }
@@ -2298,20 +2298,20 @@ namespace TeltaTro.Controls
                         List<UIElement> secondlist = controls[1];
 
                         int countControlsFirstList = -1;
-                        StackPanel style = new StackPanel { Orientation = Orientation.Horizontal };
-                        style.Name = RuntimePanelName + "_" + style.Orientation + "_" + (++runtimeAddedPanelIndex);
+                        StackPanel groupPanel = new StackPanel { Orientation = Orientation.Horizontal };
+                        groupPanel.Name = RuntimePanelName + "_" + groupPanel.Orientation + "_" + (++runtimeAddedPanelIndex);
 
                         for (var i = 0; i < firstList.Count; i++)
                         {
                             if (indexOfFirstListForComboBox == i)
                             {
-                                style.SetValue(Grid.RowProperty, 0);
-                                style.SetValue(Grid.ColumnProperty, i);
+                                groupPanel.SetValue(Grid.RowProperty, 0);
+                                groupPanel.SetValue(Grid.ColumnProperty, i);
                                 countControlsFirstList = 0;
                             }
                             if (countControlsFirstList >= 0 && countControlsFirstList < max1)
                             {
-                                style.Children.Add(firstList[i]);
+                                groupPanel.Children.Add(firstList[i]);
                                 countControlsFirstList = countControlsFirstList + 1;
                             }
                             else
@@ -2329,7 +2329,7 @@ namespace TeltaTro.Controls
                             }
                         }
 
-                        tempGrid.Children.Add(style);
+                        tempGrid.Children.Add(groupPanel);
 
                         for (var i = 0; i < secondlist.Count; i++)
                         {
