@@ -2191,15 +2191,15 @@ namespace TeltaTro.Controls
                     // at 5 give a group of 4, while size at 7 gives 5.
                     if (partIndexOfFirstListForComboBox == 0)
                     {
-                        int max1 = 5;
+                        int groupSize = 5;
                         if (indexOfSecondListForComboBox >= indexOfFirstListForComboBox && ((indexOfSecondListForComboBox - indexOfFirstListForComboBox) >= 0) && ((indexOfSecondListForComboBox - indexOfFirstListForComboBox) <= 4))
                         {
-                            max1 = 4;
+                            groupSize = 4;
                         }
                         int count = controls[0].Count;
-                        // The group fills one column, so it saves max1 - 1 columns. For example, 9
+                        // The group fills one column, so it saves groupSize - 1 columns. For example, 9
                         // bottom controls with a group of 4 need 6 columns.
-                        int count2 = controls[1].Count - (max1 - 1);
+                        int count2 = controls[1].Count - (groupSize - 1);
                         int maxCount = count > count2 ? count : count2;
                         Grid tempGrid = new Grid();
                         tempGrid.RowDefinitions.Add(new RowDefinition());
@@ -2211,7 +2211,7 @@ namespace TeltaTro.Controls
                             ColumnDefinition columnDefination = new ColumnDefinition();
                             if (indexOfFirstListForComboBox == i)
                             {
-                                columnDefination.SetValue(Grid.ColumnSpanProperty, max1);
+                                columnDefination.SetValue(Grid.ColumnSpanProperty, groupSize);
                             }
                             tempGrid.ColumnDefinitions.Add(columnDefination);
                         }
@@ -2241,7 +2241,7 @@ namespace TeltaTro.Controls
                                 groupPanel.SetValue(Grid.ColumnProperty, i);
                                 countControlsSecondList = 0;
                             }
-                            if (countControlsSecondList >= 0 && countControlsSecondList < max1)
+                            if (countControlsSecondList >= 0 && countControlsSecondList < groupSize)
                             {
                                 groupPanel.Children.Add(secondlist[i]);
                                 countControlsSecondList = countControlsSecondList + 1;
@@ -2249,9 +2249,9 @@ namespace TeltaTro.Controls
                             else
                             {
                                 secondlist[i].SetValue(Grid.RowProperty, 1);
-                                if (countControlsSecondList == max1)
+                                if (countControlsSecondList == groupSize)
                                 {
-                                    secondlist[i].SetValue(Grid.ColumnProperty, i - (max1 - 1));
+                                    secondlist[i].SetValue(Grid.ColumnProperty, i - (groupSize - 1));
                                 }
                                 else
                                 {
@@ -2267,14 +2267,14 @@ namespace TeltaTro.Controls
                     }
                     else
                     {
-                        int max1 = 5;
+                        int groupSize = 5;
                         if (indexOfSecondListForComboBox >= indexOfFirstListForComboBox && ((indexOfSecondListForComboBox - indexOfFirstListForComboBox) >= 0) && ((indexOfSecondListForComboBox - indexOfFirstListForComboBox) <= 4))
                         {
-                            max1 = 4;
+                            groupSize = 4;
                         }
                         // This is the mirror of the case above: the group is built in the top row
                         // above FontNameBox in the bottom row.
-                        int count = controls[0].Count - (max1 - 1);
+                        int count = controls[0].Count - (groupSize - 1);
                         int count2 = controls[1].Count;
                         int maxCount = count > count2 ? count : count2;
                         Grid tempGrid = new Grid();
@@ -2287,7 +2287,7 @@ namespace TeltaTro.Controls
                             ColumnDefinition columnDefination = new ColumnDefinition();
                             if (indexOfFirstListForComboBox == i)
                             {
-                                columnDefination.SetValue(Grid.ColumnSpanProperty, max1);
+                                columnDefination.SetValue(Grid.ColumnSpanProperty, groupSize);
                             }
                             tempGrid.ColumnDefinitions.Add(columnDefination);
                         }
@@ -2309,7 +2309,7 @@ namespace TeltaTro.Controls
                                 groupPanel.SetValue(Grid.ColumnProperty, i);
                                 countControlsFirstList = 0;
                             }
-                            if (countControlsFirstList >= 0 && countControlsFirstList < max1)
+                            if (countControlsFirstList >= 0 && countControlsFirstList < groupSize)
                             {
                                 groupPanel.Children.Add(firstList[i]);
                                 countControlsFirstList = countControlsFirstList + 1;
@@ -2317,9 +2317,9 @@ namespace TeltaTro.Controls
                             else
                             {
                                 firstList[i].SetValue(Grid.RowProperty, 0);
-                                if (countControlsFirstList == max1)
+                                if (countControlsFirstList == groupSize)
                                 {
-                                    firstList[i].SetValue(Grid.ColumnProperty, i - (max1 - 1));
+                                    firstList[i].SetValue(Grid.ColumnProperty, i - (groupSize - 1));
                                 }
                                 else
                                 {
