@@ -950,7 +950,7 @@ namespace TeltaTro.Controls
                 AddAllControlsToList();
             }
             
-            List<MiniToolBarItem> emptyList = new List<MiniToolBarItem>();
+            List<MiniToolBarItem> items = new List<MiniToolBarItem>();
             for (int j = 0; j < _allControlList.Count; j++)
             {
                 foreach (var element in _allControlList[j])
@@ -969,7 +969,7 @@ namespace TeltaTro.Controls
                                         "pack://application:,,,/TeltaTro.StyleResources;component/Images/Layout/fontColor_16x16.png",
                                         UriKind.RelativeOrAbsolute));
                             item.IconPath = item.SmallIcon.ToString();
-                            emptyList.Add(item);
+                            items.Add(item);
                         }
                         else
                         {
@@ -978,7 +978,7 @@ namespace TeltaTro.Controls
                             item.Category = Properties.Resources.MinitoolbarCustomization_CustomControls_Header;
                             item.Label = Properties.Resources.MinitoolbarCustomization_SelectionDropdown_Header;
                             item.SmallIcon = new BitmapImage(new Uri(Select.SmallIcon, UriKind.RelativeOrAbsolute));
-                            emptyList.Add(item);
+                            items.Add(item);
                         }
                     }
                     if (element is RibbonButton)
@@ -987,7 +987,7 @@ namespace TeltaTro.Controls
                         if ((element as RibbonButton).Command is TeltaTroCommand)
                         {
                             var item = new MiniToolBarItem(element as RibbonButton);
-                            emptyList.Add(item);
+                            items.Add(item);
                         }
                             //For Ribbon Button which are part of Minitoolbar that are defined other than xaml.
                         else
@@ -1000,7 +1000,7 @@ namespace TeltaTro.Controls
                             }
                             item.Category = Properties.Resources.MinitoolbarCustomization_CustomControls_Header;
                             item.Name = (element as RibbonButton).Name;
-                            emptyList.Add(item);
+                            items.Add(item);
                         }
                     }
                     if (element is ComboBox)
@@ -1010,12 +1010,12 @@ namespace TeltaTro.Controls
                                            Category = Properties.Resources.MinitoolbarCustomization_CustomControls_Header,
                                            Name = (element as ComboBox).Name
                                        };
-                        emptyList.Add(item);
+                        items.Add(item);
                     }
                 }
 
             }
-            return emptyList;
+            return items;
         }
 
         /// <summary>
@@ -1088,7 +1088,7 @@ namespace TeltaTro.Controls
                 AddAllControlsToList();
             }
 
-            List<MiniToolBarItem> emptyList = new List<MiniToolBarItem>();
+            List<MiniToolBarItem> items = new List<MiniToolBarItem>();
             for (int j = 0; j < _allControlList.Count; j++)
             {
                 foreach (var element in _allControlList[j])
@@ -1111,11 +1111,11 @@ namespace TeltaTro.Controls
                             item.IconPath = item.SmallIcon.ToString();
                         }
                         item.Category = Properties.Resources.MinitoolbarCustomization_CustomControls_Header;
-                        emptyList.Add(item);
+                        items.Add(item);
                     }
                     if (element is ComboBox)
                     {
-                        emptyList.Add(new MiniToolBarItem(element)
+                        items.Add(new MiniToolBarItem(element)
                                       {
                                           Category =
                                               Properties.Resources.MinitoolbarCustomization_CustomControls_Header,
@@ -1133,12 +1133,12 @@ namespace TeltaTro.Controls
                             item.Label = tip.Description;
                         }
                         item.Category = Properties.Resources.MinitoolbarCustomization_CustomControls_Header;
-                        emptyList.Add(item);
+                        items.Add(item);
                     }
                 }
 
             }
-            return emptyList;
+            return items;
         }
 
         /// <summary>
@@ -1464,22 +1464,22 @@ namespace TeltaTro.Controls
                     // at 5, and that value tells every later control to shift left by four
                     // columns.
                     int countControlsSecondList = -1;
-                    StackPanel style = new StackPanel { Orientation = Orientation.Horizontal };
+                    StackPanel groupPanel = new StackPanel { Orientation = Orientation.Horizontal };
                     // The name starts with RuntimePanelName, the prefix RemoveAllNonFixedControls
                     // looks for. The counter keeps each generated name distinct.
-                    style.Name = RuntimePanelName + "_" + style.Orientation + "_" + (++runtimeAddedPanelIndex);
+                    groupPanel.Name = RuntimePanelName + "_" + groupPanel.Orientation + "_" + (++runtimeAddedPanelIndex);
 
                     for (var i = 0; i < secondlist.Count; i++)
                     {
                         if (indexOfFirstListForComboBox == i)
                         {
-                            style.SetValue(Grid.RowProperty, 1);
-                            style.SetValue(Grid.ColumnProperty, i);
+                            groupPanel.SetValue(Grid.RowProperty, 1);
+                            groupPanel.SetValue(Grid.ColumnProperty, i);
                             countControlsSecondList = 0;
                         }
                         if (countControlsSecondList >= 0 && countControlsSecondList < 5)
                         {
-                            style.Children.Add(secondlist[i]);
+                            groupPanel.Children.Add(secondlist[i]);
                             countControlsSecondList = countControlsSecondList + 1;
                         }
                         else
@@ -1499,7 +1499,7 @@ namespace TeltaTro.Controls
 
                     // The group panel is always added. If the row is shorter than the box's
                     // position, the panel is never filled and stays empty.
-                    tempGrid.Children.Add(style);
+                    tempGrid.Children.Add(groupPanel);
 
                     MapperMainPanel.Children.Insert(0, tempGrid);
                 }
@@ -1528,20 +1528,20 @@ namespace TeltaTro.Controls
                     List<UIElement> secondlist = controls[1];
 
                     int countControlsFirstList = -1;
-                    StackPanel style = new StackPanel { Orientation = Orientation.Horizontal };
-                    style.Name = RuntimePanelName + "_" + style.Orientation + "_" + (++runtimeAddedPanelIndex);
+                    StackPanel groupPanel = new StackPanel { Orientation = Orientation.Horizontal };
+                    groupPanel.Name = RuntimePanelName + "_" + groupPanel.Orientation + "_" + (++runtimeAddedPanelIndex);
 
                     for (var i = 0; i < firstList.Count; i++)
                     {
                         if (indexOfFirstListForComboBox == i)
                         {
-                            style.SetValue(Grid.RowProperty, 0);
-                            style.SetValue(Grid.ColumnProperty, i);
+                            groupPanel.SetValue(Grid.RowProperty, 0);
+                            groupPanel.SetValue(Grid.ColumnProperty, i);
                             countControlsFirstList = 0;
                         }
                         if (countControlsFirstList >= 0 && countControlsFirstList < 5)
                         {
-                            style.Children.Add(firstList[i]);
+                            groupPanel.Children.Add(firstList[i]);
                             countControlsFirstList = countControlsFirstList + 1;
                         }
                         else
@@ -1559,7 +1559,7 @@ namespace TeltaTro.Controls
                         }
                     }
 
-                    tempGrid.Children.Add(style);
+                    tempGrid.Children.Add(groupPanel);
 
 
 
@@ -1615,19 +1615,19 @@ namespace TeltaTro.Controls
                     }
 
                     int countControlsSecondList = -1;
-                    StackPanel style = new StackPanel { Orientation = Orientation.Horizontal };
-                    style.Name = RuntimePanelName + "_" + style.Orientation + "_" + (++runtimeAddedPanelIndex);
+                    StackPanel groupPanel = new StackPanel { Orientation = Orientation.Horizontal };
+                    groupPanel.Name = RuntimePanelName + "_" + groupPanel.Orientation + "_" + (++runtimeAddedPanelIndex);
                     for (var i = 0; i < secondlist.Count; i++)
                     {
                         if (indexOfSecondListForComboBox == i)
                         {
-                            style.SetValue(Grid.RowProperty, 1);
-                            style.SetValue(Grid.ColumnProperty, i);
+                            groupPanel.SetValue(Grid.RowProperty, 1);
+                            groupPanel.SetValue(Grid.ColumnProperty, i);
                             countControlsSecondList = 0;
                         }
                         if (countControlsSecondList >= 0 && countControlsSecondList < 2)
                         {
-                            style.Children.Add(secondlist[i]);
+                            groupPanel.Children.Add(secondlist[i]);
                             countControlsSecondList = countControlsSecondList + 1;
                         }
                         else
@@ -1646,7 +1646,7 @@ namespace TeltaTro.Controls
                         }
                     }
 
-                    tempGrid.Children.Add(style);
+                    tempGrid.Children.Add(groupPanel);
 
                     MapperMainPanel.Children.Insert(0, tempGrid);
                 }
@@ -1676,19 +1676,19 @@ namespace TeltaTro.Controls
                     List<UIElement> secondlist = controls[1];
 
                     int countControlsFirstList = -1;
-                    StackPanel style = new StackPanel { Orientation = Orientation.Horizontal };
-                    style.Name = RuntimePanelName + "_" + style.Orientation + "_" + (++runtimeAddedPanelIndex);
+                    StackPanel groupPanel = new StackPanel { Orientation = Orientation.Horizontal };
+                    groupPanel.Name = RuntimePanelName + "_" + groupPanel.Orientation + "_" + (++runtimeAddedPanelIndex);
                     for (int i = 0; i < firstList.Count; i++)
                     {
                         if (indexOfSecondListForComboBox == i)
                         {
-                            style.SetValue(Grid.RowProperty, 0);
-                            style.SetValue(Grid.ColumnProperty, i);
+                            groupPanel.SetValue(Grid.RowProperty, 0);
+                            groupPanel.SetValue(Grid.ColumnProperty, i);
                             countControlsFirstList = 0;
                         }
                         if (countControlsFirstList >= 0 && countControlsFirstList < 2)
                         {
-                            style.Children.Add(firstList[i]);
+                            groupPanel.Children.Add(firstList[i]);
                             countControlsFirstList = countControlsFirstList + 1;
                         }
                         else
@@ -1706,7 +1706,7 @@ namespace TeltaTro.Controls
                         }
                     }
 
-                    tempGrid.Children.Add(style);
+                    tempGrid.Children.Add(groupPanel);
 
                     for (var i = 0; i < secondlist.Count; i++)
                     {
@@ -1768,8 +1768,8 @@ namespace TeltaTro.Controls
                         // under FontSizeBox.
                         int countControlsFirstList = -1;
                         int countControlsSecondList = -1;
-                        StackPanel style = new StackPanel { Orientation = Orientation.Horizontal };
-                        style.Name = RuntimePanelName + "_" + style.Orientation + "_" + (++runtimeAddedPanelIndex);
+                        StackPanel groupPanel = new StackPanel { Orientation = Orientation.Horizontal };
+                        groupPanel.Name = RuntimePanelName + "_" + groupPanel.Orientation + "_" + (++runtimeAddedPanelIndex);
 
                         // Which box comes first decides the order of the tests in the loop. Both
                         // branches build the same two groups.
@@ -1784,21 +1784,21 @@ namespace TeltaTro.Controls
                                     // If a group panel already holds controls, it is added to the
                                     // grid and a fresh panel is started, so each group gets its
                                     // own panel.
-                                    if (style.Children.Count > 0)
+                                    if (groupPanel.Children.Count > 0)
                                     {
-                                        tempGrid.Children.Add(style);
-                                        style = new StackPanel { Orientation = Orientation.Horizontal };
-                                        style.Name = RuntimePanelName + "_" + style.Orientation + "_" + (++runtimeAddedPanelIndex);
+                                        tempGrid.Children.Add(groupPanel);
+                                        groupPanel = new StackPanel { Orientation = Orientation.Horizontal };
+                                        groupPanel.Name = RuntimePanelName + "_" + groupPanel.Orientation + "_" + (++runtimeAddedPanelIndex);
                                     }
-                                    style.SetValue(Grid.RowProperty, 1);
-                                    style.SetValue(Grid.ColumnProperty, fontNameBoxColumn);
+                                    groupPanel.SetValue(Grid.RowProperty, 1);
+                                    groupPanel.SetValue(Grid.ColumnProperty, fontNameBoxColumn);
                                     countControlsSecondList = 0;
-                                    style.Children.Add(secondlist[i]);
+                                    groupPanel.Children.Add(secondlist[i]);
                                     countControlsSecondList = countControlsSecondList + 1;
                                 }
                                 else if (countControlsSecondList > 0 && countControlsSecondList < 5)
                                 {
-                                    style.Children.Add(secondlist[i]);
+                                    groupPanel.Children.Add(secondlist[i]);
                                     countControlsSecondList = countControlsSecondList + 1;
                                     // Once the five-control group is complete, FontSizeBox's
                                     // column corresponds to a list position four further on,
@@ -1813,22 +1813,22 @@ namespace TeltaTro.Controls
                                 }
                                 else if (indexOfSecondListForComboBox == i)
                                 {
-                                    if (style.Children.Count > 0)
+                                    if (groupPanel.Children.Count > 0)
                                     {
-                                        tempGrid.Children.Add(style);
-                                        style = new StackPanel { Orientation = Orientation.Horizontal };
-                                        style.Name = RuntimePanelName + "_" + style.Orientation + "_" + (++runtimeAddedPanelIndex);
+                                        tempGrid.Children.Add(groupPanel);
+                                        groupPanel = new StackPanel { Orientation = Orientation.Horizontal };
+                                        groupPanel.Name = RuntimePanelName + "_" + groupPanel.Orientation + "_" + (++runtimeAddedPanelIndex);
                                     }
 
-                                    style.SetValue(Grid.RowProperty, 1);
-                                    style.SetValue(Grid.ColumnProperty, fontSizeBoxColumn);
+                                    groupPanel.SetValue(Grid.RowProperty, 1);
+                                    groupPanel.SetValue(Grid.ColumnProperty, fontSizeBoxColumn);
                                     countControlsFirstList = 0;
-                                    style.Children.Add(secondlist[i]);
+                                    groupPanel.Children.Add(secondlist[i]);
                                     countControlsFirstList = countControlsFirstList + 1;
                                 }
                                 else if (countControlsFirstList > 0 && countControlsFirstList < 2)
                                 {
-                                    style.Children.Add(secondlist[i]);
+                                    groupPanel.Children.Add(secondlist[i]);
                                     countControlsFirstList = countControlsFirstList + 1;
                                     if (indexOfFirstListForComboBox > indexOfSecondListForComboBox && countControlsFirstList == 2)
                                     {
@@ -1870,9 +1870,9 @@ namespace TeltaTro.Controls
                                 }
                             }
 
-                            if (style.Children.Count > 0)
+                            if (groupPanel.Children.Count > 0)
                             {
-                                tempGrid.Children.Add(style);
+                                tempGrid.Children.Add(groupPanel);
                             }
                         }
                         else // Here indexOfSecondListForCombobox is smaller
@@ -1881,21 +1881,21 @@ namespace TeltaTro.Controls
                             {
                                 if (indexOfSecondListForComboBox == i)
                                 {
-                                    if (style.Children.Count > 0)
+                                    if (groupPanel.Children.Count > 0)
                                     {
-                                        tempGrid.Children.Add(style);
-                                        style = new StackPanel { Orientation = Orientation.Horizontal };
-                                        style.Name = RuntimePanelName + "_" + style.Orientation + "_" + (++runtimeAddedPanelIndex);
+                                        tempGrid.Children.Add(groupPanel);
+                                        groupPanel = new StackPanel { Orientation = Orientation.Horizontal };
+                                        groupPanel.Name = RuntimePanelName + "_" + groupPanel.Orientation + "_" + (++runtimeAddedPanelIndex);
                                     }
-                                    style.SetValue(Grid.RowProperty, 1);
-                                    style.SetValue(Grid.ColumnProperty, fontSizeBoxColumn);
+                                    groupPanel.SetValue(Grid.RowProperty, 1);
+                                    groupPanel.SetValue(Grid.ColumnProperty, fontSizeBoxColumn);
                                     countControlsFirstList = 0;
-                                    style.Children.Add(secondlist[i]);
+                                    groupPanel.Children.Add(secondlist[i]);
                                     countControlsFirstList = countControlsFirstList + 1;
                                 }
                                 else if (countControlsFirstList > 0 && countControlsFirstList < 2)
                                 {
-                                    style.Children.Add(secondlist[i]);
+                                    groupPanel.Children.Add(secondlist[i]);
                                     countControlsFirstList = countControlsFirstList + 1;
                                     if (indexOfFirstListForComboBox > indexOfSecondListForComboBox && countControlsFirstList == 2)
                                     {
@@ -1904,21 +1904,21 @@ namespace TeltaTro.Controls
                                 }
                                 else if (indexOfFirstListForComboBox == i)
                                 {
-                                    if (style.Children.Count > 0)
+                                    if (groupPanel.Children.Count > 0)
                                     {
-                                        tempGrid.Children.Add(style);
-                                        style = new StackPanel { Orientation = Orientation.Horizontal };
-                                        style.Name = RuntimePanelName + "_" + style.Orientation + "_" + (++runtimeAddedPanelIndex);
+                                        tempGrid.Children.Add(groupPanel);
+                                        groupPanel = new StackPanel { Orientation = Orientation.Horizontal };
+                                        groupPanel.Name = RuntimePanelName + "_" + groupPanel.Orientation + "_" + (++runtimeAddedPanelIndex);
                                     }
-                                    style.SetValue(Grid.RowProperty, 1);
-                                    style.SetValue(Grid.ColumnProperty, fontNameBoxColumn);
+                                    groupPanel.SetValue(Grid.RowProperty, 1);
+                                    groupPanel.SetValue(Grid.ColumnProperty, fontNameBoxColumn);
                                     countControlsSecondList = 0;
-                                    style.Children.Add(secondlist[i]);
+                                    groupPanel.Children.Add(secondlist[i]);
                                     countControlsSecondList = countControlsSecondList + 1;
                                 }
                                 else if (countControlsSecondList > 0 && countControlsSecondList < 5)
                                 {
-                                    style.Children.Add(secondlist[i]);
+                                    groupPanel.Children.Add(secondlist[i]);
                                     countControlsSecondList = countControlsSecondList + 1;
                                     if (indexOfSecondListForComboBox > indexOfFirstListForComboBox && countControlsSecondList == 5)
                                     {
@@ -1954,9 +1954,9 @@ namespace TeltaTro.Controls
                                     tempGrid.Children.Add(secondlist[i]);
                                 }
                             }
-                            if (style.Children.Count > 0)
+                            if (groupPanel.Children.Count > 0)
                             {
-                                tempGrid.Children.Add(style);
+                                tempGrid.Children.Add(groupPanel);
                             }
                         }
 
@@ -2006,8 +2006,8 @@ namespace TeltaTro.Controls
                         // two-control group under FontSizeBox.
                         int countControlsFirstList = -1;
                         int countControlsSecondList = -1;
-                        StackPanel style = new StackPanel { Orientation = Orientation.Horizontal };
-                        style.Name = RuntimePanelName + "_" + style.Orientation + "_" + (++runtimeAddedPanelIndex);
+                        StackPanel groupPanel = new StackPanel { Orientation = Orientation.Horizontal };
+                        groupPanel.Name = RuntimePanelName + "_" + groupPanel.Orientation + "_" + (++runtimeAddedPanelIndex);
                         bool isCombo1PosSmaller = indexOfFirstListForComboBox < indexOfSecondListForComboBox;
 
                         if (isCombo1PosSmaller)
@@ -2016,22 +2016,22 @@ namespace TeltaTro.Controls
                             {
                                 if (indexOfFirstListForComboBox == i)
                                 {
-                                    if (style.Children.Count > 0)
+                                    if (groupPanel.Children.Count > 0)
                                     {
-                                        tempGrid.Children.Add(style);
-                                        style = new StackPanel { Orientation = Orientation.Horizontal };
-                                        style.Name = RuntimePanelName + "_" + style.Orientation + "_" + (++runtimeAddedPanelIndex);
+                                        tempGrid.Children.Add(groupPanel);
+                                        groupPanel = new StackPanel { Orientation = Orientation.Horizontal };
+                                        groupPanel.Name = RuntimePanelName + "_" + groupPanel.Orientation + "_" + (++runtimeAddedPanelIndex);
                                     }
 
-                                    style.SetValue(Grid.RowProperty, 0);
-                                    style.SetValue(Grid.ColumnProperty, fontNameBoxColumn);
+                                    groupPanel.SetValue(Grid.RowProperty, 0);
+                                    groupPanel.SetValue(Grid.ColumnProperty, fontNameBoxColumn);
                                     countControlsFirstList = 0;
-                                    style.Children.Add(firstList[i]);
+                                    groupPanel.Children.Add(firstList[i]);
                                     countControlsFirstList = countControlsFirstList + 1;
                                 }
                                 else if (countControlsFirstList > 0 && countControlsFirstList < 5)
                                 {
-                                    style.Children.Add(firstList[i]);
+                                    groupPanel.Children.Add(firstList[i]);
                                     countControlsFirstList = countControlsFirstList + 1;
                                     if (indexOfSecondListForComboBox > indexOfFirstListForComboBox && countControlsFirstList == 5)
                                     {
@@ -2040,21 +2040,21 @@ namespace TeltaTro.Controls
                                 }
                                 else if (indexOfSecondListForComboBox == i)
                                 {
-                                    if (style.Children.Count > 0)
+                                    if (groupPanel.Children.Count > 0)
                                     {
-                                        tempGrid.Children.Add(style);
-                                        style = new StackPanel { Orientation = Orientation.Horizontal };
-                                        style.Name = RuntimePanelName + "_" + style.Orientation + "_" + (++runtimeAddedPanelIndex);
+                                        tempGrid.Children.Add(groupPanel);
+                                        groupPanel = new StackPanel { Orientation = Orientation.Horizontal };
+                                        groupPanel.Name = RuntimePanelName + "_" + groupPanel.Orientation + "_" + (++runtimeAddedPanelIndex);
                                     }
-                                    style.SetValue(Grid.RowProperty, 0);
-                                    style.SetValue(Grid.ColumnProperty, fontSizeBoxColumn);
+                                    groupPanel.SetValue(Grid.RowProperty, 0);
+                                    groupPanel.SetValue(Grid.ColumnProperty, fontSizeBoxColumn);
                                     countControlsSecondList = 0;
-                                    style.Children.Add(firstList[i]);
+                                    groupPanel.Children.Add(firstList[i]);
                                     countControlsSecondList = countControlsSecondList + 1;
                                 }
                                 else if (countControlsSecondList > 0 && countControlsSecondList < 2)
                                 {
-                                    style.Children.Add(firstList[i]);
+                                    groupPanel.Children.Add(firstList[i]);
                                     countControlsSecondList = countControlsSecondList + 1;
                                     if (indexOfFirstListForComboBox > indexOfSecondListForComboBox && countControlsSecondList == 2)
                                     {
@@ -2090,9 +2090,9 @@ namespace TeltaTro.Controls
                                     tempGrid.Children.Add(firstList[i]);
                                 }
                             }
-                            if (style.Children.Count > 0)
+                            if (groupPanel.Children.Count > 0)
                             {
-                                tempGrid.Children.Add(style);
+                                tempGrid.Children.Add(groupPanel);
                             }
                         }
                         else
@@ -2101,22 +2101,22 @@ namespace TeltaTro.Controls
                             {
                                 if (indexOfSecondListForComboBox == i)
                                 {
-                                    if (style.Children.Count > 0)
+                                    if (groupPanel.Children.Count > 0)
                                     {
-                                        tempGrid.Children.Add(style);
-                                        style = new StackPanel { Orientation = Orientation.Horizontal };
-                                        style.Name = RuntimePanelName + "_" + style.Orientation + "_" + (++runtimeAddedPanelIndex);
+                                        tempGrid.Children.Add(groupPanel);
+                                        groupPanel = new StackPanel { Orientation = Orientation.Horizontal };
+                                        groupPanel.Name = RuntimePanelName + "_" + groupPanel.Orientation + "_" + (++runtimeAddedPanelIndex);
                                     }
 
-                                    style.SetValue(Grid.RowProperty, 0);
-                                    style.SetValue(Grid.ColumnProperty, fontSizeBoxColumn);
+                                    groupPanel.SetValue(Grid.RowProperty, 0);
+                                    groupPanel.SetValue(Grid.ColumnProperty, fontSizeBoxColumn);
                                     countControlsSecondList = 0;
-                                    style.Children.Add(firstList[i]);
+                                    groupPanel.Children.Add(firstList[i]);
                                     countControlsSecondList = countControlsSecondList + 1;
                                 }
                                 else if (countControlsSecondList > 0 && countControlsSecondList < 2)
                                 {
-                                    style.Children.Add(firstList[i]);
+                                    groupPanel.Children.Add(firstList[i]);
                                     countControlsSecondList = countControlsSecondList + 1;
                                     if (indexOfFirstListForComboBox > indexOfSecondListForComboBox && countControlsSecondList == 2)
                                     {
@@ -2125,21 +2125,21 @@ namespace TeltaTro.Controls
                                 }
                                 else if (indexOfFirstListForComboBox == i)
                                 {
-                                    if (style.Children.Count > 0)
+                                    if (groupPanel.Children.Count > 0)
                                     {
-                                        tempGrid.Children.Add(style);
-                                        style = new StackPanel { Orientation = Orientation.Horizontal };
-                                        style.Name = RuntimePanelName + "_" + style.Orientation + "_" + (++runtimeAddedPanelIndex);
+                                        tempGrid.Children.Add(groupPanel);
+                                        groupPanel = new StackPanel { Orientation = Orientation.Horizontal };
+                                        groupPanel.Name = RuntimePanelName + "_" + groupPanel.Orientation + "_" + (++runtimeAddedPanelIndex);
                                     }
-                                    style.SetValue(Grid.RowProperty, 0);
-                                    style.SetValue(Grid.ColumnProperty, fontNameBoxColumn);
+                                    groupPanel.SetValue(Grid.RowProperty, 0);
+                                    groupPanel.SetValue(Grid.ColumnProperty, fontNameBoxColumn);
                                     countControlsFirstList = 0;
-                                    style.Children.Add(firstList[i]);
+                                    groupPanel.Children.Add(firstList[i]);
                                     countControlsFirstList = countControlsFirstList + 1;
                                 }
                                 else if (countControlsFirstList > 0 && countControlsFirstList < 5)
                                 {
-                                    style.Children.Add(firstList[i]);
+                                    groupPanel.Children.Add(firstList[i]);
                                     countControlsFirstList = countControlsFirstList + 1;
                                     if (indexOfSecondListForComboBox > indexOfFirstListForComboBox && countControlsFirstList == 5)
                                     {
@@ -2175,9 +2175,9 @@ namespace TeltaTro.Controls
                                     tempGrid.Children.Add(firstList[i]);
                                 }
                             }
-                            if (style.Children.Count > 0)
+                            if (groupPanel.Children.Count > 0)
                             {
-                                tempGrid.Children.Add(style);
+                                tempGrid.Children.Add(groupPanel);
                             }
                         }
                         MapperMainPanel.Children.Insert(0, tempGrid);
@@ -2191,15 +2191,15 @@ namespace TeltaTro.Controls
                     // at 5 give a group of 4, while size at 7 gives 5.
                     if (partIndexOfFirstListForComboBox == 0)
                     {
-                        int max1 = 5;
+                        int groupSize = 5;
                         if (indexOfSecondListForComboBox >= indexOfFirstListForComboBox && ((indexOfSecondListForComboBox - indexOfFirstListForComboBox) >= 0) && ((indexOfSecondListForComboBox - indexOfFirstListForComboBox) <= 4))
                         {
-                            max1 = 4;
+                            groupSize = 4;
                         }
                         int count = controls[0].Count;
-                        // The group fills one column, so it saves max1 - 1 columns. For example, 9
+                        // The group fills one column, so it saves groupSize - 1 columns. For example, 9
                         // bottom controls with a group of 4 need 6 columns.
-                        int count2 = controls[1].Count - (max1 - 1);
+                        int count2 = controls[1].Count - (groupSize - 1);
                         int maxCount = count > count2 ? count : count2;
                         Grid tempGrid = new Grid();
                         tempGrid.RowDefinitions.Add(new RowDefinition());
@@ -2211,7 +2211,7 @@ namespace TeltaTro.Controls
                             ColumnDefinition columnDefination = new ColumnDefinition();
                             if (indexOfFirstListForComboBox == i)
                             {
-                                columnDefination.SetValue(Grid.ColumnSpanProperty, max1);
+                                columnDefination.SetValue(Grid.ColumnSpanProperty, groupSize);
                             }
                             tempGrid.ColumnDefinitions.Add(columnDefination);
                         }
@@ -2230,28 +2230,28 @@ namespace TeltaTro.Controls
                         }
 
                         int countControlsSecondList = -1;
-                        StackPanel style = new StackPanel { Orientation = Orientation.Horizontal };
-                        style.Name = RuntimePanelName + "_" + style.Orientation + "_" + (++runtimeAddedPanelIndex);
+                        StackPanel groupPanel = new StackPanel { Orientation = Orientation.Horizontal };
+                        groupPanel.Name = RuntimePanelName + "_" + groupPanel.Orientation + "_" + (++runtimeAddedPanelIndex);
 
                         for (var i = 0; i < secondlist.Count; i++)
                         {
                             if (indexOfFirstListForComboBox == i)
                             {
-                                style.SetValue(Grid.RowProperty, 1);
-                                style.SetValue(Grid.ColumnProperty, i);
+                                groupPanel.SetValue(Grid.RowProperty, 1);
+                                groupPanel.SetValue(Grid.ColumnProperty, i);
                                 countControlsSecondList = 0;
                             }
-                            if (countControlsSecondList >= 0 && countControlsSecondList < max1)
+                            if (countControlsSecondList >= 0 && countControlsSecondList < groupSize)
                             {
-                                style.Children.Add(secondlist[i]);
+                                groupPanel.Children.Add(secondlist[i]);
                                 countControlsSecondList = countControlsSecondList + 1;
                             }
                             else
                             {
                                 secondlist[i].SetValue(Grid.RowProperty, 1);
-                                if (countControlsSecondList == max1)
+                                if (countControlsSecondList == groupSize)
                                 {
-                                    secondlist[i].SetValue(Grid.ColumnProperty, i - (max1 - 1));
+                                    secondlist[i].SetValue(Grid.ColumnProperty, i - (groupSize - 1));
                                 }
                                 else
                                 {
@@ -2261,20 +2261,20 @@ namespace TeltaTro.Controls
                             }
                         }
 
-                        tempGrid.Children.Add(style);
+                        tempGrid.Children.Add(groupPanel);
 
                         MapperMainPanel.Children.Insert(0, tempGrid);
                     }
                     else
                     {
-                        int max1 = 5;
+                        int groupSize = 5;
                         if (indexOfSecondListForComboBox >= indexOfFirstListForComboBox && ((indexOfSecondListForComboBox - indexOfFirstListForComboBox) >= 0) && ((indexOfSecondListForComboBox - indexOfFirstListForComboBox) <= 4))
                         {
-                            max1 = 4;
+                            groupSize = 4;
                         }
                         // This is the mirror of the case above: the group is built in the top row
                         // above FontNameBox in the bottom row.
-                        int count = controls[0].Count - (max1 - 1);
+                        int count = controls[0].Count - (groupSize - 1);
                         int count2 = controls[1].Count;
                         int maxCount = count > count2 ? count : count2;
                         Grid tempGrid = new Grid();
@@ -2287,7 +2287,7 @@ namespace TeltaTro.Controls
                             ColumnDefinition columnDefination = new ColumnDefinition();
                             if (indexOfFirstListForComboBox == i)
                             {
-                                columnDefination.SetValue(Grid.ColumnSpanProperty, max1);
+                                columnDefination.SetValue(Grid.ColumnSpanProperty, groupSize);
                             }
                             tempGrid.ColumnDefinitions.Add(columnDefination);
                         }
@@ -2298,28 +2298,28 @@ namespace TeltaTro.Controls
                         List<UIElement> secondlist = controls[1];
 
                         int countControlsFirstList = -1;
-                        StackPanel style = new StackPanel { Orientation = Orientation.Horizontal };
-                        style.Name = RuntimePanelName + "_" + style.Orientation + "_" + (++runtimeAddedPanelIndex);
+                        StackPanel groupPanel = new StackPanel { Orientation = Orientation.Horizontal };
+                        groupPanel.Name = RuntimePanelName + "_" + groupPanel.Orientation + "_" + (++runtimeAddedPanelIndex);
 
                         for (var i = 0; i < firstList.Count; i++)
                         {
                             if (indexOfFirstListForComboBox == i)
                             {
-                                style.SetValue(Grid.RowProperty, 0);
-                                style.SetValue(Grid.ColumnProperty, i);
+                                groupPanel.SetValue(Grid.RowProperty, 0);
+                                groupPanel.SetValue(Grid.ColumnProperty, i);
                                 countControlsFirstList = 0;
                             }
-                            if (countControlsFirstList >= 0 && countControlsFirstList < max1)
+                            if (countControlsFirstList >= 0 && countControlsFirstList < groupSize)
                             {
-                                style.Children.Add(firstList[i]);
+                                groupPanel.Children.Add(firstList[i]);
                                 countControlsFirstList = countControlsFirstList + 1;
                             }
                             else
                             {
                                 firstList[i].SetValue(Grid.RowProperty, 0);
-                                if (countControlsFirstList == max1)
+                                if (countControlsFirstList == groupSize)
                                 {
-                                    firstList[i].SetValue(Grid.ColumnProperty, i - (max1 - 1));
+                                    firstList[i].SetValue(Grid.ColumnProperty, i - (groupSize - 1));
                                 }
                                 else
                                 {
@@ -2329,7 +2329,7 @@ namespace TeltaTro.Controls
                             }
                         }
 
-                        tempGrid.Children.Add(style);
+                        tempGrid.Children.Add(groupPanel);
 
                         for (var i = 0; i < secondlist.Count; i++)
                         {
@@ -2363,10 +2363,10 @@ namespace TeltaTro.Controls
                     // carry the same text to be treated as one of this toolbar's own controls.
                     if (item.Category == Properties.Resources.MinitoolbarCustomization_CustomControls_Header)
                     {
-                        UIElement cObject = GetCoreControlFromSavedList(item.Name);
-                        if (cObject != null)
+                        UIElement coreControl = GetCoreControlFromSavedList(item.Name);
+                        if (coreControl != null)
                         {
-                            stateBarControls[item.RowIndex].Add(cObject);
+                            stateBarControls[item.RowIndex].Add(coreControl);
                         }
                     }
                     else
@@ -2376,7 +2376,7 @@ namespace TeltaTro.Controls
 
                         if (cmd != null)
                         {
-                            MiniToolBarItem taskItem = new MiniToolBarItem(cmd,
+                            MiniToolBarItem miniToolBarItem = new MiniToolBarItem(cmd,
                                                                            RibbonCommandManager
                                                                                .CommandDictionary[
                                                                                    (ICommand)cmd]);
@@ -2385,10 +2385,10 @@ namespace TeltaTro.Controls
                             // Only RibbonCommandProvider sources are cloned. Otherwise, or when
                             // the clone is not a RibbonButton, a new button is built from the
                             // command.
-                            if (taskItem.SourceElement is RibbonCommandProvider)
+                            if (miniToolBarItem.SourceElement is RibbonCommandProvider)
                             {
                                 // This is clone
-                                button = CloneManager.CloneGeneral(taskItem.SourceElement, true);
+                                button = CloneManager.CloneGeneral(miniToolBarItem.SourceElement, true);
                             }
 
                             if (button != null && button is RibbonButton)
@@ -2477,7 +2477,7 @@ namespace TeltaTro.Controls
             List<List<MiniToolBarItem>> defaultControls = new List<List<MiniToolBarItem>>();
             for (int j = 0; j < _allControlList.Count; j++)
             {
-                List<MiniToolBarItem> emptyList = new List<MiniToolBarItem>();
+                List<MiniToolBarItem> rowItems = new List<MiniToolBarItem>();
                 foreach (var element in _allControlList[j])
                 {
                     if (element is SplitButton)
@@ -2494,7 +2494,7 @@ namespace TeltaTro.Controls
                                         "pack://application:,,,/TeltaTro.StyleResources;component/Images/Layout/fontColor_16x16.png",
                                         UriKind.RelativeOrAbsolute));
                             item.IconPath = item.SmallIcon.ToString();
-                            emptyList.Add(item);
+                            rowItems.Add(item);
                         }
                         else
                         {
@@ -2503,7 +2503,7 @@ namespace TeltaTro.Controls
                             item.Category = Properties.Resources.MinitoolbarCustomization_CustomControls_Header;
                             item.Label = Properties.Resources.MinitoolbarCustomization_SelectionDropdown_Header;
                             item.SmallIcon = new BitmapImage(new Uri(Select.SmallIcon, UriKind.RelativeOrAbsolute));
-                            emptyList.Add(item);
+                            rowItems.Add(item);
                         }
                     }
                     if (element is RibbonButton)
@@ -2512,7 +2512,7 @@ namespace TeltaTro.Controls
                         if ((element as RibbonButton).Command is TeltaTroCommand)
                         {
                             var item = new MiniToolBarItem(element as RibbonButton);
-                            emptyList.Add(item);
+                            rowItems.Add(item);
                         }
                             //For Ribbon Button which are part of Minitoolbar that are defined other than xaml.
                         else
@@ -2525,7 +2525,7 @@ namespace TeltaTro.Controls
                             }
                             item.Category = Properties.Resources.MinitoolbarCustomization_CustomControls_Header;
                             item.Name = (element as RibbonButton).Name;
-                            emptyList.Add(item);
+                            rowItems.Add(item);
                         }
                     }
                     if (element is ComboBox)
@@ -2535,10 +2535,10 @@ namespace TeltaTro.Controls
                                            Category = Properties.Resources.MinitoolbarCustomization_CustomControls_Header,                                           
                                            Name = (element as ComboBox).Name
                                        };
-                        emptyList.Add(item);
+                        rowItems.Add(item);
                     }
                 }
-                defaultControls.Add(emptyList);
+                defaultControls.Add(rowItems);
             }
             return defaultControls;
         }

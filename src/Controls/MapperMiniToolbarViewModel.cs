@@ -43,13 +43,13 @@ namespace TeltaTro.Controls
             // Builds the default layout as two root nodes: row headers with Index 0 and 1,
             // expanded so their children show at once.
             var treeItems = new ObservableCollection<MtbTreeItem>();
-            var interfaceObject =
+            var miniToolBar =
                 new DefaultMiniToolBarInstanceProvider().GetInstance(CustomizationType, TeltaTroApplication);
             var firstRow =
                 new MtbTreeItem(
                     Properties.Resources.MinitoolbarCustomization_FirstRow_Header)
                 {
-                    Index = 0,
+                    Index = (int)MiniToolBarCustomizationRow.FirstRow,
                     IsRoot = true,
                     IsExpanded = true
                 };
@@ -57,7 +57,7 @@ namespace TeltaTro.Controls
                 new MtbTreeItem(
                     Properties.Resources.MinitoolbarCustomization_SecondRow_Header)
                 {
-                    Index = 1,
+                    Index = (int)MiniToolBarCustomizationRow.SecondRow,
                     IsRoot = true,
                     IsExpanded = true
                 };
@@ -67,16 +67,16 @@ namespace TeltaTro.Controls
             // The provider's result is cast to MapperMiniToolbarLayout, so the provider must
             // return that type for this customization type. The outer list is row by row: entry 0
             // fills the first row, and every later entry goes to the second row.
-            var defaultItems = ((MapperMiniToolbarLayout)interfaceObject).GetDefaultControls();
+            var defaultItems = ((MapperMiniToolbarLayout)miniToolBar).GetDefaultControls();
             for (var i = 0; i < defaultItems.Count; i++)
             {
-                var tempStringCollection = defaultItems[i];
-                for (var j = 0; j < tempStringCollection.Count; j++)
+                var rowItems = defaultItems[i];
+                for (var j = 0; j < rowItems.Count; j++)
                 {
                     if (i == 0)
                     {
                         firstRow.Children.Add(
-                            new MtbTreeItem(tempStringCollection[j].Label, tempStringCollection[j])
+                            new MtbTreeItem(rowItems[j].Label, rowItems[j])
                             {
                                 IsRoot = false,
                                 Index = firstRowInsertIndex++,
@@ -86,7 +86,7 @@ namespace TeltaTro.Controls
                     else
                     {
                         secondRow.Children.Add(
-                            new MtbTreeItem(tempStringCollection[j].Label, tempStringCollection[j])
+                            new MtbTreeItem(rowItems[j].Label, rowItems[j])
                             {
                                 IsRoot = false,
                                 Index = secondRowInsertIndex++,
@@ -149,7 +149,7 @@ namespace TeltaTro.Controls
                     Properties.Resources
                         .MinitoolbarCustomization_FirstRow_Header)
                 {
-                    Index = 0,
+                    Index = (int)MiniToolBarCustomizationRow.FirstRow,
                     IsRoot = true,
                     IsExpanded = true
                 };
@@ -158,35 +158,35 @@ namespace TeltaTro.Controls
                     Properties.Resources
                         .MinitoolbarCustomization_SecondRow_Header)
                 {
-                    Index = 1,
+                    Index = (int)MiniToolBarCustomizationRow.SecondRow,
                     IsRoot = true,
                     IsExpanded = true
                 };
             int firstRowInsertIndex = 0;
             int secondRowInsertIndex = 0;
-            List<MiniToolBarItem> columnOneIndex = new List<MiniToolBarItem>();
+            List<MiniToolBarItem> otherPanelItems = new List<MiniToolBarItem>();
             // Picks the reading strategy from the first telling control only. A stack panel
             // decides by whether its name starts with RuntimePanelName, and a Grid wrapped as an
             // unknown control always means the runtime layout. If neither kind appears, the static
             // layout path is used.
-            bool MapperMMtb = false;
+            bool isRuntimeLayout = false;
             //// check if the MapperMiniToolBar is dynamically generated OR static in xaml
             foreach (TeltaTro.Types.ITeltaTroControl mmtbControl in mapMiniToolBar.Controls)
             {
                 if (mmtbControl is TeltaTro.Types.TeltaTroStackPanel)
                 {
-                    MapperMMtb = (mmtbControl as TeltaTro.Types.TeltaTroStackPanel).ActualControl.Name.StartsWith(RuntimePanelName);
+                    isRuntimeLayout = (mmtbControl as TeltaTro.Types.TeltaTroStackPanel).ActualControl.Name.StartsWith(RuntimePanelName);
                     break;
                 }
                 else if ((mmtbControl as TeltaTro.Types.TeltaTroUnknownControl)?.ActualControl is System.Windows.Controls.Grid)
                 {
-                    MapperMMtb = true;
+                    isRuntimeLayout = true;
                     break;
                 }
             }
             // Runtime layout. Runtime panels are read in full, Grid columns are read cell by cell,
             // and other panels are only searched for add-in controls.
-            if (MapperMMtb)
+            if (isRuntimeLayout)
             {
                 foreach (TeltaTro.Types.ITeltaTroControl mmtbControl in mapMiniToolBar.Controls)
                 {
@@ -203,10 +203,10 @@ namespace TeltaTro.Controls
                         {
                             foreach (TeltaTro.Types.ITeltaTroControl control in panel.Controls)
                             {
-                                // Items from non-runtime panels only land in columnOneIndex.
+                                // Items from non-runtime panels only land in otherPanelItems.
                                 // Further down, only their add-in entries are kept, and the rest
                                 // are not shown.
-                                GetMapperMiniToolBarControls(control, columnOneIndex);
+                                GetMapperMiniToolBarControls(control, otherPanelItems);
                             }
                         }
                     }
@@ -307,11 +307,11 @@ namespace TeltaTro.Controls
                 }
                 // Keeps only add-in controls from the non-runtime panels. Their core controls are
                 // not added to either row.
-                for (int i = 0; i < columnOneIndex.Count; i++)
+                for (int i = 0; i < otherPanelItems.Count; i++)
                 {
-                    if (columnOneIndex[i].IsAddedByAddIn)
+                    if (otherPanelItems[i].IsAddedByAddIn)
                     {
-                        _mapperMiniToolBarControlsAddedByAddIn.Add(columnOneIndex[i]);
+                        _mapperMiniToolBarControlsAddedByAddIn.Add(otherPanelItems[i]);
                     }
                 }
             }
@@ -428,7 +428,7 @@ namespace TeltaTro.Controls
                     Properties.Resources.
                         MinitoolbarCustomization_FirstRow_Header)
                 {
-                    Index = 0,
+                    Index = (int)MiniToolBarCustomizationRow.FirstRow,
                     IsRoot = true,
                     IsExpanded = true
                 };
@@ -437,7 +437,7 @@ namespace TeltaTro.Controls
                     Properties.Resources.
                         MinitoolbarCustomization_SecondRow_Header)
                 {
-                    Index = 1,
+                    Index = (int)MiniToolBarCustomizationRow.SecondRow,
                     IsRoot = true,
                     IsExpanded = true
                 };
@@ -449,7 +449,7 @@ namespace TeltaTro.Controls
             // Saved order is kept as the index order.
             foreach (MiniToolBarItemState item in miniToolBarSelections)
             {
-                if (item.RowIndex == 0)
+                if (item.RowIndex == (int)MiniToolBarCustomizationRow.FirstRow)
                 {
                     firstRow.Children.Add(
                         new MtbTreeItem()
@@ -516,9 +516,9 @@ namespace TeltaTro.Controls
         {
             ObservableCollection<string> groupCollection = CreateBaseGroups();
             //// Create group for core controls.
-            ICustomizableMiniToolBar interfaceObject =
+            ICustomizableMiniToolBar miniToolBar =
                 new DefaultMiniToolBarInstanceProvider().GetInstance(CustomizationType, TeltaTroApplication);
-            List<MiniToolBarItem> coreItems = interfaceObject.GetCoreControls();
+            List<MiniToolBarItem> coreItems = miniToolBar.GetCoreControls();
             //// safe to create custom group only if there core controls are present.
             if (coreItems.Count > 0)
             {
@@ -584,26 +584,26 @@ namespace TeltaTro.Controls
                 {
                     if (splitButton.ActualControl is ColorPaletteSplitButton)
                     {
-                        MiniToolBarItem firstRowItem = new MiniToolBarItem(splitButton.ActualControl);
+                        MiniToolBarItem fontColorItem = new MiniToolBarItem(splitButton.ActualControl);
 
                         if (((System.Windows.FrameworkElement)splitButton.ActualControl).Name == "ColorPickerSplitButton")
                         {
-                            firstRowItem.Name = "ColorPickerSplitButton";
+                            fontColorItem.Name = "ColorPickerSplitButton";
                             // The color picker is given a fixed icon, and IconPath is set from
                             // that icon's URI string so the two stay in step.
-                            firstRowItem.SmallIcon = new BitmapImage(new System.Uri("pack://application:,,,/TeltaTro.StyleResources;component/Images/Layout/fontColor_16x16.png", UriKind.RelativeOrAbsolute));
-                            firstRowItem.IconPath = firstRowItem.SmallIcon.ToString();
+                            fontColorItem.SmallIcon = new BitmapImage(new System.Uri("pack://application:,,,/TeltaTro.StyleResources;component/Images/Layout/fontColor_16x16.png", UriKind.RelativeOrAbsolute));
+                            fontColorItem.IconPath = fontColorItem.SmallIcon.ToString();
                         }
 
-                        firstRowItem.Category = Properties.Resources.MinitoolbarCustomization_CustomControls_Header;
+                        fontColorItem.Category = Properties.Resources.MinitoolbarCustomization_CustomControls_Header;
                         // Every color palette split button gets the font-color label, whatever its
                         // name.
-                        firstRowItem.Label = Properties.Resources.MapperMiniToolBar_FontColor_ToolTip_Description;
+                        fontColorItem.Label = Properties.Resources.MapperMiniToolBar_FontColor_ToolTip_Description;
 
                         if (colCount == 0 && panel.Orientation == Orientation.Vertical)
                         {
                             firstRowitems.Children.Add(
-                                    new MtbTreeItem(firstRowItem.Label, firstRowItem)
+                                    new MtbTreeItem(fontColorItem.Label, fontColorItem)
                                     {
                                         IsRoot = false,
                                         Index = firstRowIndex++,
@@ -613,7 +613,7 @@ namespace TeltaTro.Controls
                         else
                         {
                             secondRowitems.Children.Add(
-                                new MtbTreeItem(firstRowItem.Label, firstRowItem)
+                                new MtbTreeItem(fontColorItem.Label, fontColorItem)
                                 {
                                     IsRoot = false,
                                     Index = secondRowIndex++,
@@ -635,7 +635,7 @@ namespace TeltaTro.Controls
                                     // stops it being added once per button.
                                     if (dropDownMenuGroupControl is TeltaTro.Types.TeltaTroRibbonButton && control.Name == TeltaTro.Commands.ToolCommands.MapSelectionToolsSplitButton)
                                     {
-                                        MiniToolBarItem selectionDropdownItemFirstRow = new MiniToolBarItem(splitButton.ActualControl)
+                                        MiniToolBarItem selectionDropdownItem = new MiniToolBarItem(splitButton.ActualControl)
                                         {
                                             Label = Properties.Resources.MinitoolbarCustomization_SelectionDropdown_Header,
                                             Name = TeltaTro.Commands.ToolCommands.MapSelectionToolsSplitButton,
@@ -645,7 +645,7 @@ namespace TeltaTro.Controls
                                         if (colCount == 0 && panel.Orientation == Orientation.Vertical)
                                         {
                                             firstRowitems.Children.Add(
-                                                new MtbTreeItem(selectionDropdownItemFirstRow.Label, selectionDropdownItemFirstRow)
+                                                new MtbTreeItem(selectionDropdownItem.Label, selectionDropdownItem)
                                                 {
                                                     IsRoot = false,
                                                     Index = firstRowIndex++,
@@ -655,7 +655,7 @@ namespace TeltaTro.Controls
                                         else
                                         {
                                             secondRowitems.Children.Add(
-                                               new MtbTreeItem(selectionDropdownItemFirstRow.Label, selectionDropdownItemFirstRow)
+                                               new MtbTreeItem(selectionDropdownItem.Label, selectionDropdownItem)
                                                {
                                                    IsRoot = false,
                                                    Index = secondRowIndex++,
@@ -825,35 +825,35 @@ namespace TeltaTro.Controls
         /// <summary>
         /// To convert a Syncfusion UI element to MiniToolBarItem
         /// </summary>
-        /// <param name="teltaTroControl">The UIElement</param>
+        /// <param name="element">The UIElement</param>
         /// <returns>MiniToolbarItem</returns>
-        private MiniToolBarItem ConvertToMiniToolBarItem(System.Windows.UIElement teltaTroControl)
+        private MiniToolBarItem ConvertToMiniToolBarItem(System.Windows.UIElement element)
         {
             // Converts one Grid element. It returns null for types it does not handle and for
             // placeholder buttons, and callers skip those results.
-            if (teltaTroControl is ComboBox)
+            if (element is ComboBox)
             {
-                return new MiniToolBarItem(teltaTroControl)
+                return new MiniToolBarItem(element)
                 {
                     Category = Properties.Resources.MinitoolbarCustomization_CustomControls_Header,
-                    Name = ((ComboBox)teltaTroControl).Name,
-                    IsAddedByAddIn = TeltaTro.Types.TeltaTroControlCustomProperties.GetIsUserAdded(teltaTroControl),
+                    Name = ((ComboBox)element).Name,
+                    IsAddedByAddIn = TeltaTro.Types.TeltaTroControlCustomProperties.GetIsUserAdded(element),
                 };
             }
-            else if (teltaTroControl is RibbonButton)
+            else if (element is RibbonButton)
             {
-                if (((RibbonButton)teltaTroControl).Command is TeltaTro.Commands.TeltaTroCommand)
+                if (((RibbonButton)element).Command is TeltaTro.Commands.TeltaTroCommand)
                 {
-                    MiniToolBarItem miniToolBarItem = new MiniToolBarItem(teltaTroControl)
+                    MiniToolBarItem miniToolBarItem = new MiniToolBarItem(element)
                     {
-                        IsAddedByAddIn = TeltaTro.Types.TeltaTroControlCustomProperties.GetIsUserAdded(teltaTroControl)
+                        IsAddedByAddIn = TeltaTro.Types.TeltaTroControlCustomProperties.GetIsUserAdded(element)
                     };
 
                     return miniToolBarItem;
                 }
                 else
                 {
-                    var ribbonButton = teltaTroControl as RibbonButton;
+                    var ribbonButton = element as RibbonButton;
                     MiniToolBarItem miniToolBarItem = new MiniToolBarItem(ribbonButton)
                     {
                         Category = Properties.Resources.MinitoolbarCustomization_CustomControls_Header,
@@ -870,9 +870,9 @@ namespace TeltaTro.Controls
                     return miniToolBarItem;
                 }
             }
-            else if (teltaTroControl is SplitButton)
+            else if (element is SplitButton)
             {
-                SplitButton splitButton = teltaTroControl as SplitButton;
+                SplitButton splitButton = element as SplitButton;
 
                 // ColorPaletteSplitButton is tested before the name check, so a color picker is
                 // never mistaken for the selection drop-down.
@@ -880,7 +880,7 @@ namespace TeltaTro.Controls
                 {
                     var miniToolBarItem = new MiniToolBarItem(splitButton)
                     {
-                        IsAddedByAddIn = TeltaTro.Types.TeltaTroControlCustomProperties.GetIsUserAdded(teltaTroControl)
+                        IsAddedByAddIn = TeltaTro.Types.TeltaTroControlCustomProperties.GetIsUserAdded(element)
                     };
 
                     if (((System.Windows.FrameworkElement)splitButton).Name == "ColorPickerSplitButton")
@@ -908,11 +908,11 @@ namespace TeltaTro.Controls
                     return selectionDropdownItem;
                 }
             }
-            else if (teltaTroControl is Button)
+            else if (element is Button)
             {
-                var miniToolBarItem = new MiniToolBarItem(teltaTroControl)
+                var miniToolBarItem = new MiniToolBarItem(element)
                 {
-                    IsAddedByAddIn = TeltaTro.Types.TeltaTroControlCustomProperties.GetIsUserAdded(teltaTroControl)
+                    IsAddedByAddIn = TeltaTro.Types.TeltaTroControlCustomProperties.GetIsUserAdded(element)
                 };
 
                 // A null return tells callers to leave the placeholder button out of both rows.
