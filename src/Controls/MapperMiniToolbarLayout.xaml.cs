@@ -2377,9 +2377,9 @@ namespace TeltaTro.Controls
                         if (cmd != null)
                         {
                             MiniToolBarItem miniToolBarItem = new MiniToolBarItem(cmd,
-                                                                           RibbonCommandManager
-                                                                               .CommandDictionary[
-                                                                                   (ICommand)cmd]);
+                                                                                  RibbonCommandManager
+                                                                                      .CommandDictionary[
+                                                                                          (ICommand)cmd]);
 
                             UIElement button = null;
                             // Only RibbonCommandProvider sources are cloned. Otherwise, or when
