@@ -101,6 +101,8 @@ namespace TeltaTro.Controls
 
         //Private private variable definition
         private readonly static ControlTemplate _defaultTemplate;
+        private readonly static DependencyPropertyDescriptor _isDropDownOpenDescriptor = DependencyPropertyDescriptor.FromProperty(IsDropDownOpenProperty, typeof(ComboBoxEx));
+        private readonly static DependencyPropertyDescriptor _isHighlightedDescriptor = DependencyPropertyDescriptor.FromProperty(ComboBoxItem.IsHighlightedProperty, typeof(ComboBoxItem));
         private Popup _popup;
         /// <summary>
         /// Constructor
@@ -111,10 +113,10 @@ namespace TeltaTro.Controls
             // however it was closed.
             Loaded += (s, e) =>
             {
-                DependencyPropertyDescriptor.FromProperty(IsDropDownOpenProperty, typeof(ComboBoxEx)).RemoveValueChanged(this, OnDropDownOpenChanged);
-                DependencyPropertyDescriptor.FromProperty(IsDropDownOpenProperty, typeof(ComboBoxEx)).AddValueChanged(this, OnDropDownOpenChanged);
+                _isDropDownOpenDescriptor.RemoveValueChanged(this, OnDropDownOpenChanged);
+                _isDropDownOpenDescriptor.AddValueChanged(this, OnDropDownOpenChanged);
             };
-            Unloaded += (s, e) => DependencyPropertyDescriptor.FromProperty(IsDropDownOpenProperty, typeof(ComboBoxEx)).RemoveValueChanged(this, OnDropDownOpenChanged);
+            Unloaded += (s, e) => _isDropDownOpenDescriptor.RemoveValueChanged(this, OnDropDownOpenChanged);
 
             if (null != _defaultTemplate)
             {
@@ -135,7 +137,7 @@ namespace TeltaTro.Controls
             {
                 // Every generated container is watched so that highlighting it, by mouse or
                 // keyboard, updates PreviewItem.
-                DependencyPropertyDescriptor.FromProperty(ComboBoxItem.IsHighlightedProperty, typeof(ComboBoxItem)).AddValueChanged(comboItem, OnItemHighlighted);
+                _isHighlightedDescriptor.AddValueChanged(comboItem, OnItemHighlighted);
             }
 
             return item;
@@ -150,8 +152,8 @@ namespace TeltaTro.Controls
             ComboBoxItem comboItem = element as ComboBoxItem;
             if (comboItem != null)
             {
-                DependencyPropertyDescriptor.FromProperty(ComboBoxItem.IsHighlightedProperty, typeof(ComboBoxItem)).RemoveValueChanged(comboItem, OnItemHighlighted);
-                DependencyPropertyDescriptor.FromProperty(ComboBoxItem.IsHighlightedProperty, typeof(ComboBoxItem)).AddValueChanged(comboItem, OnItemHighlighted);
+                _isHighlightedDescriptor.RemoveValueChanged(comboItem, OnItemHighlighted);
+                _isHighlightedDescriptor.AddValueChanged(comboItem, OnItemHighlighted);
             }
         }
 
@@ -163,7 +165,7 @@ namespace TeltaTro.Controls
             ComboBoxItem comboItem = element as ComboBoxItem;
             if (comboItem != null)
             {
-                DependencyPropertyDescriptor.FromProperty(ComboBoxItem.IsHighlightedProperty, typeof(ComboBoxItem)).RemoveValueChanged(comboItem, OnItemHighlighted);
+                _isHighlightedDescriptor.RemoveValueChanged(comboItem, OnItemHighlighted);
             }
             base.ClearContainerForItemOverride(element, item);
         }
