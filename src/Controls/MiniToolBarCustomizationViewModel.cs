@@ -1282,12 +1282,11 @@ namespace TeltaTro.Controls
             set
             {
                 // The view reports binding validation errors through this property. An error
-                // disables both Add and Save, and clearing it enables both again, regardless of
-                // the other conditions.
+                // disables both Add and Save, and clearing it leaves each to its own check.
                 _customizationNameHasError = value;
                 OnPropertyChanged("CustomizationNameHasError");
-                IsAddCustomizationEnabled = !value;
-                IsSaveCustomizationEnabled = !value;
+                IsAddCustomizationEnabled = !value && ValidateCanAdd();
+                IsSaveCustomizationEnabled = !value && ValidateCanSave();
             }
         }
 
@@ -2011,8 +2010,8 @@ namespace TeltaTro.Controls
             }
 
             // The comparison lower-cases both sides, so "Edit Tools" and "edit tools" count as the
-            // same name. The untrimmed value is compared here, while the stored name is trimmed.
-            var savedCustomization = SavedCustomizationsItemsSource?.FirstOrDefault(x => x.CustomizationName.ToLower() == value.ToLower());
+            // same name. The value is trimmed as the stored name is.
+            var savedCustomization = SavedCustomizationsItemsSource?.FirstOrDefault(x => x.CustomizationName.ToLower() == value.Trim().ToLower());
 
             if (null != savedCustomization)
             {

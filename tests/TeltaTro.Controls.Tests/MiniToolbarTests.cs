@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.IO;
 using System.Xml.Serialization;
 using TeltaTro.Constants;
@@ -105,6 +106,30 @@ namespace TeltaTro.Controls.Tests
             File.WriteAllText(Path.Combine(TeltaTroConstants.TeltaTroLocalAppDataFolder, "states.xml"), "<broken");
             Assert.Null(serializer.Load());
             serializer.Delete();
+        }
+
+        private sealed class CustomizationViewModel : MiniToolBarCustomizationViewModel
+        {
+            protected override void GetDefaultMinToolbarItems() { }
+            protected override void GetPresentMiniToolbarItems() { }
+            protected override void GetMiniToolBarItemsFromCustomization(string fileName) { }
+        }
+
+        [Fact]
+        public void CustomizationName_PaddedDuplicateOrEmptyAfterAClearedError_CannotBeAddedOrSaved()
+        {
+            var model = new CustomizationViewModel { SavedCustomizationsItemsSource = new ObservableCollection<MiniToolBarCustomizationState> { new MiniToolBarCustomizationState { CustomizationName = "Edit tools" } } };
+
+            model.CustomizationName = "Draw tools";
+            Assert.True(model.IsAddCustomizationEnabled);
+            model.CustomizationName = " edit tools ";
+            Assert.False(model.IsAddCustomizationEnabled);
+
+            model.CustomizationName = string.Empty;
+            model.CustomizationNameHasError = true;
+            model.CustomizationNameHasError = false;
+            Assert.False(model.IsAddCustomizationEnabled);
+            Assert.False(model.IsSaveCustomizationEnabled);
         }
     }
 }
